@@ -1,0 +1,701 @@
+namespace MonS3DLL.DatoveSchrankyInfoService {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://isds.czechpoint.cz/v20")]
+    public class tRecord : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private int dmOrdinalField;
+        
+        private string dmIDField;
+        
+        private string dbIDSenderField;
+        
+        private string dmSenderField;
+        
+        private string dmSenderAddressField;
+        
+        private int dmSenderTypeField;
+        
+        private string dmRecipientField;
+        
+        private string dmRecipientAddressField;
+        
+        private bool? dmAmbiguousRecipientField;
+        
+        private bool dmAmbiguousRecipientFieldSpecified;
+        
+        private string dmSenderOrgUnitField;
+        
+        private string dmSenderOrgUnitNumField;
+        
+        private string dbIDRecipientField;
+        
+        private string dmRecipientOrgUnitField;
+        
+        private string dmRecipientOrgUnitNumField;
+        
+        private string dmToHandsField;
+        
+        private string dmAnnotationField;
+        
+        private string dmRecipientRefNumberField;
+        
+        private string dmSenderRefNumberField;
+        
+        private string dmRecipientIdentField;
+        
+        private string dmSenderIdentField;
+        
+        private string dmLegalTitleLawField;
+        
+        private string dmLegalTitleYearField;
+        
+        private string dmLegalTitleSectField;
+        
+        private string dmLegalTitleParField;
+        
+        private string dmLegalTitlePointField;
+        
+        private bool? dmPersonalDeliveryField;
+        
+        private bool? dmAllowSubstDeliveryField;
+        
+        private string dmMessageStatusField;
+        
+        private string dmAttachmentSizeField;
+        
+        private System.DateTime? dmDeliveryTimeField;
+        
+        private System.DateTime? dmAcceptanceTimeField;
+        
+        private string dmTypeField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public int dmOrdinal {
+            get {
+                return this.dmOrdinalField;
+            }
+            set {
+                this.dmOrdinalField = value;
+                this.RaisePropertyChanged("dmOrdinal");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string dmID {
+            get {
+                return this.dmIDField;
+            }
+            set {
+                this.dmIDField = value;
+                this.RaisePropertyChanged("dmID");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=2)]
+        public string dbIDSender {
+            get {
+                return this.dbIDSenderField;
+            }
+            set {
+                this.dbIDSenderField = value;
+                this.RaisePropertyChanged("dbIDSender");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=3)]
+        public string dmSender {
+            get {
+                return this.dmSenderField;
+            }
+            set {
+                this.dmSenderField = value;
+                this.RaisePropertyChanged("dmSender");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=4)]
+        public string dmSenderAddress {
+            get {
+                return this.dmSenderAddressField;
+            }
+            set {
+                this.dmSenderAddressField = value;
+                this.RaisePropertyChanged("dmSenderAddress");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public int dmSenderType {
+            get {
+                return this.dmSenderTypeField;
+            }
+            set {
+                this.dmSenderTypeField = value;
+                this.RaisePropertyChanged("dmSenderType");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=6)]
+        public string dmRecipient {
+            get {
+                return this.dmRecipientField;
+            }
+            set {
+                this.dmRecipientField = value;
+                this.RaisePropertyChanged("dmRecipient");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=7)]
+        public string dmRecipientAddress {
+            get {
+                return this.dmRecipientAddressField;
+            }
+            set {
+                this.dmRecipientAddressField = value;
+                this.RaisePropertyChanged("dmRecipientAddress");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=8)]
+        public bool? dmAmbiguousRecipient {
+            get {
+                return this.dmAmbiguousRecipientField;
+            }
+            set {
+                this.dmAmbiguousRecipientField = value;
+                this.RaisePropertyChanged("dmAmbiguousRecipient");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool dmAmbiguousRecipientSpecified {
+            get {
+                return this.dmAmbiguousRecipientFieldSpecified;
+            }
+            set {
+                this.dmAmbiguousRecipientFieldSpecified = value;
+                this.RaisePropertyChanged("dmAmbiguousRecipientSpecified");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=9)]
+        public string dmSenderOrgUnit {
+            get {
+                return this.dmSenderOrgUnitField;
+            }
+            set {
+                this.dmSenderOrgUnitField = value;
+                this.RaisePropertyChanged("dmSenderOrgUnit");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="integer", IsNullable=true, Order=10)]
+        public string dmSenderOrgUnitNum {
+            get {
+                return this.dmSenderOrgUnitNumField;
+            }
+            set {
+                this.dmSenderOrgUnitNumField = value;
+                this.RaisePropertyChanged("dmSenderOrgUnitNum");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=11)]
+        public string dbIDRecipient {
+            get {
+                return this.dbIDRecipientField;
+            }
+            set {
+                this.dbIDRecipientField = value;
+                this.RaisePropertyChanged("dbIDRecipient");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=12)]
+        public string dmRecipientOrgUnit {
+            get {
+                return this.dmRecipientOrgUnitField;
+            }
+            set {
+                this.dmRecipientOrgUnitField = value;
+                this.RaisePropertyChanged("dmRecipientOrgUnit");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="integer", IsNullable=true, Order=13)]
+        public string dmRecipientOrgUnitNum {
+            get {
+                return this.dmRecipientOrgUnitNumField;
+            }
+            set {
+                this.dmRecipientOrgUnitNumField = value;
+                this.RaisePropertyChanged("dmRecipientOrgUnitNum");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=14)]
+        public string dmToHands {
+            get {
+                return this.dmToHandsField;
+            }
+            set {
+                this.dmToHandsField = value;
+                this.RaisePropertyChanged("dmToHands");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=15)]
+        public string dmAnnotation {
+            get {
+                return this.dmAnnotationField;
+            }
+            set {
+                this.dmAnnotationField = value;
+                this.RaisePropertyChanged("dmAnnotation");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=16)]
+        public string dmRecipientRefNumber {
+            get {
+                return this.dmRecipientRefNumberField;
+            }
+            set {
+                this.dmRecipientRefNumberField = value;
+                this.RaisePropertyChanged("dmRecipientRefNumber");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=17)]
+        public string dmSenderRefNumber {
+            get {
+                return this.dmSenderRefNumberField;
+            }
+            set {
+                this.dmSenderRefNumberField = value;
+                this.RaisePropertyChanged("dmSenderRefNumber");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=18)]
+        public string dmRecipientIdent {
+            get {
+                return this.dmRecipientIdentField;
+            }
+            set {
+                this.dmRecipientIdentField = value;
+                this.RaisePropertyChanged("dmRecipientIdent");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=19)]
+        public string dmSenderIdent {
+            get {
+                return this.dmSenderIdentField;
+            }
+            set {
+                this.dmSenderIdentField = value;
+                this.RaisePropertyChanged("dmSenderIdent");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="integer", IsNullable=true, Order=20)]
+        public string dmLegalTitleLaw {
+            get {
+                return this.dmLegalTitleLawField;
+            }
+            set {
+                this.dmLegalTitleLawField = value;
+                this.RaisePropertyChanged("dmLegalTitleLaw");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="integer", IsNullable=true, Order=21)]
+        public string dmLegalTitleYear {
+            get {
+                return this.dmLegalTitleYearField;
+            }
+            set {
+                this.dmLegalTitleYearField = value;
+                this.RaisePropertyChanged("dmLegalTitleYear");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=22)]
+        public string dmLegalTitleSect {
+            get {
+                return this.dmLegalTitleSectField;
+            }
+            set {
+                this.dmLegalTitleSectField = value;
+                this.RaisePropertyChanged("dmLegalTitleSect");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=23)]
+        public string dmLegalTitlePar {
+            get {
+                return this.dmLegalTitleParField;
+            }
+            set {
+                this.dmLegalTitleParField = value;
+                this.RaisePropertyChanged("dmLegalTitlePar");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=24)]
+        public string dmLegalTitlePoint {
+            get {
+                return this.dmLegalTitlePointField;
+            }
+            set {
+                this.dmLegalTitlePointField = value;
+                this.RaisePropertyChanged("dmLegalTitlePoint");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=25)]
+        public bool? dmPersonalDelivery {
+            get {
+                return this.dmPersonalDeliveryField;
+            }
+            set {
+                this.dmPersonalDeliveryField = value;
+                this.RaisePropertyChanged("dmPersonalDelivery");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=26)]
+        public bool? dmAllowSubstDelivery {
+            get {
+                return this.dmAllowSubstDeliveryField;
+            }
+            set {
+                this.dmAllowSubstDeliveryField = value;
+                this.RaisePropertyChanged("dmAllowSubstDelivery");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="integer", Order=27)]
+        public string dmMessageStatus {
+            get {
+                return this.dmMessageStatusField;
+            }
+            set {
+                this.dmMessageStatusField = value;
+                this.RaisePropertyChanged("dmMessageStatus");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="integer", IsNullable=true, Order=28)]
+        public string dmAttachmentSize {
+            get {
+                return this.dmAttachmentSizeField;
+            }
+            set {
+                this.dmAttachmentSizeField = value;
+                this.RaisePropertyChanged("dmAttachmentSize");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=29)]
+        public System.DateTime? dmDeliveryTime {
+            get {
+                return this.dmDeliveryTimeField;
+            }
+            set {
+                this.dmDeliveryTimeField = value;
+                this.RaisePropertyChanged("dmDeliveryTime");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=30)]
+        public System.DateTime? dmAcceptanceTime {
+            get {
+                return this.dmAcceptanceTimeField;
+            }
+            set {
+                this.dmAcceptanceTimeField = value;
+                this.RaisePropertyChanged("dmAcceptanceTime");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string dmType {
+            get {
+                return this.dmTypeField;
+            }
+            set {
+                this.dmTypeField = value;
+                this.RaisePropertyChanged("dmType");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://isds.czechpoint.cz/v20")]
+    public class tStatus : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string dmStatusCodeField;
+        
+        private string dmStatusMessageField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string dmStatusCode {
+            get {
+                return this.dmStatusCodeField;
+            }
+            set {
+                this.dmStatusCodeField = value;
+                this.RaisePropertyChanged("dmStatusCode");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string dmStatusMessage {
+            get {
+                return this.dmStatusMessageField;
+            }
+            set {
+                this.dmStatusMessageField = value;
+                this.RaisePropertyChanged("dmStatusMessage");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://isds.czechpoint.cz/v20")]
+    public class tRecordsArray : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private tRecord[] dmRecordField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("dmRecord", Order=0)]
+        public tRecord[] dmRecord {
+            get {
+                return this.dmRecordField;
+            }
+            set {
+                this.dmRecordField = value;
+                this.RaisePropertyChanged("dmRecord");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://isds.czechpoint.cz/v20")]
+    public class tIDMessInput : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private string dmIDField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string dmID {
+            get {
+                return this.dmIDField;
+            }
+            set {
+                this.dmIDField = value;
+                this.RaisePropertyChanged("dmID");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://isds.czechpoint.cz/v20")]
+    public class tDeliveryMessageOutput : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private tDelivery dmDeliveryField;
+        
+        private tStatus dmStatusField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=0)]
+        public tDelivery dmDelivery {
+            get {
+                return this.dmDeliveryField;
+            }
+            set {
+                this.dmDeliveryField = value;
+                this.RaisePropertyChanged("dmDelivery");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public tStatus dmStatus {
+            get {
+                return this.dmStatusField;
+            }
+            set {
+                this.dmStatusField = value;
+                this.RaisePropertyChanged("dmStatus");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://isds.czechpoint.cz/v20")]
+    public class tDelivery : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private tDeliveryDmDm dmDmField;
+        
+        private tHash dmHashField;
+        
+        private byte[] dmQTimestampField;
+        
+        private System.DateTime? dmDeliveryTimeField;
+        
+        private System.DateTime? dmAcceptanceTimeField;
+        
+        private string dmMessageStatusField;
+        
+        private tEventsArray dmEventsField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public tDeliveryDmDm dmDm {
+            get {
+                return this.dmDmField;
+            }
+            set {
+                this.dmDmField = value;
+                this.RaisePropertyChanged("dmDm");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public tHash dmHash {
+            get {
+                return this.dmHashField;
+            }
+            set {
+                this.dmHashField = value;
+                this.RaisePropertyChanged("dmHash");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary", Order=2)]
+        public byte[] dmQTimestamp {
+            get {
+                return this.dmQTimestampField;
+            }
+            set {
+                this.dmQTimestampField = value;
+                this.RaisePropertyChanged("dmQTimestamp");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=3)]
+        public System.DateTime? dmDeliveryTime {
+            get {
+                return this.dmDeliveryTimeField;
+            }
+            set {
+                this.dmDeliveryTimeField = value;
+                this.RaisePropertyChanged("dmDeliveryTime");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=4)]
+        public System.DateTime? dmAcceptanceTime {
+            get {
+                return this.dmAcceptanceTimeField;
+            }
+            set {
+                this.dmAcceptanceTimeField = value;
+                this.RaisePropertyChanged("dmAcceptanceTime");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="integer", Order=5)]
+        public string dmMessageStatus {
+            get {
+                return this.dmMessageStatusField;
+            }
+            set {
+                this.dmMessageStatusField = value;
+                this.RaisePropertyChanged("dmMessageStatus");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public tEventsArray dmEvents {
+            get {
+                return this.dmEventsField;
+            }
+            set {
+                this.dmEventsField = value;
+                this.RaisePropertyChanged("dmEvents");
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}

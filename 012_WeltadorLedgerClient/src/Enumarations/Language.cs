@@ -1,0 +1,18 @@
+namespace Weltador.Ledger.Client.Enumarations
+{
+    /// <summary>
+    /// Language Definitions.
+    /// </summary>
+    public enum Language
+    {
+        /// <summary>
+        /// English
+        /// </summary>
+        en,
+
+        /// <summary>
+        /// Turkish
+        /// </summary>
+        tr
+    }
+}
