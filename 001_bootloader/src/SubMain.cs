@@ -35,7 +35,6 @@ namespace bootloader
 
         {
 	    System.Diagnostics.Debug.WriteLine(AppPath());
-	    System.EnterpriseServices.Internal.Publish p = new Publish();
 	    // "-pre" always returns after removal and never touches the data files, whether or not
 	    // MARCEngine.dll was found.
 	    if (Array.BinarySearch(args, "-pre") > -1)
@@ -49,6 +48,7 @@ namespace bootloader
 	       		// after it.
 	       		try
 	       			{
+	              			Publish p = new Publish();
 	              			p.UnRegisterAssembly(AppPath() + "mengine60.dll");
 	       				p.UnRegisterAssembly(AppPath() + "marc82utf8.dll");
 	              			p.UnRegisterAssembly(AppPath() + "meUTF2MARC.dll");
@@ -79,6 +79,7 @@ namespace bootloader
 	    		System.Diagnostics.Debug.WriteLine("Start: Uninstall from GAC, Add registry items");
 	       		try
 	       			{
+	       				Publish p = new Publish();
 	       				p.UnRegisterAssembly(AppPath() + "MacroInterfaces.dll");
 	              			p.UnRegisterAssembly(AppPath() + "mengine60.dll");
 	       				p.UnRegisterAssembly(AppPath() + "marc82utf8.dll");
@@ -120,6 +121,7 @@ namespace bootloader
 		       		// MARCEngine.dll is registered last.
 		       		try
 		       			{
+		              			Publish p = new Publish();
 		              			p.RegisterAssembly(AppPath() + "mengine60.dll");
 		       				p.RegisterAssembly(AppPath() + "marc82utf8.dll");
 		              			p.RegisterAssembly(AppPath() + "meUTF2MARC.dll");
