@@ -123,6 +123,18 @@ namespace meCharacterSet
             Class_Initialize();
         }
 
+        bool _ICharSet.Combining(ref string c)
+        {
+            CharSetUtil.CheckLength(this, c, 1);
+            return false;
+        }
+
+        string _ICharSet.Lookup(ref string c)
+        {
+            CharSetUtil.CheckLength(this, c, 1);
+            return arrMarc2Unicode[CharSetUtil.ByteValue(c)];
+        }
+
         byte _ICharSet.CharSize
         {
             get

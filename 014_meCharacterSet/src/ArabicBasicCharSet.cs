@@ -197,6 +197,19 @@ namespace meCharacterSet
             arrMarc2Unicode[250] = "“";
 
         }
+
+        bool _ICharSet.Combining(ref string c)
+        {
+            CharSetUtil.CheckLength(this, c, 1);
+            return false;
+        }
+
+        string _ICharSet.Lookup(ref string c)
+        {
+            CharSetUtil.CheckLength(this, c, 1);
+            return arrMarc2Unicode[CharSetUtil.ByteValue(c)];
+        }
+
         /// <summary>
         /// Every code in this set takes one byte.
         /// </summary>

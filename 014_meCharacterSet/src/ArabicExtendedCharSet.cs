@@ -226,6 +226,19 @@ namespace meCharacterSet
             arrCombining[254] = true;
 
         }
+
+        bool _ICharSet.Combining(ref string c)
+        {
+            CharSetUtil.CheckLength(this, c, 1);
+            return arrCombining[CharSetUtil.ByteValue(c)];
+        }
+
+        string _ICharSet.Lookup(ref string c)
+        {
+            CharSetUtil.CheckLength(this, c, 1);
+            return arrMarc2Unicode[CharSetUtil.ByteValue(c)];
+        }
+
         /// <summary>
         /// Every code in this set takes one byte.
         /// </summary>

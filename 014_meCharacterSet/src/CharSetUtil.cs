@@ -22,6 +22,27 @@ namespace meCharacterSet
         }
 
         /// <summary>
+        /// Raises ERR_STRING_TOO_LONG (103) unless c holds exactly size characters, the CharSize of
+        /// the set that looks it up.
+        /// </summary>
+        public static void CheckLength(object who, string c, byte size)
+        {
+            if (Strings.Len(c) != size) {
+                int n = ERR_STRING_TOO_LONG;
+                RaiseError(ref who, ref n, size);
+            }
+        }
+
+        /// <summary>
+        /// The byte value of a one-character string, read through code page 1252 as the factory
+        /// builds its strings, whatever the locale.
+        /// </summary>
+        public static int ByteValue(string c)
+        {
+            return System.Text.Encoding.GetEncoding(1252).GetBytes(c)[0];
+        }
+
+        /// <summary>
         /// Sets indices 0 through u inclusive to the empty string, so the array needs at least u +
         /// 1 elements; a null array or a shorter one throws.
         /// </summary>

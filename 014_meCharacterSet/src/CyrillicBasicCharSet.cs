@@ -240,6 +240,18 @@ namespace meCharacterSet
             Class_Initialize_Renamed();
         }
 
+        bool _ICharSet.Combining(ref string c)
+        {
+            CharSetUtil.CheckLength(this, c, 1);
+            return false;
+        }
+
+        string _ICharSet.Lookup(ref string c)
+        {
+            CharSetUtil.CheckLength(this, c, 1);
+            return arrMarc2Unicode[CharSetUtil.ByteValue(c)];
+        }
+
         /// <summary>
         /// Every code in this set is one byte long.
         /// </summary>

@@ -80,6 +80,18 @@ namespace meCharacterSet
 			}
 		}
 
+		bool _ICharSet.Combining(ref string c)
+		{
+			CharSetUtil.CheckLength(this, c, 3);
+			return false;
+		}
+
+		string _ICharSet.Lookup(ref string c)
+		{
+			CharSetUtil.CheckLength(this, c, 3);
+			return dictMarc2Unicode.ContainsKey(c) ? dictMarc2Unicode[c].ToString() : "";
+		}
+
 		byte _ICharSet.CharSize
 		{
 			get

@@ -186,6 +186,18 @@ namespace meCharacterSet
 			Class_Initialize_Renamed();
 		}
 
+		bool _ICharSet.Combining(ref string c)
+		{
+			CharSetUtil.CheckLength(this, c, 1);
+			return false;
+		}
+
+		string _ICharSet.Lookup(ref string c)
+		{
+			CharSetUtil.CheckLength(this, c, 1);
+			return arrMarc2Unicode[CharSetUtil.ByteValue(c)];
+		}
+
 		byte _ICharSet.CharSize
 		{
 			get

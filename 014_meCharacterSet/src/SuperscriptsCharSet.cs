@@ -41,6 +41,18 @@ namespace meCharacterSet
 			Class_Initialize_Renamed();
 		}
 
+		bool _ICharSet.Combining(ref string c)
+		{
+			CharSetUtil.CheckLength(this, c, 1);
+			return false;
+		}
+
+		string _ICharSet.Lookup(ref string c)
+		{
+			CharSetUtil.CheckLength(this, c, 1);
+			return arrMarc2Unicode[CharSetUtil.ByteValue(c)];
+		}
+
 		/// <summary>
 		/// One byte per character, so a lookup key is a single character.
 		/// </summary>
