@@ -1,5 +1,4 @@
 using System;
-using java = global::java;
 
 public class DTDFilesMapper : java.lang.Object
 {

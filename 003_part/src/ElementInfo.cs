@@ -1,5 +1,4 @@
 using System;
-using java = global::java;
 
 public class ElementInfo : java.lang.Object
 {

@@ -1,6 +1,5 @@
 using System;
 using org.w3c.dom;
-using java = global::java;
 
 public class XPEDependencyWalker : java.lang.Object
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using org.w3c.dom;
-using java = global::java;
 
 /// <summary>
 /// Reads the xml file and gives its list of Elements, and associated attributes, content.

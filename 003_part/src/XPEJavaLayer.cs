@@ -4,9 +4,7 @@ using IKVM.Attributes;
 using IKVM.Runtime;
 using java.io;
 using java.lang;
-using java.lang.reflect;
 using java.util;
-using XPelogger;
 
 /// <summary>
 /// Process-wide singleton that forwards parser callbacks to the host handler and wraps the
@@ -15,7 +13,7 @@ using XPelogger;
 [Modifiers(Modifiers.Public), LineNumberTable(13)]
 public class XPEJavaLayer : java.lang.Object
 {
-	private IFMXPEJavaHandler m_fmXPEJavaHandler;
+	private IEntityResolver m_fmXPEJavaHandler;
 
 	private static XPEJavaLayer m_xpeJavaLayer;
 
@@ -41,12 +39,12 @@ public class XPEJavaLayer : java.lang.Object
 	/// <summary>
 	/// Returns the same handler that SetFMXPEJavaHandler stored, despite the XSLT in its name.
 	/// </summary>
-	public virtual IFMXPEJavaHandler GetFMXSLTJavaHandler()
+	public virtual IEntityResolver GetFMXSLTJavaHandler()
 	{
 		return m_fmXPEJavaHandler;
 	}
 
-	public virtual void SetFMXPEJavaHandler(IFMXPEJavaHandler fmXPEJavaHandler)
+	public virtual void SetFMXPEJavaHandler(IEntityResolver fmXPEJavaHandler)
 	{
 		m_fmXPEJavaHandler = fmXPEJavaHandler;
 	}

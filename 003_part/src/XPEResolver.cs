@@ -7,7 +7,6 @@ using java.lang;
 using java.net;
 using javax.xml.parsers;
 using org.xml.sax;
-using XPelogger;
 
 /// <summary>
 /// SAX entity resolver whose lookups and DTD/entity events all go through the XPEJavaLayer

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
 using org.w3c.dom;
-using XPelogger;
 using java.lang;
 using java.util;
 

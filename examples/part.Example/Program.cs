@@ -1,0 +1,31 @@
+using System;
+
+// Usage: part.Example <map or topic> <log file> <topic> <file#topic[/element]>
+// Does the host's part: registers a handler, then asks for the three jobs.
+class Program
+{
+    class Handler : IEntityResolver
+    {
+        public string ResolveEntity(string name, string publicId, string baseUri, string systemId) => null;
+        public string ResolveEntity(string publicId, string systemId) => null;
+        public void StartEntity(string name) { }
+        public void EndEntity(string name) { }
+        public void StartDTD(string name, string publicId, string systemId) { }
+        public void EndDTD() { }
+        public string FMDecodeString(string path) => path;
+    }
+
+    static void Main(string[] args)
+    {
+        XPEJavaLayer layer = XPEJavaLayer.GetInstance();
+        layer.SetFMXPEJavaHandler(new Handler());
+        foreach (XPEDependencyNode node in layer.GetXmlDependencyList(args[0], args[1], 16))
+            Console.WriteLine(node.getFilePath() + "\telemType " + node.getElemType() + "\tfileType " + node.getFileType());
+        java.util.Map info = layer.GetXmlDocElementsInfo(args[2], args[1], false);
+        for (java.util.Iterator entries = info.entrySet().iterator(); entries.hasNext();)
+            foreach (ElementInfo element in (java.util.List)((java.util.Map.Entry)entries.next()).getValue())
+                Console.WriteLine(element.getName() + "\t" + element.getId() + "\t" + element.getText().Trim());
+        Pair text = layer.GetHrefElementText(args[2], args[3]);
+        Console.WriteLine("[" + text.getFirst() + "] " + text.getSecond());
+    }
+}
