@@ -405,4 +405,13 @@ namespace YAMJ_To_Mede8er {
         
     }
 
+    static class Program {
+
+        [STAThread]
+        static void Main() {
+            Application.Run(new frmMain());
+        }
+
+    }
+
 }

@@ -495,7 +495,10 @@ namespace YAMJ_To_Mede8er
             string outputFilePath = Utility.BuildPath(filePath, coverImageFileName);
 
             // Image.FromFile keeps the source file locked until the image is disposed.
-            using (System.Drawing.Image image = System.Drawing.Image.FromFile(coverImageFilePath))
+            // Read through a stream: Mono's Image.FromFile hands the backslash path to the native
+            // library, which does not map it.
+            using (FileStream stream = File.OpenRead(coverImageFilePath))
+            using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream))
             {
                 Utility.SaveImageToJpeg(image, outputFilePath, _options.ImageQuality, false);
             }
