@@ -318,7 +318,7 @@ namespace ultramarinview
 
                 // Versions below 1.4 are rejected. The generic exception it throws is caught in
                 // the constructor and recorded as the PDF exception.
-                if (document.Version < 1.4m)
+                if (document.Version < 1.4)
                 {
                     LocalLogger.log("PDF version " + document.Version + " cannot be a ZUGFERD.");
                     throw new Exception("Wrong filetype: Will not open PDF version " + document.Version + " as ZUGFERD, this PDF version cannot be a ZUGFERD.");

@@ -859,7 +859,9 @@ namespace ultramarinview
                 }
                 LocalLogger.log("2 Chosen filepath = ###" + m_WorkingDirFilePath + "###");
  
-                displayFile(m_WorkingDirFilePath);
+                // A missing or empty file keeps its own error page (410, 400).
+                if (fileInfo.Exists && fileInfo.Length > 0)
+                    displayFile(m_WorkingDirFilePath);
 
             }
         }
@@ -949,24 +951,21 @@ namespace ultramarinview
         }
 
         /// <summary>
-        /// The UI dispatcher is captured before Task.Run, for the same reason as in
-        /// returnToMainDisplayedFileIn_X_MilliSeconds. Invoke then runs displayFile on the UI
-        /// thread after the caller has returned.
+        /// The form's Invoke runs displayFile on the UI thread after the caller has returned.
         /// </summary>
         public void displayMemorizedFileAsLateRunningTaskNotObstructingWebViewStartup()
         {
-            System.Windows.Threading.Dispatcher UI_Dispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
             LocalLogger.log("displayMemorizedFileAsLateRunningTaskNotObstructingWebViewStartup");
 
             Task.Run(() =>
             {
                 
-                UI_Dispatcher.Invoke(() =>
+                m_GuiForm.Invoke((Action)(() =>
                 {
                     LocalLogger.log("INVOKED displayMemorizedFileAsLateRunningTaskNotObstructingWebViewStartup");
 
                     displayFile(m_MemorizedCommandLineStartupFilePath);
-                });
+                }));
             });
 
         }
@@ -1819,21 +1818,19 @@ namespace ultramarinview
         };
 
         /// <summary>
-        /// Waits on a worker thread and then redisplays the current file on the UI thread. The
-        /// dispatcher is captured first, on the calling UI thread. Dispatcher.CurrentDispatcher on
-        /// the worker thread would return a different dispatcher.
+        /// Waits on a worker thread and then redisplays the current file on the UI thread, through
+        /// the form's Invoke.
         /// </summary>
         private void returnToMainDisplayedFileIn_X_MilliSeconds(int p_iMilliSeconds)
         {
-            System.Windows.Threading.Dispatcher UI_Dispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
             Task.Run(() =>
             {
                 System.Threading.Thread.Sleep( p_iMilliSeconds);
-                UI_Dispatcher.Invoke(() =>
+                m_GuiForm.Invoke((Action)(() =>
                 {
                     redisplayFile();
 
-                });
+                }));
             });
         }
 

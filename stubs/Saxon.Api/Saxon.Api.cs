@@ -215,8 +215,13 @@ namespace Saxon.Api
             settings.CloseOutput = false;
             if (settings.Encoding is System.Text.UTF8Encoding)
                 settings.Encoding = new System.Text.UTF8Encoding(false);
-            using (var output = stream != null ? XmlWriter.Create(stream, settings) : XmlWriter.Create(writer, settings))
+            // Written as bytes first, so the XML declaration names the stylesheet's encoding, as Saxon writes it,
+            // and not the encoding of the caller's TextWriter.
+            var bytes = stream ?? new MemoryStream();
+            using (var output = XmlWriter.Create(bytes, settings))
                 transform.Transform(input, arguments, output, resolver);
+            if (writer != null)
+                writer.Write(settings.Encoding.GetString(((MemoryStream)bytes).ToArray()));
         }
     }
 }
