@@ -73,7 +73,7 @@ namespace Weltador.Ledger.Client
             try
             {
                 // Any selection other than the exact text "English" logs in as Turkish.
-                Enumarations.Language language = cmbLanguage.Text == @"English" ? Enumarations.Language.EN : Enumarations.Language.TR;
+                Enumarations.Language language = cmbLanguage.Text == @"English" ? Enumarations.Language.en : Enumarations.Language.tr;
                 string username = txtUsername.Text;
                 string password = txtPassword.Text;
                 // Stays empty when single sign-on is off, and is passed to Login that way.

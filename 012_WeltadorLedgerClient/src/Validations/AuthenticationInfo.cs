@@ -1,4 +1,3 @@
-using Weltador.Commons.Extentions;
 using Weltador.Ledger.TypeLibrary;
 using System.Dynamic;
 
