@@ -62,6 +62,15 @@ namespace Weltador.Ledger.Client.Tests
         }
 
         [Fact]
+        public void UpdateVoucherInfo_ChangesTheRowsOfTheVoucher()
+        {
+            var row = service.GetVoucherRows("GL", "1001").First();
+            row.DocumentNumber = "F-9";
+            service.UpdateVoucherInfo(row);
+            Assert.All(service.GetVoucherRows("GL", "1001"), r => Assert.Equal("F-9", r.DocumentNumber));
+        }
+
+        [Fact]
         public void AWrongPassword_IsRefused()
         {
             service.SetAuthentication(new AuthenticationType { Username = "admin", Password = "wrong", Lang = "tr-TR" });

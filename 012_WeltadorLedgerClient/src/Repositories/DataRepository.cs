@@ -38,7 +38,7 @@ namespace Weltador.Ledger.Client.Repositories
 
         private ResultType Checked(Func<LedgerServiceClient, ResultType> call)
         {
-            ResultType result = Checked(call);
+            ResultType result = Call(call);
             if (!string.IsNullOrEmpty(result.ErrorMessage))
             {
                 throw new Exception(result.ErrorMessage);
