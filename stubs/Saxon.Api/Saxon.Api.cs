@@ -82,24 +82,19 @@ namespace Saxon.Api
         public Uri BaseUri { get; set; }
 
         public XdmNode Build(Uri uri)
+            => Build(XmlReader.Create(uri.AbsoluteUri, Settings));
+
+        public XdmNode Build(Stream input) => Build(XmlReader.Create(input, Settings, BaseUri?.AbsoluteUri));
+
+        public XdmNode Build(TextReader input) => Build(XmlReader.Create(input, Settings, BaseUri?.AbsoluteUri));
+
+        static XdmNode Build(XmlReader reader)
         {
-            using (var reader = XmlReader.Create(uri.AbsoluteUri, Settings()))
+            using (reader)
                 return new XdmNode(new XPathDocument(reader, XmlSpace.Preserve));
         }
 
-        public XdmNode Build(Stream input)
-        {
-            using (var reader = XmlReader.Create(input, Settings(), BaseUri?.AbsoluteUri))
-                return new XdmNode(new XPathDocument(reader, XmlSpace.Preserve));
-        }
-
-        public XdmNode Build(TextReader input)
-        {
-            using (var reader = XmlReader.Create(input, Settings(), BaseUri?.AbsoluteUri))
-                return new XdmNode(new XPathDocument(reader, XmlSpace.Preserve));
-        }
-
-        internal static XmlReaderSettings Settings() => new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
+        static XmlReaderSettings Settings => new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
     }
 
     public class XsltCompiler
@@ -146,30 +141,25 @@ namespace Saxon.Api
 
     public class XsltExecutable
     {
-        readonly XslCompiledTransform transform;
-        readonly XmlResolver resolver;
+        internal readonly XslCompiledTransform Transform;
+        internal readonly XmlResolver Resolver;
 
         internal XsltExecutable(XslCompiledTransform transform, XmlResolver resolver)
         {
-            this.transform = transform;
-            this.resolver = resolver;
+            Transform = transform;
+            Resolver = resolver;
         }
 
-        public XsltTransformer Load() => new XsltTransformer(transform, resolver);
-        public Xslt30Transformer Load30() => new Xslt30Transformer(transform, resolver);
+        public XsltTransformer Load() => new XsltTransformer(this);
+        public Xslt30Transformer Load30() => new Xslt30Transformer(this);
     }
 
     public class XsltTransformer
     {
-        readonly XslCompiledTransform transform;
-        readonly XmlResolver resolver;
+        readonly XsltExecutable executable;
         readonly XsltArgumentList arguments = new XsltArgumentList();
 
-        internal XsltTransformer(XslCompiledTransform transform, XmlResolver resolver)
-        {
-            this.transform = transform;
-            this.resolver = resolver;
-        }
+        internal XsltTransformer(XsltExecutable executable) { this.executable = executable; }
 
         public XdmNode InitialContextNode { get; set; }
 
@@ -179,25 +169,17 @@ namespace Saxon.Api
             arguments.AddParam(name.LocalName, name.Uri ?? "", value.Value);
         }
 
-        public void Run(Serializer destination) => destination.Write(transform, InitialContextNode.Document, arguments, resolver);
+        public void Run(Serializer destination) => destination.Write(executable, InitialContextNode.Document, arguments);
     }
 
     public class Xslt30Transformer
     {
-        readonly XslCompiledTransform transform;
-        readonly XmlResolver resolver;
+        readonly XsltExecutable executable;
 
-        internal Xslt30Transformer(XslCompiledTransform transform, XmlResolver resolver)
-        {
-            this.transform = transform;
-            this.resolver = resolver;
-        }
+        internal Xslt30Transformer(XsltExecutable executable) { this.executable = executable; }
 
-        public void ApplyTemplates(Stream input, Serializer destination)
-        {
-            using (var reader = XmlReader.Create(input, DocumentBuilder.Settings()))
-                destination.Write(transform, new XPathDocument(reader, XmlSpace.Preserve), null, resolver);
-        }
+        public void ApplyTemplates(Stream input, Serializer destination) =>
+            destination.Write(executable, new DocumentBuilder().Build(input).Document, null);
     }
 
     /// <summary>Where a transformation's result goes, written with the stylesheet's xsl:output settings.</summary>
@@ -209,9 +191,9 @@ namespace Saxon.Api
         public void SetOutputWriter(TextWriter writer) { this.writer = writer; stream = null; }
         public void SetOutputStream(Stream stream) { this.stream = stream; writer = null; }
 
-        internal void Write(XslCompiledTransform transform, IXPathNavigable input, XsltArgumentList arguments, XmlResolver resolver)
+        internal void Write(XsltExecutable executable, IXPathNavigable input, XsltArgumentList arguments)
         {
-            var settings = transform.OutputSettings.Clone();
+            var settings = executable.Transform.OutputSettings.Clone();
             settings.CloseOutput = false;
             if (settings.Encoding is System.Text.UTF8Encoding)
                 settings.Encoding = new System.Text.UTF8Encoding(false);
@@ -219,7 +201,7 @@ namespace Saxon.Api
             // and not the encoding of the caller's TextWriter.
             var bytes = stream ?? new MemoryStream();
             using (var output = XmlWriter.Create(bytes, settings))
-                transform.Transform(input, arguments, output, resolver);
+                executable.Transform.Transform(input, arguments, output, executable.Resolver);
             if (writer != null)
                 writer.Write(settings.Encoding.GetString(((MemoryStream)bytes).ToArray()));
         }
