@@ -366,7 +366,7 @@
                       dmInfoPortTypeClient2 Brana = new dmInfoPortTypeClient2(Login, Pass);
                       Brana.InnerChannel.OperationTimeout = TimeSpan.FromMilliseconds(Timeout);
 
-                      tIDMessInput Input = new tIDMessInput();
+                      MonS3DLL.DatoveSchrankyInfoService.tIDMessInput Input = new MonS3DLL.DatoveSchrankyInfoService.tIDMessInput();
                       tDeliveryMessageOutput Output;
 
                       Input.dmID = IDMessage;

@@ -616,7 +616,7 @@ namespace MonS3DLL
             string Password = Parser.GetStr();
             string FileName = Parser.GetStr();
 
-            ZIPClass.ZIPFileWithPass(ZIPName, Password, FileName);
+            ZIPClass.ZIPFileWithPass(FileName, ZIPName, Password);
         }
 
         public static void FuncXSLTransformToFile(ParserClass Parser)
@@ -690,7 +690,9 @@ namespace MonS3DLL
                 Item.Value = Parser.GetStr();
             }
 
-            WordDocClass.Change(ImageID, SourceFileName, DestFileName, ChangeList);
+            // Change rewrites the file it loads, so it works on a copy of the source at the destination.
+            File.Copy(SourceFileName, DestFileName, true);
+            WordDocClass.Change(DestFileName, "", "", ChangeList);
         }
 
         public static void FuncCsszVrepSetLogDir(ParserClass Parser)
@@ -945,7 +947,8 @@ namespace MonS3DLL
             string CertThumbprint = Parser.GetStr();
             string CertPassword = Parser.GetStr();
 
-            CertClassValidateResult Result = CertClass.Validate(IsCertThumprintType, CertThumbprint, CertPassword);
+            // Validate takes whether the certificate is a file, the opposite of the host's flag.
+            CertClassValidateResult Result = CertClass.Validate(!IsCertThumprintType, CertThumbprint, CertPassword);
             Parser.AddByte((byte)Result);
         }
 

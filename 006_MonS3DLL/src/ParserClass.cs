@@ -45,10 +45,16 @@ namespace MonS3DLL
 		{
 			byte[] ss = new byte [4];
 			Marshal.Copy(new IntPtr((int)input),ss,0,4);
-			inputBufferSize = BitConverter.ToUInt32(ss,0);
-			inputBuffer = new byte[inputBufferSize];
-			Marshal.Copy(new IntPtr((int)input),inputBuffer,0,(int)inputBufferSize);
+			byte[] data = new byte[BitConverter.ToUInt32(ss,0)];
+			Marshal.Copy(new IntPtr((int)input),data,0,data.Length);
+			LoadBuffer(data);
+		}
 
+		/// <summary>Loads a call buffer (its size first) held in managed memory.</summary>
+		public void LoadBuffer (byte[] input)
+		{
+			inputBufferSize = BitConverter.ToUInt32(input,0);
+			inputBuffer = input;
 			inputPos = 4;
 		}
 
@@ -426,15 +432,20 @@ namespace MonS3DLL
             _WriteStr(E.Message);
         }
 
-        public UInt32 GetBuffer()
+        /// <summary>The reply's bytes, its size first.</summary>
+        public byte[] GetReply()
         {
             UInt32 bufferSize = (UInt32)outputStream.Length;
             outputStream.Seek(0, SeekOrigin.Begin);
             outputStream.Write(BitConverter.GetBytes(bufferSize), 0, 4);
-            
+            return outputStream.ToArray();
+        }
 
-            IntPtr buffer = Marshal.AllocHGlobal((int)bufferSize);
-            Marshal.Copy(outputStream.ToArray(), 0, buffer, (int)bufferSize);
+        public UInt32 GetBuffer()
+        {
+            byte[] reply = GetReply();
+            IntPtr buffer = Marshal.AllocHGlobal(reply.Length);
+            Marshal.Copy(reply, 0, buffer, reply.Length);
             return (UInt32)(buffer.ToInt32());
         }
     }

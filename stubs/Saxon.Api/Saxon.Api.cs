@@ -106,7 +106,7 @@ namespace Saxon.Api
 
         public XsltExecutable Compile(Uri uri)
         {
-            using (var reader = XmlReader.Create(uri.AbsoluteUri, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = XmlResolver }))
+            using (var reader = XmlReader.Create(uri.AbsoluteUri, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore }))
                 return Compile(reader);
         }
 

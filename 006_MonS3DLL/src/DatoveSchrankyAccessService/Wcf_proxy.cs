@@ -98,6 +98,15 @@ namespace MonS3DLL.DatoveSchrankyAccessService {
 }
 
 namespace MonS3DLL {
+    internal class DataBoxAccessPortTypeClient2 : DatoveSchrankyAccessService.DataBoxAccessPortTypeClient {
+        public DataBoxAccessPortTypeClient2(string Login, string Pass) : base() {
+            this.ClientCredentials.UserName.UserName = Login;
+            this.ClientCredentials.UserName.Password = Pass;
+        }
+    }
+}
+
+namespace MonS3DLL {
     internal class DataBoxSearchPortTypeClient2 : DatoveSchrankySearchService.DataBoxSearchPortTypeClient {
         public DataBoxSearchPortTypeClient2(string Login, string Pass) : base() {
             this.ClientCredentials.UserName.UserName = Login;
