@@ -130,5 +130,38 @@ namespace MonS3DLL.Tests
             Assert.Equal(new object[] { "POST {\"a\":1}", 0, "" }, Host.Call("FuncPostJSONData", url + "/json", "{\"a\":1}", 5000u));
             listener.Stop();
         }
+
+        [Fact]
+        public void EmailSend_DeliversToTheSmtpServerGiven()
+        {
+            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var received = Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var reader = new StreamReader(client.GetStream()))
+                using (var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    var data = new StringBuilder();
+                    writer.WriteLine("220 local SMTP");
+                    for (string line; (line = reader.ReadLine()) != null;)
+                    {
+                        if (line.StartsWith("EHLO")) writer.WriteLine("250 local");
+                        else if (line == "DATA") { writer.WriteLine("354 go on"); for (string text; (text = reader.ReadLine()) != "." ;) data.AppendLine(text); writer.WriteLine("250 queued"); }
+                        else if (line == "QUIT") { writer.WriteLine("221 bye"); break; }
+                        else writer.WriteLine("250 ok");
+                    }
+                    return data.ToString();
+                }
+            });
+            var reply = Host.Call("FuncEmailSend", "", "127.0.0.1", port, false, "", "", false, false, false,
+                "Sender", "sender@example.org", new Count(0), new Count(1), "Receiver", "to@example.org", new Count(0), new Count(0),
+                "Report", false, "", "", "utf-8", "The report is attached.", new Count(0), new Count(0));
+            Assert.Equal(new object[] { 0, "" }, reply);
+            Assert.Contains("Subject: Report", received.Result);
+            Assert.Contains("The report is attached.", received.Result);
+            listener.Stop();
+        }
     }
 }

@@ -93,7 +93,7 @@ namespace Weltador.Ledger.Client.Tests
 {
     /// <summary>
     /// Runs the client's Main in its own application domain (so that it is the entry assembly) and
-    /// answers its windows from a second thread, as a user would.
+    /// answers its windows as a user would.
     /// </summary>
     public class ProgramTests : IClassFixture<LedgerServer>
     {
@@ -105,9 +105,13 @@ namespace Weltador.Ledger.Client.Tests
         public void Start_LogsIn_AndUpdatesTheVoucherGiven()
         {
             var domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.DoCallBack(User.Start);
-            domain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Weltador.Ledger.Client.exe"),
-                new[] { server.Address, "GL", "1001", "2026", "1" });
+            var run = new System.Threading.Thread(() =>
+            {
+                domain.DoCallBack(User.Start);
+                domain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Weltador.Ledger.Client.exe"), new[] { server.Address, "GL", "1001", "2026", "1" });
+            }) { IsBackground = true };
+            run.Start();
+            Assert.True(run.Join(30000), "the program did not end: " + string.Join(" / ", (string[])domain.GetData("messages") ?? new string[0]));
             Assert.Equal(new[] { "Kullanıcı adı veya şifre hatalı.", "Updated successfully." }, (string[])domain.GetData("messages"));
 
             var service = new DataService(server.Address, new AuthenticationType { Username = "admin", Password = "secret", Lang = "en-US" });
@@ -116,61 +120,68 @@ namespace Weltador.Ledger.Client.Tests
             Assert.All(service.GetVoucherRows("GL", "1001"), r => Assert.Equal("F-7", r.DocumentNumber));
         }
 
+        /// <summary>
+        /// The user: a timer on the program's own thread (made before Main starts its message loop)
+        /// answers the windows one step at a time and records the messages it closes.
+        /// </summary>
         static class User
         {
-            public static void Start() { new System.Threading.Thread(Run) { IsBackground = true }.Start(); }
+            static int step;
+            static readonly System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
+
+            public static void Start()
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (sender, e) => Answer();
+                timer.Start();
+            }
 
             static T Field<T>(object form, string name) =>
                 (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
 
-            static System.Windows.Forms.Form Wait(Func<System.Windows.Forms.Form, bool> match)
+            static void Click(System.Windows.Forms.Form form, string handler) =>
+                form.BeginInvoke(new Action(() => form.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty })));
+
+            static void Answer()
             {
-                for (int i = 0; i < 600; i++)
+                var forms = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible).ToList();
+                var box = forms.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box != null)
                 {
-                    var form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.IsHandleCreated && f.Visible && match(f));
-                    if (form != null) return form;
-                    System.Threading.Thread.Sleep(100);
+                    messages.Add(Field<string>(box, "msgbox_text"));
+                    AppDomain.CurrentDomain.SetData("messages", messages.ToArray());
+                    box.Close();
+                    step++;
+                    return;
                 }
-                throw new TimeoutException();
-            }
-
-            static void Do(System.Windows.Forms.Form form, Action action) => form.Invoke(action);
-
-            static string CloseMessage()
-            {
-                var box = Wait(f => f.GetType().Name == "MessageBoxForm");
-                string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
-                Do(box, box.Close);
-                System.Threading.Thread.Sleep(300);
-                return text;
-            }
-
-            static void Run()
-            {
-                var messages = new System.Collections.Generic.List<string>();
-                var login = Wait(f => f is dlgLogin);
-                Do(login, () =>
+                var login = forms.OfType<dlgLogin>().FirstOrDefault();
+                var voucher = forms.OfType<dlgUpdateVoucherInfo>().FirstOrDefault();
+                if (step == 0 && login != null)
                 {
                     Field<System.Windows.Forms.TextBox>(login, "txtUsername").Text = "admin";
                     Field<System.Windows.Forms.TextBox>(login, "txtPassword").Text = "wrong";
-                    login.BeginInvoke(new Action(Field<System.Windows.Forms.Button>(login, "btnOK").PerformClick));
-                });
-                messages.Add(CloseMessage());
-                Do(login, () =>
+                    Click(login, "btnOK_Click");
+                    step++;
+                }
+                else if (step == 2 && login != null)
                 {
                     Field<System.Windows.Forms.TextBox>(login, "txtPassword").Text = "secret";
-                    login.BeginInvoke(new Action(Field<System.Windows.Forms.Button>(login, "btnOK").PerformClick));
-                });
-                var voucher = Wait(f => f is dlgUpdateVoucherInfo && Field<System.Windows.Forms.Button>(f, "btnSave").Enabled);
-                Do(voucher, () =>
+                    Click(login, "btnOK_Click");
+                    step++;
+                }
+                // The rows come in after the window shows.
+                else if (step == 3 && voucher != null && Field<System.Collections.Generic.List<Weltador.Ledger.TypeLibrary.TredVoucherRow>>(voucher, "OriginalRows").Count > 0)
                 {
                     Field<System.Windows.Forms.TextBox>(voucher, "txtDocumentNumber").Text = "F-7";
-                    Field<System.Windows.Forms.Button>(voucher, "btnUpdateAllRows").PerformClick();
-                    voucher.BeginInvoke(new Action(Field<System.Windows.Forms.Button>(voucher, "btnSave").PerformClick));
-                });
-                messages.Add(CloseMessage());
-                AppDomain.CurrentDomain.SetData("messages", messages.ToArray());
-                Do(voucher, voucher.Close);
+                    Click(voucher, "btnUpdateAllRows_Click");
+                    Click(voucher, "btnSave_Click");
+                    step++;
+                }
+                else if (step == 5 && voucher != null)
+                {
+                    Click(voucher, "btnExit_Click");
+                    step++;
+                }
             }
         }
     }
