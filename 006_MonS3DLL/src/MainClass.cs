@@ -574,7 +574,7 @@ namespace MonS3DLL
             string ResultCode;
 
             DatoveSchrankyResult Result = DatoveSchrankyClass.GetDeliveryInfo(User, Password, Timeout, MessageID, out dmState,
-                out dmAcceptanceTime, out dmDeliveryTime, out ResultDescription, out ResultCode);
+                out dmDeliveryTime, out dmAcceptanceTime, out ResultDescription, out ResultCode);
 
             Parser.AddByte((byte)Result);
             Parser.AddStr(ResultDescription);
