@@ -119,6 +119,12 @@
                       else
                           return DatoveSchrankyResult.WebServiceError; // Jiná chyba
                   }
+                  catch (WebException e) when ((e.Status == WebExceptionStatus.ProtocolError) &&
+                                               (((HttpWebResponse)e.Response).StatusCode == HttpStatusCode.Unauthorized))
+                  {
+                      // Mono's WCF raises the 401 itself rather than inside a MessageSecurityException.
+                      return DatoveSchrankyResult.BadLogin;
+                  }
                   catch (MessageSecurityException e) // Špatné přístupové údaje . Dohledáno https://social.msdn.microsoft.com/Forums/en-US/3212fc0e-84d0-4acf-98fe-a3dbddbe3ee4/soap-call-returns-system401unauthorized?forum=wcf
                   {
                       // Only an HTTP 401 wrapped in a WebException counts as a bad login. The cast

@@ -19,9 +19,7 @@ namespace MonS3DLL.Tests
         public void Test_GoodLoginNamesTheBox_ABadOneIsRefused()
         {
             Assert.Equal(new object[] { (byte)0, "0000", "Provedeno úspěšně.", "Alfa s.r.o.", "abc1234" }, Host.Call("FuncDatoveSchrankyTest", "user", "pass", 5000u));
-            // Mono's WCF reports the service's 401 as a WebException, not the MessageSecurityException
-            // that Test maps to BadLogin, so the host gets an error reply.
-            Assert.Throws<Exception>(() => Host.Call("FuncDatoveSchrankyTest", "user", "bad", 5000u));
+            Assert.Equal((byte)DatoveSchrankyResult.BadLogin, Host.Call("FuncDatoveSchrankyTest", "user", "bad", 5000u)[0]);
         }
 
         [Fact]
