@@ -13,8 +13,6 @@ namespace MonS3DLL.Tests
     {
         public DataBoxTests(DataBoxServer server) { }
 
-        static object[] Plain(System.Collections.Generic.List<object> reply) => reply.Select(v => v is Count ? v.ToString() : v).ToArray();
-
         [Fact]
         public void Test_GoodLoginNamesTheBox_ABadOneIsRefused()
         {
@@ -26,8 +24,8 @@ namespace MonS3DLL.Tests
         public void FindDataBox_ByIDAndByQuery()
         {
             Assert.Equal(new object[] { "array 1", "ghi9012", "Alfa Trade a.s.", "87654321", (byte)MonS3DLL.DatoveSchrankySearchService.tDbType.PO, 1 },
-                Plain(Host.Call("FuncDatoveSchrankyFindDataBox", "user", "pass", 5000u, "ghi9012")).Skip(3).Take(6));
-            var reply = Plain(Host.Call("FuncDatoveSchrankyFindDataBox", "user", "pass", 5000u, "", 1, new Count(0), "", "Alfa", "", "", "", "", "", "", new DateTime(1899, 1, 1)));
+                Reply.Plain(Host.Call("FuncDatoveSchrankyFindDataBox", "user", "pass", 5000u, "ghi9012")).Skip(3).Take(6));
+            var reply = Reply.Plain(Host.Call("FuncDatoveSchrankyFindDataBox", "user", "pass", 5000u, "", 1, new Count(0), "", "Alfa", "", "", "", "", "", "", new DateTime(1899, 1, 1)));
             Assert.Equal(new object[] { (byte)0, "array 1", "abc1234" }, new[] { reply[0], reply[3], reply[4] });
         }
 
@@ -35,7 +33,7 @@ namespace MonS3DLL.Tests
         public void CheckMessages_ListsTheReceivedMessages()
         {
             Assert.Equal(new object[] { (byte)0, "0000", "Provedeno úspěšně.", "array 1", new DateTime(2026, 3, 2, 9, 30, 0), "Beta a.s.", "Faktura 2026/15" },
-                Plain(Host.Call("FuncDatoveSchrankyCheckMessages", "user", "pass", 5000u)));
+                Reply.Plain(Host.Call("FuncDatoveSchrankyCheckMessages", "user", "pass", 5000u)));
         }
 
         [Fact]

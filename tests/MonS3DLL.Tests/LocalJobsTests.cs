@@ -6,6 +6,7 @@ using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using MonS3DLL.Example;
+using Tests.Shared;
 using Xunit;
 
 namespace MonS3DLL.Tests
@@ -16,13 +17,6 @@ namespace MonS3DLL.Tests
         static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
 
         static LocalJobsTests() { Host.Call("FuncInitialize", false, "", false); }
-
-        static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
 
         [Fact]
         public void CheckConfig_ReadsTheHostConfig()
@@ -41,7 +35,7 @@ namespace MonS3DLL.Tests
         [Fact]
         public void ZIPFileWithPass_PacksTheFileUnderThePassword()
         {
-            string folder = NewFolder(), file = Path.Combine(folder, "a.txt"), zip = Path.Combine(folder, "a.zip");
+            string folder = MonoProcess.NewFolder(), file = Path.Combine(folder, "a.txt"), zip = Path.Combine(folder, "a.zip");
             File.WriteAllText(file, "hello");
             Host.Call("FuncZIPFileWithPass", zip, "secret", file);
             using (var archive = new ICSharpCode.SharpZipLib.Zip.ZipFile(zip) { Password = "secret" })
@@ -55,7 +49,7 @@ namespace MonS3DLL.Tests
         [Fact]
         public void XSLTransform_ToStringAndToFile()
         {
-            string folder = NewFolder(), xsl = Path.Combine(folder, "sum.xsl"), xml = Path.Combine(folder, "a.xml"), output = Path.Combine(folder, "out.txt");
+            string folder = MonoProcess.NewFolder(), xsl = Path.Combine(folder, "sum.xsl"), xml = Path.Combine(folder, "a.xml"), output = Path.Combine(folder, "out.txt");
             File.WriteAllText(xsl, "<xsl:stylesheet version='1.0' xmlns:xsl='http://www.w3.org/1999/XSL/Transform'><xsl:output method='text'/><xsl:template match='/'>sum=<xsl:value-of select='sum(//i)'/></xsl:template></xsl:stylesheet>");
             File.WriteAllText(xml, "<r><i>1</i><i>2</i></r>");
             Assert.Equal("sum=3", Host.Call("FuncXSLTransformToString", true, xml, true, xsl).Single());
@@ -72,7 +66,7 @@ namespace MonS3DLL.Tests
         [Fact]
         public void ChangeWordDoc_WritesTheDestinationWithTheValues()
         {
-            string folder = NewFolder(), dest = Path.Combine(folder, "out.docx"), source = Path.Combine(Data, "letter.docx");
+            string folder = MonoProcess.NewFolder(), dest = Path.Combine(folder, "out.docx"), source = Path.Combine(Data, "letter.docx");
             Host.Call("FuncChangeWordDoc", "IMG1", source, dest, new Count(1), "{Name}", "Alice");
             Assert.Contains("Dear Alice, hello.", DocumentText(dest));
             Assert.DoesNotContain("Alice", DocumentText(source));
@@ -87,11 +81,11 @@ namespace MonS3DLL.Tests
         [Fact]
         public void PDFAttachments_AddedFilesComeBackOut()
         {
-            string folder = NewFolder(), pdf = Path.Combine(folder, "with.pdf"), a = Path.Combine(folder, "a.txt"), outFolder = NewFolder();
+            string folder = MonoProcess.NewFolder(), pdf = Path.Combine(folder, "with.pdf"), a = Path.Combine(folder, "a.txt"), outFolder = MonoProcess.NewFolder();
             File.WriteAllText(a, "attached");
             Host.Call("FuncPDFAddAttachments", Path.Combine(Data, "blank.pdf"), pdf, 2, a, Path.Combine(folder, "missing.txt"));
             var reply = Host.Call("FuncPDFGetAttachments", pdf, outFolder);
-            Assert.Equal(new object[] { "array 1", Path.Combine(outFolder, "a.txt") }, reply.Select(v => v is Count ? v.ToString() : v));
+            Assert.Equal(new object[] { "array 1", Path.Combine(outFolder, "a.txt") }, Reply.Plain(reply));
             Assert.Equal("attached", File.ReadAllText(Path.Combine(outFolder, "a.txt")));
         }
 

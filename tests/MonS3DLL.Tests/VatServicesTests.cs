@@ -1,32 +1,29 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using MonS3DLL.Example;
+using Tests.Shared;
 using Xunit;
 
 namespace MonS3DLL.Tests
 {
+    static class Reply
+    {
+        /// <summary>The reply's values with each array count as its text ("array n"), to compare whole replies.</summary>
+        public static object[] Plain(System.Collections.Generic.IEnumerable<object> reply) => reply.Select(v => v is Count ? v.ToString() : v).ToArray();
+    }
+
     /// <summary>Starts a stand-in server of stubs/servers on the ports of the example's .config.</summary>
     public abstract class StandIn : IDisposable
     {
-        readonly Process process;
+        readonly StandInServer server;
 
         protected StandIn(string exe)
         {
-            process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe) + "\"")
-            {
-                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
-            });
-            process.StandardOutput.ReadLine();
+            server = new StandInServer(exe);
             Host.Call("FuncInitialize", false, "", false);
         }
 
-        public void Dispose()
-        {
-            process.StandardInput.Close();
-            if (!process.WaitForExit(5000)) process.Kill();
-        }
+        public void Dispose() => server.Dispose();
     }
 
     public sealed class VatServers : StandIn { public VatServers() : base("VatServices.exe") { } }
@@ -47,7 +44,7 @@ namespace MonS3DLL.Tests
         [Fact]
         public void CZRegPlatcuDPH_StatusesDatesAndAccounts()
         {
-            var reply = Host.Call("FuncCZRegPlatcuDPH", new Count(3), "CZ12345678", "CZ87654321", "CZ1", 5000u).Select(v => v is Count ? v.ToString() : v);
+            var reply = Reply.Plain(Host.Call("FuncCZRegPlatcuDPH", new Count(3), "CZ12345678", "CZ87654321", "CZ1", 5000u));
             Assert.Equal(new object[]
             {
                 0, "array 3",
@@ -71,7 +68,7 @@ namespace MonS3DLL.Tests
             Assert.Equal((byte)CWVatPayerClientStatus.NotPayer, payers[16]);
 
             Assert.Equal(new object[] { true, "array 1", "CZ", "87654321", "Beta a.s." },
-                Host.Call("FuncCSWAresSearchIC", "", "", "beta", 10, 5000u).Select(v => v is Count ? v.ToString() : v));
+                Reply.Plain(Host.Call("FuncCSWAresSearchIC", "", "", "beta", 10, 5000u)));
             var info = Host.Call("FuncCSWAresGetICInfo", "", "CZ", "12345678", 5000u);
             Assert.Equal(new object[] { 1, "12345678", "Alfa s.r.o." }, info.Take(3));
             Assert.Equal(new object[] { true, (byte)CWVatPayerClientStatus.Payer }, info.Skip(12));

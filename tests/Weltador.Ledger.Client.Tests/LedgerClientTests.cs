@@ -1,9 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using Tests.Shared;
 using Weltador.Ledger.Client.Helpers;
 using Weltador.Ledger.Client.Services;
 using Weltador.Ledger.TypeLibrary;
@@ -14,7 +14,7 @@ namespace Weltador.Ledger.Client.Tests
     /// <summary>Starts the local ledger service stand-in (stubs/servers/LedgerService) for the tests.</summary>
     public sealed class LedgerServer : IDisposable
     {
-        readonly Process process;
+        readonly StandInServer server;
         public readonly string Address;
 
         public LedgerServer()
@@ -23,19 +23,11 @@ namespace Weltador.Ledger.Client.Tests
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LedgerService.exe") + "\" " + port)
-            {
-                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
-            });
-            process.StandardOutput.ReadLine();
+            server = new StandInServer("LedgerService.exe", port.ToString());
             Address = "http://127.0.0.1:" + port;
         }
 
-        public void Dispose()
-        {
-            process.StandardInput.Close();
-            if (!process.WaitForExit(5000)) process.Kill();
-        }
+        public void Dispose() => server.Dispose();
     }
 
     /// <summary>
