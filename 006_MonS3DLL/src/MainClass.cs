@@ -885,11 +885,11 @@ namespace MonS3DLL
 
             DzdpnResult Result = new DzdpnResult();
             string Status;
-            int SleepSeconds;
+            int SleepMS;
             CsszVrepPoolResult PoolResult = DzdpnClass.Pool(NeeduseCert, CertThumbprint, CertPassword, StorageGCMode,
                 Login, Password, KonvertovatNeplatne,
                 UhradaServisuCislo, UhradaServisuHeslo, OperaceID, ZamestnavatelVS,
-                Result, out Status, out SleepSeconds);
+                Result, out Status, out SleepMS);
 
             // One byte selects the rest of the reply: Error gives status text, Wait gives seconds
             // to sleep before polling again, and anything else gives the full result.
@@ -900,7 +900,7 @@ namespace MonS3DLL
             }
             else if (PoolResult == CsszVrepPoolResult.Wait)
             {
-                Parser.AddCardinal((uint)SleepSeconds);
+                Parser.AddCardinal((uint)Math.Ceiling(SleepMS / 1000.0));
             }
             else
             {
