@@ -91,7 +91,12 @@ namespace Weltador.Ledger.Client.Tests
     {
         readonly LedgerServer server;
 
-        public ProgramTests(LedgerServer server) { this.server = server; }
+        public ProgramTests(LedgerServer server)
+        {
+            this.server = server;
+            // A first start: no settings saved by an earlier run (its language would be the dialogs').
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\Weltador\Ledger", false);
+        }
 
         [Fact]
         public void Start_LogsIn_AndUpdatesTheVoucherGiven()
