@@ -183,3 +183,19 @@ namespace Weltador.Ledger.Client.Tests
         }
     }
 }
+
+namespace Weltador.Ledger.Client.Tests
+{
+    public class IntegratorTests
+    {
+        [Fact]
+        public void GetIntegrator_ChoosesByIdAndAccount_AnUnknownIdIsDigitalPlanet()
+        {
+            Assert.IsType<SuperTestService>(IntegratorHelper.GetIntegrator("SUPER", true));
+            Assert.IsType<SuperProdService>(IntegratorHelper.GetIntegrator("SUPER", false));
+            Assert.IsType<DigitalPlanetTestService>(IntegratorHelper.GetIntegrator("DIGITAL_PLANET", true));
+            IIntegrator other = IntegratorHelper.GetIntegrator("OTHER", false);
+            Assert.Equal(new object[] { "DIGITAL_PLANET", false }, new object[] { other.IntegratorId, other.IsTestAccount });
+        }
+    }
+}

@@ -8,6 +8,7 @@ using System.Xml;
 namespace Weltador.Ledger.Client.Services
 {
     #region Prod
+#if DUPLICATE_PROD_SERVICE // DigitalPlanetProdService stands twice; the copy in DigitalPlanetProdService.cs builds.
     /// <summary>
     /// Production client for the second archiving service; unlike the Super client it sends
     /// UniqueId and reads a Result enum instead of a status string.
@@ -96,6 +97,7 @@ namespace Weltador.Ledger.Client.Services
             return new DPArchiveServiceProd.ArchiveServiceClient(myBinding, ea);
         }
     }
+#endif
     #endregion
 
     #region Test
