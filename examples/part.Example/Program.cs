@@ -2,9 +2,10 @@ using System;
 
 // Usage: part.Example <map or topic> <log file> <topic> <file#topic[/element]>
 // Does the host's part: registers a handler, then asks for the three jobs.
-class Program
+public class Program
 {
-    class Handler : IEntityResolver
+    /// <summary>The host's handler: paths are taken as they are and no entity is resolved.</summary>
+    public class Handler : IEntityResolver
     {
         public string ResolveEntity(string name, string publicId, string baseUri, string systemId) => null;
         public string ResolveEntity(string publicId, string systemId) => null;

@@ -9,7 +9,7 @@ namespace Weltador.Ledger.Client.Tests
 {
     /// <summary>
     /// UtilityHelper.CheckValidation on ledger files, with the schemas and rules the client ships
-    /// under Contents. App finds them from the entry assembly, so the checks run in a domain where
+    /// under contents. App finds them from the entry assembly, so the checks run in a domain where
     /// the client's Main has run (and failed at once: nothing listens on port 1).
     /// </summary>
     public class ValidationTests : IDisposable

@@ -7,23 +7,11 @@ namespace part.Tests
 {
     public class XPEJavaLayerTests
     {
-        /// <summary>The host's handler: paths are taken as they are and no entity is resolved.</summary>
-        class Handler : IEntityResolver
-        {
-            public string ResolveEntity(string name, string publicId, string baseUri, string systemId) => null;
-            public string ResolveEntity(string publicId, string systemId) => null;
-            public void StartEntity(string name) { }
-            public void EndEntity(string name) { }
-            public void StartDTD(string name, string publicId, string systemId) { }
-            public void EndDTD() { }
-            public string FMDecodeString(string path) => path;
-        }
-
         static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
         readonly string log = Path.GetTempFileName();
         readonly XPEJavaLayer layer = XPEJavaLayer.GetInstance();
 
-        public XPEJavaLayerTests() { layer.SetFMXPEJavaHandler(new Handler()); }
+        public XPEJavaLayerTests() { layer.SetFMXPEJavaHandler(new Program.Handler()); }
 
         string[] Dependencies(int flags) =>
             layer.GetXmlDependencyList(Path.Combine(Data, "map.ditamap"), log, flags).Cast<XPEDependencyNode>()
