@@ -15,6 +15,9 @@ namespace Weltador.Ledger.Client
         [STAThread]
         static void Main(string[] args)
         {
+            // The windows call the service synchronously; under Mono a call made with the window's
+            // context installed may wait for that same (blocked) thread, and hang until it times out.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             UtilityHelper.LoadConfig();
             if (args.Length > 0)
             {
