@@ -3,6 +3,7 @@ using System.Collections;
 using System.Text.RegularExpressions;
 using System.IO;
 using System.Text;
+using TextCompare = meedit60.meedit60.TextCompare;
 
 namespace meedit60
 {
@@ -19,6 +20,7 @@ namespace meedit60
 		/// must be set before any method is called.
 		/// </summary>
 		Encoding pEncoding;
+		internal meedit60 parent_object;
 		/// <summary>
 		/// Character set of the input and output files.
 		/// </summary>
@@ -40,8 +42,9 @@ namespace meedit60
 		/// no checking for duplicates is performed
 		/// </summary>
 		public string Add_If_Present(ref string sSource, ref string sField, ref string sAdd,
-			bool RegEx, out int lCount)
+			bool RegEx, out int lCount, bool isFile = true)
 		{
+			if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(Add_If_Present(ref sFile, ref sField, ref sAdd, RegEx, out lCount), FileEncoding); }
 			string sTemp = "";
 			string sFileLine = "";
 			string sRecord = "";
@@ -208,8 +211,9 @@ namespace meedit60
 		/// reverse of Add_If_Present.
 		/// </summary>
 		public string Add_Fields_If_Not_Present(ref string sSource, ref string sField, out int lCount,
-			bool AddIfNotDup = false)
+			bool AddIfNotDup = false, bool isFile = true)
 		{
+			if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(Add_Fields_If_Not_Present(ref sFile, ref sField, out lCount, AddIfNotDup), FileEncoding); }
 			var sTemp = "";
 			var sFileLine = "";
 			var sRecord = "";
@@ -358,8 +362,9 @@ namespace meedit60
 		/// <param name="sField">The new leader to add. It must begin with  VERY specific tag.</param>
 		/// <param name="lCount">The number of fields acted upon</param>
 		/// <returns>The name of the temp file on success; empty on failure</returns>
-		public string LDR_AddField(ref string sSource, ref string sField, out int lCount)
+		public string LDR_AddField(ref string sSource, ref string sField, out int lCount, bool isFile = true)
 		{
+			if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(LDR_AddField(ref sFile, ref sField, out lCount), FileEncoding); }
 			string sTemp = "";
 			string sFileLine = "";
 			bool bWritten = false;
@@ -558,7 +563,7 @@ namespace meedit60
 		internal string DeleteField(ref string sSource, ref string sField, ref string sFind,
 			int lCompare, bool bDeDup,out int lCount)
 		{
-			return DeleteField(ref sSource, ref sField, ref sFind, lCompare, bDeDup, false, out lCount);
+			return DeleteField(ref sSource, ref sField, ref sFind, lCompare, bDeDup, false, false, out lCount);
 		}
 
         /// <summary>
@@ -573,8 +578,9 @@ namespace meedit60
         /// in sField. If false, the normal case, then it will keep anything that DOES NOT match</param>
         /// <returns>The name of the temp file in the Output</returns>
 		public string DeleteField(ref string sSource, ref string sField, ref string sFind,
-			int lCompare, bool bDeDup, bool bRemove,out int lCount)
+			int lCompare, bool bDeDup, bool bRemove, bool byPosition, out int lCount, bool isFile = true)
 		{
+			if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(DeleteField(ref sFile, ref sField, ref sFind, lCompare, bDeDup, bRemove, byPosition, out lCount), FileEncoding); }
 			string sTemp = "";
 			string sFileLine = "";
             string[] sDelete = null;
@@ -652,7 +658,11 @@ namespace meedit60
 				{
 					// test for record seperator
 					if (sFileLine.ToLower().StartsWith("=ldr") || sFileLine.ToLower().StartsWith("=000"))
+					{
 						lRecordCount++;
+						// byPosition: the {n.m} field numbers count within each record.
+						if (byPosition) lFieldCount = 0;
+					}
 
 					if (sFileLine.Length >= 4)
 					{
@@ -930,8 +940,9 @@ namespace meedit60
 		}
 
         public string AddField(ref string sSource, ref string sField, int lOptions, 
-            string sAddOptions, out int lCount)
+            string sAddOptions, out int lCount, bool isFile = true)
 		{
+			if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(AddField(ref sFile, ref sField, lOptions, sAddOptions, out lCount), FileEncoding); }
 			string sTemp = "";
 			string sFileLine = "";
 			int lNewField = 0;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using TextCompare = meedit60.meedit60.TextCompare;
 
 #endregion
 
@@ -14,6 +15,7 @@ namespace meedit60
     class EditSubfield
     {
         private Encoding pEncoding;
+        internal meedit60 parent_Object;
 
         /// <summary>
         /// The encoding used both to read the source and to write every temp file. It must be set
@@ -119,8 +121,9 @@ namespace meedit60
             return sDest;
         }
 
-        public string Edit_Subfield(ref string sSource, ref string[] sargs, ref int[] lOptions, out int lCount)
+        public string Edit_Subfield(ref string sSource, ref string[] sargs, ref int[] lOptions, out int lCount, bool isFile = true)
         {
+            if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(Edit_Subfield(ref sFile, ref sargs, ref lOptions, out lCount), FileEncoding); }
             string sDest = "";
 
             // read variables
@@ -455,8 +458,9 @@ namespace meedit60
         /// that mark where the located text ends. The new text is placed after the located text, or
         /// before the control subfield when there is no such text.
         /// </summary>
-        public string Edit_Subfield_Ex(ref string sSource, ref string[] sargs, ref int[] lOptions, out int lCount)
+        public string Edit_Subfield_Ex(ref string sSource, ref string[] sargs, ref int[] lOptions, out int lCount, bool isFile = true)
         {
+            if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(Edit_Subfield_Ex(ref sFile, ref sargs, ref lOptions, out lCount), FileEncoding); }
             string sDest = "";
 
             string sTag = sargs[0];
@@ -727,8 +731,9 @@ namespace meedit60
         /// position, or empty. Empty means a "^b" prepend, a "^e" append, or a replace of the
         /// search text.
         /// </summary>
-        public string Edit_ControlField(ref string sSource, ref string[] sargs, out int lCount)
+        public string Edit_ControlField(ref string sSource, ref string[] sargs, out int lCount, bool isFile = true)
         {
+            if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(Edit_ControlField(ref sFile, ref sargs, out lCount), FileEncoding); }
             string sTag = sargs[0];
             string sInsertPosition = sargs[1];
             string sText = sargs[2];
@@ -896,8 +901,9 @@ namespace meedit60
         /// is then dropped, with its '$', by the "$|" replace. A field left with no subfields is
         /// not written at all.
         /// </summary>
-        public string Remove_Subfield_Text(ref string sSource, ref string[] sargs, ref int[] lOptions, out int lCount)
+        public string Remove_Subfield_Text(ref string sSource, ref string[] sargs, ref int[] lOptions, out int lCount, bool isFile = true)
         {
+            if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(Remove_Subfield_Text(ref sFile, ref sargs, ref lOptions, out lCount), FileEncoding); }
             string sTag = sargs[0];
             string sSubfield = sargs[1];
             string sText = sargs[2];
@@ -1037,8 +1043,9 @@ namespace meedit60
         /// matching subfield and removes later subfields that also match, where any subfield code
         /// can match. When it is on, a field counts once, however many pieces go.
         /// </summary>
-        public string Remove_Subfield(ref string sSource, ref string[] sargs, ref int[] lOptions, out int lCount)
+        public string Remove_Subfield(ref string sSource, ref string[] sargs, ref int[] lOptions, out int lCount, bool isFile = true)
         {
+            if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(Remove_Subfield(ref sFile, ref sargs, ref lOptions, out lCount), FileEncoding); }
             
             string sTag = sargs[0];
             string sSubfield = sargs[1];
@@ -1317,8 +1324,9 @@ namespace meedit60
             return sField;
         }
 
-        public string Advanced_Edit(ref string sSource, ref string[] sargs, ref int[] lOptions, out int lCount)
+        public string Advanced_Edit(ref string sSource, ref string[] sargs, ref int[] lOptions, out int lCount, bool isFile = true)
         {
+            if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(Advanced_Edit(ref sFile, ref sargs, ref lOptions, out lCount), FileEncoding); }
             string sDest = "";
 
             // read variables
@@ -1539,8 +1547,9 @@ namespace meedit60
         /// written after it, and a leader gets the empty line written in front of it. The final
         /// line of the file is also handled here.
         /// </summary>
-        public string RemoveBlankLines(ref string sSource, out int lCount)
+        public string RemoveBlankLines(ref string sSource, out int lCount, bool isFile = true)
         {
+            if (!isFile) { string sFile = helpers.TextToFile(sSource, FileEncoding); return helpers.FileToText(RemoveBlankLines(ref sFile, out lCount), FileEncoding); }
             string sDest = "";
             string sFieldText = "";
 

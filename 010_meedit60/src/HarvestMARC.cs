@@ -1,0 +1,16 @@
+// Placeholder until its own issue writes the real worker: only the members the façade uses.
+using System;
+using System.Collections;
+using System.Text;
+
+namespace meedit60
+{
+  internal class HarvestMARC
+  {
+    internal System.Net.IWebProxy PublicProxy;
+    internal string HarvestURL(string sURL)
+    {
+      throw new NotImplementedException();
+    }
+  }
+}

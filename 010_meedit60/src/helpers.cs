@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace meedit60
+{
+  /// <summary>
+  /// Functions and state that every worker of the assembly shares: the temp files a run
+  /// creates, the change log, the normalization flags and the small text routines.
+  /// </summary>
+  internal static class helpers
+  {
+    internal static meedit60 _parent_object;
+    internal static StreamWriter private_LogFileHandle;
+    internal static bool EnforceNormalizataion = false;
+    internal static bool MARC21Rules = false;
+    internal static bool b880SpecialRules = false;
+
+    /// <summary>
+    /// Every temp file made by GenerateTempFile that has not been deleted yet.
+    /// </summary>
+    internal static List<string> tmpColl = new List<string>();
+    private static List<string> preserved = new List<string>();
+
+    internal static int TempSize()
+    {
+      return tmpColl.Count;
+    }
+
+    internal static string GenerateTempFile()
+    {
+      string sfile = Path.GetTempFileName();
+      tmpColl.Add(sfile);
+      return sfile;
+    }
+
+    /// <summary>
+    /// Keeps a file that is handed back to the caller out of DeleteTempFiles.
+    /// </summary>
+    internal static void PreserveTempFile(string sfile)
+    {
+      if (!preserved.Contains(sfile)) { preserved.Add(sfile); }
+    }
+
+    /// <summary>
+    /// Deletes the temp files of earlier runs, except fpreserve and the preserved ones.
+    /// </summary>
+    internal static void DeleteTempFiles(string fpreserve)
+    {
+      foreach (string sfile in tmpColl.ToArray())
+      {
+        if (sfile == fpreserve || preserved.Contains(sfile)) { continue; }
+        try
+        {
+          if (File.Exists(sfile)) { File.Delete(sfile); }
+          tmpColl.Remove(sfile);
+        }
+        catch { }
+      }
+    }
+
+    /// <summary>
+    /// Writes one line to the log that the caller set through LogFileHandle:
+    /// record number, old text, new text and action, tab separated. Nothing is written without a log.
+    /// </summary>
+    internal static void LogString(string record, string old_text, string new_text, string action)
+    {
+      if (private_LogFileHandle == null) { return; }
+      private_LogFileHandle.WriteLine(record + "\t" + old_text + "\t" + new_text + "\t" + action);
+      private_LogFileHandle.Flush();
+    }
+
+    /// <summary>
+    /// allowed lists extra characters accepted beside digits; an empty or blank allowed means
+    /// digits only.
+    /// </summary>
+    internal static bool IsNumeric(string s, string allowed = "")
+    {
+      if (string.IsNullOrEmpty(s)) { return false; }
+      for (int i = 0; i < s.Length; i++)
+      {
+        if (!char.IsNumber(s[i]) && (allowed.Trim().Length == 0 || allowed.IndexOf(s[i]) == -1))
+        {
+          return false;
+        }
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// Expands the date functions in a field's text: {date} gives today as yyyyMMdd and {datetime}
+    /// the time stamp of a 005 field, yyyyMMddHHmmss.f.
+    /// </summary>
+    internal static string Expand_Functions(string s)
+    {
+      if (string.IsNullOrEmpty(s)) { return s; }
+      DateTime now = DateTime.Now;
+      return s.Replace("{datetime}", now.ToString("yyyyMMddHHmmss.f", CultureInfo.InvariantCulture))
+              .Replace("{date}", now.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+    }
+
+    /// <summary>
+    /// The data of every subfield code in a mnemonic field line, in order; null when there is none.
+    /// </summary>
+    internal static string[] ExtractSubfield(string line, string code)
+    {
+      List<string> values = new List<string>();
+      string[] parts = line.Split('$');
+      for (int i = 1; i < parts.Length; i++)
+      {
+        if (parts[i].StartsWith(code)) { values.Add(parts[i].Substring(code.Length)); }
+      }
+      return values.Count > 0 ? values.ToArray() : null;
+    }
+
+    /// <summary>
+    /// A regular expression replace whose replacement may wrap text in ucase(...), lcase(...) or
+    /// titlecase(...), for example "ucase($1)": the wrapped text, after group substitution, is
+    /// changed to upper, lower or title case. count is the number of matches replaced.
+    /// </summary>
+    internal static string specialRegExtensions(string text, string pattern, string replacement, out int count)
+    {
+      int matches = 0;
+      Regex functions = new Regex(@"(ucase|lcase|titlecase)\((.*?)\)");
+      string result = Regex.Replace(text, pattern, m =>
+      {
+        matches++;
+        return functions.Replace(m.Result(replacement), f =>
+        {
+          string inner = f.Groups[2].Value;
+          switch (f.Groups[1].Value)
+          {
+            case "ucase": return inner.ToUpper();
+            case "lcase": return inner.ToLower();
+            default: return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(inner.ToLower());
+          }
+        });
+      });
+      count = matches;
+      return result;
+    }
+
+    /// <summary>
+    /// Turns the numeric character references that users type (&amp;#x00E9; or &amp;#233;) into
+    /// the characters they stand for.
+    /// </summary>
+    internal static string CatchEntities(string s)
+    {
+      if (string.IsNullOrEmpty(s)) { return s; }
+      return Regex.Replace(s, @"&#(x[0-9A-Fa-f]+|[0-9]+);", m =>
+      {
+        string n = m.Groups[1].Value;
+        int code = n.StartsWith("x") ? Convert.ToInt32(n.Substring(1), 16) : Convert.ToInt32(n);
+        return char.ConvertFromUtf32(code);
+      });
+    }
+
+    /// <summary>
+    /// For the workers that read files only: the text of a string-mode call, put in a temp file.
+    /// </summary>
+    internal static string TextToFile(string text, Encoding encoding)
+    {
+      string sfile = GenerateTempFile();
+      File.WriteAllText(sfile, text, encoding);
+      return sfile;
+    }
+
+    /// <summary>
+    /// The text of a worker's output file, for a string-mode call; "" when the worker failed.
+    /// </summary>
+    internal static string FileToText(string sfile, Encoding encoding)
+    {
+      return string.IsNullOrEmpty(sfile) ? "" : File.ReadAllText(sfile, encoding);
+    }
+  }
+}
