@@ -23,8 +23,18 @@ namespace Weltador.Ledger.Client
             {
                 App.WebServiceAddress = args[0];
             }
-            App.InitializeDataService(App.WebServiceAddress);
-            ApplicationSettingsDto settings = App.DataService.GetApplicationSettings();
+            ApplicationSettingsDto settings;
+            try
+            {
+                App.InitializeDataService(App.WebServiceAddress);
+                settings = App.DataService.GetApplicationSettings();
+            }
+            catch (Exception err)
+            {
+                // A wrong address or a service that is down.
+                MessageBox.Show(err.Message);
+                return;
+            }
 
             if (settings.IsOpenIdEnabled && settings.OpenIdInformations.DirectAccess)
             {

@@ -53,15 +53,6 @@ namespace Weltador.Ledger.Client.Tests
         }
 
         [Fact]
-        public void UpdateVoucherInfo_ChangesTheRowsOfTheVoucher()
-        {
-            var row = service.GetVoucherRows("GL", "1001").First();
-            row.DocumentNumber = "F-9";
-            service.UpdateVoucherInfo(row);
-            Assert.All(service.GetVoucherRows("GL", "1001"), r => Assert.Equal("F-9", r.DocumentNumber));
-        }
-
-        [Fact]
         public void AWrongPassword_IsRefused()
         {
             service.SetAuthentication(new AuthenticationType { Username = "admin", Password = "wrong", Lang = "tr-TR" });
@@ -70,13 +61,42 @@ namespace Weltador.Ledger.Client.Tests
         }
     }
 
-    public class RegistryUtilTests
+    /// <summary>The login window's language choice: its texts, and the type library's, follow it.</summary>
+    public class LanguageTests
     {
         [Fact]
-        public void ValueNames_IgnoreCase()
+        public void TheLanguageChoice_ChangesTheTexts()
         {
-            RegistryUtil.Write("NO_INTERNET", true);
-            Assert.Equal("True", RegistryUtil.Read("no_internet"));
+            // App finds its files from the entry assembly, so the window is made in a domain where
+            // the client's Main has run (and ended at once: nothing listens on port 1).
+            var domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
+            ProgramTests.Run(domain, "http://127.0.0.1:1");
+            domain.DoCallBack(Choose);
+            Assert.Equal(new[] { "Login - WELTADOR Ledger Application", "User Name:", "Administrator",
+                "Kullanıcı Girişi - WELTADOR Defter Uygulaması", "Kullanıcı Adı:", "Yönetici" }, (string[])domain.GetData("texts"));
+            AppDomain.Unload(domain);
+        }
+
+        static void Choose()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                using (var login = new dlgLogin(new ApplicationSettingsDto()))
+                {
+                    login.Show();
+                    var language = ProgramTests.Field<System.Windows.Forms.ComboBox>(login, "cmbLanguage");
+                    string[] Texts() => new[] { login.Text, ProgramTests.Field<System.Windows.Forms.Label>(login, "lblUserName").Text, new UserType { UserRole = UserRoleEnum.Administrator }.UserRoleText };
+                    language.SelectedItem = "English";
+                    var english = Texts();
+                    language.SelectedItem = "Türkçe";
+                    AppDomain.CurrentDomain.SetData("texts", english.Concat(Texts()).ToArray());
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+            }
         }
     }
 }
@@ -87,35 +107,76 @@ namespace Weltador.Ledger.Client.Tests
     /// Runs the client's Main in its own application domain (so that it is the entry assembly) and
     /// answers its windows as a user would.
     /// </summary>
-    public class ProgramTests : IClassFixture<LedgerServer>
+    public class ProgramTests : IClassFixture<LedgerServer>, IDisposable
     {
+        const string SettingsKey = @"Software\Weltador\Ledger";
         readonly LedgerServer server;
+        // The user's saved settings, put back after the run (a login saves its own).
+        readonly System.Collections.Generic.Dictionary<string, object> saved;
 
         public ProgramTests(LedgerServer server)
         {
             this.server = server;
-            // A first start: no settings saved by an earlier run (its language would be the dialogs').
-            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\Weltador\Ledger", false);
+            using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(SettingsKey))
+            {
+                saved = key?.GetValueNames().ToDictionary(name => name, name => key.GetValue(name));
+            }
+            // A first start: no settings saved by an earlier run.
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(SettingsKey, false);
+        }
+
+        public void Dispose()
+        {
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(SettingsKey, false);
+            if (saved == null) return;
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(SettingsKey))
+            {
+                foreach (var value in saved) key.SetValue(value.Key, value.Value);
+            }
+        }
+
+        /// <summary>Runs Main in the domain with the User answering its windows; the messages it closed.</summary>
+        internal static string[] Run(AppDomain domain, params string[] args)
+        {
+            Exception error = null;
+            var run = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    domain.DoCallBack(User.Start);
+                    domain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Weltador.Ledger.Client.exe"), args);
+                }
+                catch (Exception e) { error = e; }
+            }) { IsBackground = true };
+            run.Start();
+            var messages = new Func<string[]>(() => (string[])domain.GetData("messages") ?? new string[0]);
+            Assert.True(run.Join(30000), "the program did not end: " + string.Join(" / ", messages()));
+            Assert.Null(error);
+            return messages();
         }
 
         [Fact]
         public void Start_LogsIn_AndUpdatesTheVoucherGiven()
         {
             var domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
-            var run = new System.Threading.Thread(() =>
-            {
-                domain.DoCallBack(User.Start);
-                domain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Weltador.Ledger.Client.exe"), new[] { server.Address, "GL", "1001", "2026", "1" });
-            }) { IsBackground = true };
-            run.Start();
-            Assert.True(run.Join(30000), "the program did not end: " + string.Join(" / ", (string[])domain.GetData("messages") ?? new string[0]));
-            Assert.Equal(new[] { "Kullanıcı adı veya şifre hatalı.", "Updated successfully." }, (string[])domain.GetData("messages"));
+            Assert.Equal(new[] { "Wrong user name or password.", "Updated successfully." }, Run(domain, server.Address, "GL", "1001", "2026", "1"));
 
             var service = new DataService(server.Address, new AuthenticationType { Username = "admin", Password = "secret", Lang = "en-US" });
             service.SetSelectedCompany("C1");
             service.SetSelectedPeriod(2026, 1);
             Assert.All(service.GetVoucherRows("GL", "1001"), r => Assert.Equal("F-7", r.DocumentNumber));
         }
+
+        [Fact]
+        public void Start_WithTheServiceDown_ShowsWhyAndEnds()
+        {
+            var domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
+            Assert.NotEmpty(Assert.Single(Run(domain, "http://127.0.0.1:1")));
+            AppDomain.Unload(domain);
+        }
+
+        internal static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
 
         /// <summary>
         /// The user: a timer on the program's own thread (made before Main starts its message loop)
@@ -132,9 +193,6 @@ namespace Weltador.Ledger.Client.Tests
                 timer.Tick += (sender, e) => Answer();
                 timer.Start();
             }
-
-            static T Field<T>(object form, string name) =>
-                (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
 
             static void Click(System.Windows.Forms.Form form, string handler) =>
                 form.BeginInvoke(new Action(() => form.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty })));
@@ -155,6 +213,8 @@ namespace Weltador.Ledger.Client.Tests
                 var voucher = forms.OfType<dlgUpdateVoucherInfo>().FirstOrDefault();
                 if (step == 0 && login != null)
                 {
+                    // The language is chosen, not left to the default (Türkçe when nothing is saved).
+                    Field<System.Windows.Forms.ComboBox>(login, "cmbLanguage").SelectedItem = "English";
                     Field<System.Windows.Forms.TextBox>(login, "txtUsername").Text = "admin";
                     Field<System.Windows.Forms.TextBox>(login, "txtPassword").Text = "wrong";
                     Click(login, "btnOK_Click");
@@ -174,9 +234,10 @@ namespace Weltador.Ledger.Client.Tests
                     Click(voucher, "btnSave_Click");
                     step++;
                 }
+                // No button ends the window: the user closes it.
                 else if (step == 5 && voucher != null)
                 {
-                    Click(voucher, "btnExit_Click");
+                    voucher.Close();
                     step++;
                 }
             }

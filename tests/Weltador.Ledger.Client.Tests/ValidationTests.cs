@@ -10,7 +10,7 @@ namespace Weltador.Ledger.Client.Tests
     /// <summary>
     /// UtilityHelper.CheckValidation on ledger files, with the schemas and rules the client ships
     /// under contents. App finds them from the entry assembly, so the checks run in a domain where
-    /// the client's Main has run (and failed at once: nothing listens on port 1).
+    /// the client's Main has run (and ended at once: nothing listens on port 1).
     /// </summary>
     public class ValidationTests : IDisposable
     {
@@ -20,7 +20,7 @@ namespace Weltador.Ledger.Client.Tests
 
         public ValidationTests()
         {
-            Assert.ThrowsAny<Exception>(() => domain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Weltador.Ledger.Client.exe"), new[] { "http://127.0.0.1:1" }));
+            ProgramTests.Run(domain, "http://127.0.0.1:1");
         }
 
         public void Dispose() => AppDomain.Unload(domain);
@@ -39,7 +39,7 @@ namespace Weltador.Ledger.Client.Tests
         static void Run()
         {
             var request = (string[])AppDomain.CurrentDomain.GetData("request");
-            // The registry may say there is no internet (another test writes it); the schemas are local.
+            // The user's saved settings may say there is no internet; the schemas are local.
             App.NoInternet = false;
             AppDomain.CurrentDomain.SetData("errors", UtilityHelper.CheckValidation(request[0], request[1], true, request[2]).Select(e => e.ErrorType + ": " + e.Error).ToArray());
         }

@@ -86,10 +86,10 @@ namespace LedgerServer
         public ListType<TredVoucherRow> GetVoucherRows(string company, int year, int period, string voucherType, string voucherNo, AuthenticationType authentication) =>
             List(authentication, rows.Where(r => r.Company == company && r.AccountingYear == year.ToString() && r.AccountingPeriod == period.ToString() && r.VoucherType == voucherType && r.VoucherNo == voucherNo));
 
-        /// <summary>The document data of the row is written to every row of its voucher.</summary>
+        /// <summary>The document data of the row is written to every row of its voucher (company, year, period, type and number).</summary>
         public ResultType UpdateVoucherInfo(TredVoucherRow voucherInfo, AuthenticationType authentication) => Result(authentication, () =>
         {
-            foreach (var row in rows.Where(r => (voucherInfo.Company == null || r.Company == voucherInfo.Company) && r.VoucherType == voucherInfo.VoucherType && r.VoucherNo == voucherInfo.VoucherNo))
+            foreach (var row in rows.Where(r => r.Company == voucherInfo.Company && r.AccountingYear == voucherInfo.AccountingYear && r.AccountingPeriod == voucherInfo.AccountingPeriod && r.VoucherType == voucherInfo.VoucherType && r.VoucherNo == voucherInfo.VoucherNo))
             {
                 row.DocumentType = voucherInfo.DocumentType;
                 row.DocumentTypeDesc = voucherInfo.DocumentTypeDesc;
