@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 
@@ -94,6 +95,24 @@ namespace YAMJ_To_Mede8er {
 
     }
 
+    /// <summary>
+    /// Offers the owning Options' YamjDetailList in a PropertyGrid and takes a pick back by its
+    /// name, so the grid edits CoverImage.
+    /// </summary>
+    class YamjDetailListConverter : TypeConverter {
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context) { return true; }
+        public override bool GetStandardValuesExclusive(ITypeDescriptorContext context) { return true; }
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) {
+            return new StandardValuesCollection(((Options)context.Instance).YamjDetailList);
+        }
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) {
+            return Array.Find(((Options)context.Instance).YamjDetailList, detail => detail.Name == value as string) ?? base.ConvertFrom(context, culture, value);
+        }
+    }
+
     public class Options {
 
         /// <summary>
@@ -171,6 +190,7 @@ namespace YAMJ_To_Mede8er {
             set { _coverImageFileName = value; }
         }
 
+        [TypeConverter(typeof(YamjDetailListConverter))]
         public YamjDetail CoverImage {
             get { return _coverImage; }
             set { _coverImage = value; }

@@ -7,7 +7,7 @@ public class Program
     /// <summary>The host's handler: paths are taken as they are and no entity is resolved.</summary>
     public class Handler : IEntityResolver
     {
-        public string ResolveEntity(string name, string publicId, string baseUri, string systemId) => null;
+        public virtual string ResolveEntity(string name, string publicId, string baseUri, string systemId) => null;
         public string ResolveEntity(string publicId, string systemId) => null;
         public void StartEntity(string name) { }
         public void EndEntity(string name) { }
@@ -23,9 +23,13 @@ public class Program
         foreach (XPEDependencyNode node in layer.GetXmlDependencyList(args[0], args[1], 16))
             Console.WriteLine(node.getFilePath() + "\telemType " + node.getElemType() + "\tfileType " + node.getFileType());
         java.util.Map info = layer.GetXmlDocElementsInfo(args[2], args[1], false);
-        for (java.util.Iterator entries = info.entrySet().iterator(); entries.hasNext();)
-            foreach (ElementInfo element in (java.util.List)((java.util.Map.Entry)entries.next()).getValue())
-                Console.WriteLine(element.getName() + "\t" + element.getId() + "\t" + element.getText().Trim());
+        // A missing or broken file gives no map; the error is in the log.
+        if (info == null)
+            Console.WriteLine("no element info for " + args[2] + ", see " + args[1]);
+        else
+            for (java.util.Iterator entries = info.entrySet().iterator(); entries.hasNext();)
+                foreach (ElementInfo element in (java.util.List)((java.util.Map.Entry)entries.next()).getValue())
+                    Console.WriteLine(element.getName() + "\t" + element.getId() + "\t" + element.getText().Trim());
         Pair text = layer.GetHrefElementText(args[2], args[3]);
         Console.WriteLine("[" + text.getFirst() + "] " + text.getSecond());
     }

@@ -1,4 +1,4 @@
-// Stand-in for the java.lang, java.lang.reflect and java.security classes of the IKVM class library that 003 and 008
+// Stand-in for the java.lang and java.security classes of the IKVM class library that 003 and 008
 // call, which no registry here serves. Only the members those parts use; the work is done by the .NET library.
 using System.Linq;
 using System.Runtime.Serialization;
@@ -106,10 +106,6 @@ namespace java.lang
         public static Boolean valueOf(bool value) => new Boolean(value);
         public bool booleanValue() => value;
     }
-}
-
-namespace java.lang.reflect
-{
 }
 
 namespace java.security

@@ -1,7 +1,7 @@
 // Stand-in for the W3C DOM, SAX, JAXP parser and XPath classes of the IKVM class library that 003 calls, which no
 // registry here serves. Only the members 003 uses, doing the work on System.Xml: XmlDocument with DTD processing
-// (so DTD default attributes appear), XPath 1.0 through SelectNodes, and entity resolution handed to the caller's
-// SAX EntityResolver.
+// (so DTD default attributes appear), XPath 1.0 through SelectNodes, and the DOCTYPE's external DTD resolution handed
+// to the caller's SAX EntityResolver.
 using System;
 using System.IO;
 using System.Xml;
@@ -156,10 +156,16 @@ namespace javax.xml.parsers
             string path = file.getAbsolutePath();
             if (!File.Exists(path))
                 throw new java.io.FileNotFoundException(path + " (No such file or directory)");
-            var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Parse, XmlResolver = new SaxResolver(entityResolver) };
+            var resolver = new SaxResolver(entityResolver);
+            var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Parse, XmlResolver = resolver };
             var document = new XmlDocument { PreserveWhitespace = true };
             try
             {
+                // The DOCTYPE's ids as written, read first with no DTD loaded: the parse gives the resolver only URIs.
+                using (var reader = XmlReader.Create(path, new XmlReaderSettings { DtdProcessing = DtdProcessing.Parse, XmlResolver = null }))
+                    while (reader.Read() && reader.NodeType != XmlNodeType.Element)
+                        if (reader.NodeType == XmlNodeType.DocumentType)
+                            resolver.SetDocType(reader.GetAttribute("PUBLIC"), reader.GetAttribute("SYSTEM"));
                 using (var reader = XmlReader.Create(path, settings))
                     document.Load(reader);
             }
@@ -175,23 +181,44 @@ namespace javax.xml.parsers
         }
     }
 
-    /// <summary>Asks the SAX entity resolver first; else reads local files, and fetches nothing over the network.</summary>
+    /// <summary>
+    /// The external DTD of the DOCTYPE is asked of the SAX entity resolver first, with its public id, its system id as
+    /// written and the document's URI; other entities, and what the resolver leaves, are read from local files, and
+    /// nothing is fetched over the network.
+    /// </summary>
     class SaxResolver : XmlUrlResolver
     {
         readonly EntityResolver resolver;
+        string publicId, systemId;
+        bool docTypePending;
         public SaxResolver(EntityResolver resolver) { this.resolver = resolver; }
+
+        internal void SetDocType(string publicId, string systemId)
+        {
+            this.publicId = publicId;
+            this.systemId = systemId;
+            docTypePending = systemId != null;
+        }
+
+        /// <summary>System.Xml asks for the DTD's public id as a URI first, then for its system id.</summary>
+        public override Uri ResolveUri(Uri baseUri, string relativeUri)
+        {
+            if (!docTypePending || relativeUri != (publicId ?? systemId))
+                return base.ResolveUri(baseUri, relativeUri);
+            docTypePending = false;
+            InputSource source = null;
+            if (resolver is org.xml.sax.ext.EntityResolver2 resolver2)
+                source = resolver2.resolveEntity("[dtd]", publicId, baseUri?.AbsoluteUri, systemId);
+            else if (resolver != null)
+                source = resolver.resolveEntity(publicId, base.ResolveUri(baseUri, systemId).AbsoluteUri);
+            return source == null ? base.ResolveUri(baseUri, systemId) : new Uri(source.SystemId);
+        }
 
         public override object GetEntity(Uri absoluteUri, string role, Type ofObjectToReturn)
         {
-            InputSource source = null;
-            if (resolver is org.xml.sax.ext.EntityResolver2 resolver2)
-                source = resolver2.resolveEntity(null, null, null, absoluteUri.AbsoluteUri);
-            else if (resolver != null)
-                source = resolver.resolveEntity(null, absoluteUri.AbsoluteUri);
-            Uri target = source == null ? absoluteUri : new Uri(source.SystemId);
-            if (!target.IsFile)
-                throw new java.io.IOException("not fetched: " + target.AbsoluteUri);
-            return File.OpenRead(target.LocalPath);
+            if (!absoluteUri.IsFile)
+                throw new java.io.IOException("not fetched: " + absoluteUri.AbsoluteUri);
+            return File.OpenRead(absoluteUri.LocalPath);
         }
     }
 }

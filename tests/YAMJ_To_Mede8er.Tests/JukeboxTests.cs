@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -44,11 +46,60 @@ namespace YAMJ_To_Mede8er.Tests
             Assert.Equal(Path.Combine(jukebox, "Alpha.xml"), files[0].XmlFilePath);
         }
 
+        static IEnumerable<GridItem> Items(GridItem item) => new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(Items));
+
+        /// <summary>Sets a property of the grid's object from the text a user picks or types, as the grid does: through
+        /// the grid item's converter, with the item as the context.</summary>
+        static void Pick(PropertyGrid grid, string label, string text)
+        {
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            GridItem item = Items(root).Single(i => i.Label == label);
+            grid.SelectedGridItem = item;
+            item.PropertyDescriptor.SetValue(grid.SelectedObject, item.PropertyDescriptor.Converter.ConvertFromString((ITypeDescriptorContext)item, text));
+            grid.Refresh();
+        }
+
+        [Fact]
+        public void MainWindow_OffersTheCoverImageChoices_AndProcessWritesTheChosenCover()
+        {
+            string jukebox = MakeJukebox("Alpha");
+            using (var main = new frmMain())
+            {
+                main.Show();
+                var grid = main.Controls.OfType<PropertyGrid>().Single();
+                // The options' finalizer would save this test's paths as the user's options.
+                GC.SuppressFinalize(grid.SelectedObject);
+                Pick(grid, "JukeboxFolder", jukebox);
+                Pick(grid, "SkinFolder", Skin);
+                Pick(grid, "CoverImageFileName", "folder.jpg");
+                Pick(grid, "CoverImage", "Poster File");
+                GridItem cover = grid.SelectedGridItem;
+                Assert.Equal(new[] { "None", "Detail Poster File", "Poster File", "Thumbnail" },
+                    cover.PropertyDescriptor.Converter.GetStandardValues((ITypeDescriptorContext)cover).Cast<object>().Select(d => d.ToString()));
+                Assert.Equal("Poster File", cover.Value.ToString());
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    // Closes the processing dialog once it is done, as the user does.
+                    timer.Tick += (sender, e) =>
+                    {
+                        foreach (var processing in Application.OpenForms.OfType<frmProcessing>().ToList())
+                            if (processing.Controls.Find("btnClose", true).Single().Text == "Done") processing.Close();
+                    };
+                    timer.Start();
+                    ((Button)main.Controls.Find("btnProcess", true).Single()).PerformClick();
+                }
+            }
+            using (var cover = Image.FromFile(Path.Combine(Path.GetDirectoryName(jukebox), "Movies", "Alpha", "folder.jpg")))
+                Assert.Equal(new Size(40, 60), cover.Size);
+        }
+
         [Fact]
         public void Processing_WritesAboutAndFolderImagesForEachTitle()
         {
             string jukebox = MakeJukebox("Alpha", "Beta");
             var options = new Options { JukeboxFolder = jukebox, SkinFolder = Skin, ImageWidth = 640, ImageHeight = 360, OverscanAdjustment = 10 };
+            GC.SuppressFinalize(options);
             options.CoverImage = options.YamjDetailList.Single(d => d.Key == "posterFile");
             string log = "";
             Logger.NewLogMessageHandler collect = (sender, e) => log += e.Message;
@@ -80,26 +131,42 @@ namespace YAMJ_To_Mede8er.Tests
         [Fact]
         public void Options_ClampTheWatermarkAndOverscan_AndKeepThemInTheRegistry()
         {
-            Registry.CurrentUser.DeleteSubKeyTree("Software\\YamjToMede8er", false);
-            var options = new Options();
-            Assert.Equal("about.jpg", options.ImageFileName);
-            Assert.Equal(new[] { 1280, 720, 97, 1095, 630 }, new[] { options.ImageWidth, options.ImageHeight, options.ImageQuality, options.WatermarkX, options.WatermarkY });
-            options.WatermarkWidth = 10;
-            options.WatermarkX = 5000;
-            options.WatermarkY = -3;
-            options.OverscanAdjustment = 50;
-            Assert.Equal(new[] { 150, 1130, 0, 20 }, new[] { options.WatermarkWidth, options.WatermarkX, options.WatermarkY, options.OverscanAdjustment });
+            // The test writes the user's saved options: what it finds there is put back at the end.
+            const string KeyName = "Software\\YamjToMede8er";
+            Dictionary<string, Tuple<object, RegistryValueKind>> found = null;
+            using (var key = Registry.CurrentUser.OpenSubKey(KeyName))
+                if (key != null) found = key.GetValueNames().ToDictionary(n => n, n => Tuple.Create(key.GetValue(n), key.GetValueKind(n)));
+            try
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(KeyName, false);
+                var options = new Options();
+                GC.SuppressFinalize(options);
+                Assert.Equal("about.jpg", options.ImageFileName);
+                Assert.Equal(new[] { 1280, 720, 97, 1095, 630 }, new[] { options.ImageWidth, options.ImageHeight, options.ImageQuality, options.WatermarkX, options.WatermarkY });
+                options.WatermarkWidth = 10;
+                options.WatermarkX = 5000;
+                options.WatermarkY = -3;
+                options.OverscanAdjustment = 50;
+                Assert.Equal(new[] { 150, 1130, 0, 20 }, new[] { options.WatermarkWidth, options.WatermarkX, options.WatermarkY, options.OverscanAdjustment });
 
-            options.JukeboxFolder = "/media/jukebox";
-            options.CoverImage = options.YamjDetailList[3];
-            // The finalizer saves the values; it is called here directly.
-            typeof(Options).GetMethod("SaveValuesToRegistry", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(options, null);
-            var read = new Options();
-            Assert.Equal("/media/jukebox", read.JukeboxFolder);
-            Assert.Equal("Thumbnail", read.CoverImage.Name);
-            Assert.Equal(1130, read.WatermarkX);
-            Assert.Equal(20, read.OverscanAdjustment);
-            Registry.CurrentUser.DeleteSubKeyTree("Software\\YamjToMede8er", false);
+                options.JukeboxFolder = "/media/jukebox";
+                options.CoverImage = options.YamjDetailList[3];
+                // The finalizer saves the values; it is called here directly.
+                typeof(Options).GetMethod("SaveValuesToRegistry", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(options, null);
+                var read = new Options();
+                GC.SuppressFinalize(read);
+                Assert.Equal("/media/jukebox", read.JukeboxFolder);
+                Assert.Equal("Thumbnail", read.CoverImage.Name);
+                Assert.Equal(1130, read.WatermarkX);
+                Assert.Equal(20, read.OverscanAdjustment);
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(KeyName, false);
+                if (found != null)
+                    using (var key = Registry.CurrentUser.CreateSubKey(KeyName))
+                        foreach (var value in found) key.SetValue(value.Key, value.Value.Item1, value.Value.Item2);
+            }
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -13,8 +14,8 @@ namespace part.Tests
 
         public XPEJavaLayerTests() { layer.SetFMXPEJavaHandler(new Program.Handler()); }
 
-        string[] Dependencies(int flags) =>
-            layer.GetXmlDependencyList(Path.Combine(Data, "map.ditamap"), log, flags).Cast<XPEDependencyNode>()
+        string[] Dependencies(int flags, string file = "map.ditamap") =>
+            layer.GetXmlDependencyList(Path.Combine(Data, file), log, flags).Cast<XPEDependencyNode>()
                 .Select(n => n.getFilePath().Substring(Data.Length + 1) + " " + n.getElemType() + " " + n.getFileType()).ToArray();
 
         [Fact]
@@ -37,6 +38,27 @@ namespace part.Tests
             Assert.DoesNotContain(none, d => d.StartsWith("img/") || d.StartsWith("topics/t3") || d.StartsWith("topics/t4"));
             Assert.Contains("media/clip.mp4 5 1", none);
             Assert.Equal(8, Dependencies(1 | 8 | 32 | 16).Length);
+        }
+
+        /// <summary>A host that finds the DITA reference DTD by its public id in its own folder, as an authoring program does.</summary>
+        class DitaHost : Program.Handler
+        {
+            public readonly List<string> Asked = new List<string>();
+            public override string ResolveEntity(string name, string publicId, string baseUri, string systemId)
+            {
+                Asked.Add(publicId + " " + systemId + " " + baseUri);
+                return publicId == "-//OASIS//DTD DITA Reference//EN" ? Path.Combine(Data, "host", "reference.dtd") : null;
+            }
+        }
+
+        [Fact]
+        public void GetXmlDependencyList_ReadsTheDtdThatTheHostFindsByPublicId()
+        {
+            var host = new DitaHost();
+            layer.SetFMXPEJavaHandler(host);
+            Assert.Equal(new[] { "img/pic.png 2 1", "topics/t3.dita 4 3" }, Dependencies(0, Path.Combine("topics", "reference.dita")));
+            Assert.Equal(new[] { "-//OASIS//DTD DITA Reference//EN reference.dtd " + new Uri(Path.Combine(Data, "topics", "reference.dita")).AbsoluteUri,
+                " ../dita.dtd " + new Uri(Path.Combine(Data, "topics", "t3.dita")).AbsoluteUri }, host.Asked.Distinct());
         }
 
         [Fact]
