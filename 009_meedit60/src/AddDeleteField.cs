@@ -417,8 +417,12 @@ namespace meedit60
 				{
 					// ack!  A rogue record!  What?  It has a leader already?
 					// Write back out the data verbatim
+					// A record that has its leader gets no second one.
 					if (sFileLine.Substring(0, 4).ToUpper() == "=LDR" || sFileLine.Substring(0, 4) == "=000")
+					{
 						lRecordCount++;  // see if it's a new record
+						bWritten = true;
+					}
 					m_sw.WriteLine(sFileLine);
 				}
 			}
@@ -600,6 +604,9 @@ namespace meedit60
 			}
 
 			// -------------- Handle shotgun fields -------------------
+			// byPosition: sFind is the list of field positions itself, as in {1.3}
+			if (byPosition && sFind.Length > 0 && sFind.Substring(0, 1) != "{")
+				sFind = "{" + sFind + "}";
 			if (sFind.Length > 0 && sFind.Substring(0, 1) == "{")
 			{
 					sFind = sFind.Substring(1).Replace("}","");
@@ -658,11 +665,7 @@ namespace meedit60
 				{
 					// test for record seperator
 					if (sFileLine.ToLower().StartsWith("=ldr") || sFileLine.ToLower().StartsWith("=000"))
-					{
 						lRecordCount++;
-						// byPosition: the {n.m} field numbers count within each record.
-						if (byPosition) lFieldCount = 0;
-					}
 
 					if (sFileLine.Length >= 4)
 					{

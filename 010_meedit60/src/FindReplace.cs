@@ -31,7 +31,7 @@ namespace meedit60
       {
         case meedit60.TextCompare.regex: return new Regex(sFind);
         case meedit60.TextCompare.text: return new Regex(Regex.Escape(sFind), RegexOptions.IgnoreCase);
-        case meedit60.TextCompare.exactword: return new Regex(@"(?<!\w)" + Regex.Escape(sFind) + @"(?!\w)");
+        case meedit60.TextCompare.exactword: return new Regex(@"(?<=^|\W|\$\w)" + Regex.Escape(sFind) + @"(?!\w)");
         default: return new Regex(Regex.Escape(sFind));
       }
     }

@@ -258,15 +258,13 @@ namespace meedit60
     /// "a\tb" as literal text, while "a\tb" becomes a real tab.
     /// </summary>
     public string fixRegEx(string s) {
-      // The [^\\] alternative consumes the preceding character, so Replace drops it too. For
-      // example, "x\r" becomes just the newline.
-      Regex mre = new Regex(@"([^\\]\\r)|(^\\r)");
+      Regex mre = new Regex(@"(?<!\\)\\r");
          
       if (mre.Matches(s, 0).Count > 0) { 
         s = mre.Replace(s, Environment.NewLine); 
       }
          
-      mre = new Regex(@"([^\\]\\t)|(^\\t)");
+      mre = new Regex(@"(?<!\\)\\t");
       if (mre.Matches(s, 0).Count > 0) { 
         s = mre.Replace(s, "\t"); 
       }

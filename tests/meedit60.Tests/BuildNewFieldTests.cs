@@ -1,0 +1,40 @@
+using System.Collections;
+using Xunit;
+
+namespace meedit60.Tests
+{
+    public class BuildNewFieldTests
+    {
+        static Hashtable Options(bool replaceIfFound, bool alwaysAdd, bool ifNotPresent) => new Hashtable
+        {
+            { "pattern", "=856  40$uhttp://example.org/{001}?t={245$a}" }, { "proxyParams", new ArrayList { "001", "245$a" } },
+            { "ReplaceIfFound", replaceIfFound }, { "AlwayAdd", alwaysAdd }, { "ifNotPresent", ifNotPresent }, { "isEscaped", false }
+        };
+
+        [Fact]
+        public void BuildNewField_FillsThePatternFromEachRecord_FromAFileOrText()
+        {
+            string result = Mrk.Editor().BuildNewField(Mrk.Write(Mrk.Two), Options(false, true, false), out int count);
+            Assert.Equal(2, count);
+            Assert.Contains("=650  \\0$aCats.\n=856  40$uhttp://example.org/1?t=First title /\n", Mrk.Read(result));
+            Assert.Contains("=856  40$uhttp://example.org/2?t=Second title.\n", Mrk.Read(result));
+
+            string text = Mrk.Editor().BuildNewField(Mrk.Two.Replace("\n", System.Environment.NewLine), Options(false, true, false), out count, false);
+            Assert.Equal(Mrk.Read(result), text.Replace(System.Environment.NewLine, "\n"));
+        }
+
+        [Fact]
+        public void BuildNewField_IfNotPresent_SkipsRecordsThatHaveTheField_AndReplaceIfFoundReplacesIt()
+        {
+            string source = Mrk.Write(Mrk.Two.Replace("=500  \\\\$aA note.", "=856  40$uold"));
+            string added = Mrk.Read(Mrk.Editor().BuildNewField(source, Options(false, false, true), out int count));
+            Assert.Equal(1, count);
+            Assert.Contains("=856  40$uold", added);
+
+            string replaced = Mrk.Read(Mrk.Editor().BuildNewField(source, Options(true, false, false), out count));
+            Assert.Equal(1, count);
+            Assert.DoesNotContain("$uold", replaced);
+            Assert.Contains("=856  40$uhttp://example.org/2?t=Second title.", replaced);
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using Xunit;
+
+namespace meedit60.Tests
+{
+    public class EditSubfieldTests
+    {
+        static string Edit(Func<meedit60, string, string> job, string text = Mrk.Two)
+        {
+            return Mrk.Read(job(Mrk.Editor(), Mrk.Write(text)));
+        }
+
+        [Fact]
+        public void Edit_Subfield_Replaces_Appends_AndAddsSubfields()
+        {
+            int count = 0;
+            Assert.Contains("=245  10$aFirst name /$cAnn Author.", Edit((e, s) =>
+            {
+                string[] args = { "=245", "a", "title", "name" }; int[] options = { 0, (int)meedit60.TextCompare.binary };
+                return e.Edit_Subfield(ref s, ref args, ref options, out count);
+            }));
+            Assert.Equal(2, count);
+            Assert.Contains("=245  10$aSecond title.$bAdded.", Edit((e, s) =>
+            {
+                string[] args = { "=245", "b", "", "Added." }; int[] options = { 101, 0 };
+                return e.Edit_Subfield(ref s, ref args, ref options, out count);
+            }));
+            Assert.Contains("=245  10$aFirst TITLE /$cAnn Author.", Edit((e, s) =>
+            {
+                string[] args = { "=245", "a", "(title)", "ucase($1)" }; int[] options = { 0, (int)meedit60.TextCompare.regex };
+                return e.Edit_Subfield(ref s, ref args, ref options, out count);
+            }));
+        }
+
+        [Fact]
+        public void Edit_Subfield_Ex_InsertsBeforeTheControlSubfield()
+        {
+            int count = 0;
+            Assert.Contains("=245  10$aFirst title$hprint /$cAnn Author.", Edit((e, s) =>
+            {
+                string[] args = { "=245", "[a,^c]", "/ ", "$hprint" }; int[] options = { 0, 0 };
+                return e.Edit_Subfield_Ex(ref s, ref args, ref options, out count);
+            }));
+            Assert.Equal(2, count);
+        }
+
+        [Fact]
+        public void Edit_ControlField_ReplacesThePositions()
+        {
+            int count = 0;
+            Assert.Contains("=008  860101s1999    nyu", Edit((e, s) =>
+            {
+                string[] args = { "=008", "7:4", "", "1999" };
+                return e.Edit_ControlField(ref s, ref args, out count);
+            }, Mrk.Two.Replace("=001  1", "=008  860101s1986    nyu           000 0 eng d")));
+            Assert.Equal(1, count);
+        }
+
+        [Fact]
+        public void Remove_Subfield_AndItsText()
+        {
+            int count = 0;
+            Assert.Contains("=245  10$aFirst title /\n", Edit((e, s) =>
+            {
+                string[] args = { "=245", "c", "", "" }; int[] options = { 0, 0 };
+                return e.Remove_Subfield(ref s, ref args, ref options, out count);
+            }));
+            Assert.Equal(1, count);
+            Assert.Contains("=245  10$aSecond .", Edit((e, s) =>
+            {
+                string[] args = { "=245", "a", "TITLE", "" }; int[] options = { 0, (int)meedit60.TextCompare.text };
+                return e.Remove_Subfield_Text(ref s, ref args, ref options, out count);
+            }));
+            Assert.Equal(2, count);
+        }
+
+        [Fact]
+        public void Advanced_Edit_MovesSubfieldDataToAnotherField()
+        {
+            int count = 0;
+            string result = Edit((e, s) =>
+            {
+                string[] args = { "=245", "c", "", "650|x" }; int[] options = { 0, 0 };
+                return e.Advanced_Edit(ref s, ref args, ref options, out count);
+            });
+            Assert.Equal(1, count);
+            Assert.Contains("=650  \\0$aCats.$xAnn Author.", result);
+        }
+
+        [Fact]
+        public void RemoveBlankLines_AndEmptySubfields()
+        {
+            int count = 0;
+            Assert.DoesNotContain("\n\n\n", Edit((e, s) => e.RemoveBlankLines(ref s, out count), Mrk.Two.Replace("\n\n", "\n\n\n\n")));
+            Assert.Contains("=500  \\\\$bX\n", Edit((e, s) => e.RemoveEmptyField_Subfield(ref s, out count), Mrk.Two.Replace("$aA note.", "$a$bX")));
+            Assert.Equal(1, count);
+        }
+
+        [Fact]
+        public void Edit_Subfield_OnText_ReturnsTheEditedText()
+        {
+            string text = Mrk.Two.Replace("\n", Environment.NewLine);
+            string[] args = { "=245", "a", "title", "name" }; int[] options = { 0, 0 };
+            string result = Mrk.Editor().Edit_Subfield(ref text, ref args, ref options, out int count, false);
+            Assert.Equal(2, count);
+            Assert.Contains("=245  10$aSecond name.", result);
+        }
+    }
+}
