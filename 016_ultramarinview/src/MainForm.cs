@@ -107,26 +107,25 @@ namespace ultramarinview {
      // increase zoom level
      // focus() seems to be required when clicekd within a webview2 component.
       webView21.Focus();
-      // Braces are needed because a bare plus sign means Shift in SendKeys syntax. This sends Ctrl
-      // with the plus key, which the browser view takes as zoom in, once focus has moved there.
-      SendKeys.Send("^{+}");
+      // Zooms in one step, as Ctrl with the plus key in the browser view does. (Not SendKeys: under
+      // Mono it reaches only a window that a window manager has made active, and a plus sign is no key.)
+      webView21.ZoomFactor *= 1.1;
     }
 
     private void ZoomOutToolStripMenuItem_Click(object sender, EventArgs e) {
      // decrease zoom level
      // focus() seems to be required when clicekd within a webview2 component.
       webView21.Focus();
-      // Ctrl with minus zooms the browser view out one step. The minus sign has no special meaning
-      // to SendKeys, so it needs no braces.
-      SendKeys.Send("^-");
+      // Zooms out one step, as Ctrl with minus in the browser view does.
+      webView21.ZoomFactor /= 1.1;
     }
 
     private void ZoomOriginalToolStripMenuItem_Click(object sender, EventArgs e) {
      // reset zoom level to standard
      // focus() seems to be required when clicekd within a webview2 component.
       webView21.Focus();
-      // Ctrl with 0 resets the browser view to its default zoom.
-      SendKeys.Send("^0");
+      // Back to the default zoom, as Ctrl with 0 in the browser view does.
+      webView21.ZoomFactor = 1;
     }
 
     private void HelpManualToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -6,8 +6,8 @@ namespace ultramarinview
     static class Program
     {
         /// <summary>
-        /// Checks the installation, opens the main window and shows the start page, or the file
-        /// named in args[0] once the browser has started.
+        /// Checks the installation, opens the main window and, once it is shown, the start page, or
+        /// the file named in args[0] once the browser has started.
         /// </summary>
         [STAThread]
         static void Main(string[] args)
@@ -20,7 +20,7 @@ namespace ultramarinview
             {
                 fileManager.memorize_displayFileAsLateRunningTaskNotObstructingWebViewStartup(args[0]);
             }
-            fileManager.displayStartseite();
+            form.Shown += (sender, e) => fileManager.displayStartseite();
             Application.Run(form);
         }
     }

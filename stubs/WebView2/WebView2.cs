@@ -82,11 +82,11 @@ namespace Microsoft.Web.WebView2.WinForms
         public CoreWebView2CreationProperties CreationProperties { get; set; }
         public Color DefaultBackgroundColor { get => page.BackColor; set => page.BackColor = value; }
 
-        /// <summary>The text is drawn at 10 points times the zoom factor.</summary>
+        /// <summary>The text is drawn at 10 points times the zoom factor, which stays between 0.25 and 5.</summary>
         public double ZoomFactor
         {
             get => zoomFactor;
-            set { zoomFactor = value; page.Font = new Font(FontFamily.GenericSansSerif, (float)(10 * value)); }
+            set { zoomFactor = Math.Max(0.25, Math.Min(5, value)); page.Font = new Font(FontFamily.GenericSansSerif, (float)(10 * zoomFactor)); }
         }
 
         public Task EnsureCoreWebView2Async(CoreWebView2Environment environment = null)
@@ -100,6 +100,7 @@ namespace Microsoft.Web.WebView2.WinForms
         {
             if (Navigate("data:text/html;charset=utf-8;base64," + Convert.ToBase64String(Encoding.UTF8.GetBytes(htmlContent))))
                 return;
+            page.Select(0, 0); // Mono's TextBox throws when its text is replaced under a selection
             string body = Regex.Replace(htmlContent, @"<(script|style|head)[^>]*>.*?</\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             body = Regex.Replace(body, @"<(br|p|div|tr|h\d|li|table)\b[^>]*>", "\n", RegexOptions.IgnoreCase);
             page.Text = Regex.Replace(WebUtility.HtmlDecode(Regex.Replace(body, "<[^>]*>", "")), @"[ \t\u00A0]*\n\s*", Environment.NewLine).Trim();
@@ -131,7 +132,10 @@ namespace Microsoft.Web.WebView2.WinForms
                 Navigate(href);
         }
 
-        /// <summary>Ctrl with +, - or 0 zooms in, out or back to 100 %, as the browser does.</summary>
+        /// <summary>
+        /// Ctrl with +, - or 0 zooms in, out or back to 100 %, as the browser does. Other keys typed in the page stay
+        /// in it, as in the browser: they do not reach the window's ProcessCmdKey, only the control's KeyDown and KeyUp.
+        /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             switch (keyData)
@@ -139,18 +143,18 @@ namespace Microsoft.Web.WebView2.WinForms
                 case Keys.Control | Keys.Oemplus:
                 case Keys.Control | Keys.Add:
                 case Keys.Control | Keys.Shift | Keys.Oemplus:
-                    ZoomFactor = Math.Min(5, ZoomFactor * 1.1);
+                    ZoomFactor *= 1.1;
                     return true;
                 case Keys.Control | Keys.OemMinus:
                 case Keys.Control | Keys.Subtract:
-                    ZoomFactor = Math.Max(0.25, ZoomFactor / 1.1);
+                    ZoomFactor /= 1.1;
                     return true;
                 case Keys.Control | Keys.D0:
                 case Keys.Control | Keys.NumPad0:
                     ZoomFactor = 1;
                     return true;
             }
-            return base.ProcessCmdKey(ref msg, keyData);
+            return false;
         }
 
         public void BeginInit() { }

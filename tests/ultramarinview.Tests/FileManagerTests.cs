@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,7 +26,33 @@ namespace ultramarinview.Tests
 
         public void Dispose() => form.Dispose();
 
-        string Page => form.getWebBrowser().Controls.Find("page", true).Single().Text;
+        TextBox PageBox => (TextBox)form.getWebBrowser().Controls.Find("page", true).Single();
+
+        string Page => PageBox.Text;
+
+        /// <summary>Three invoices in one folder, in the order the folder lists them, and the number each one's page shows.</summary>
+        static (string[] files, string[] ids) ThreeInvoices()
+        {
+            string folder = Invoices.Folder(("a.xml", Invoices.Bytes(Invoices.UblInvoice)), ("b.xml", Invoices.Bytes(Invoices.UblCreditNote)), ("c.xml", Invoices.Bytes(Invoices.Cii(XRechnungId))));
+            string[] files = Directory.GetFiles(folder);
+            return (files, files.Select(f => f.EndsWith("a.xml") ? "R-001" : f.EndsWith("b.xml") ? "G-007" : "C-100").ToArray());
+        }
+
+        /// <summary>
+        /// A key typed in the page, handed on as the message loop does: the key-down goes to the page
+        /// unless a ProcessCmdKey up its chain takes it; the key-up goes to the page.
+        /// </summary>
+        void Type(Keys key)
+        {
+            foreach (int message in new[] { 0x100, 0x101 }) // WM_KEYDOWN, WM_KEYUP
+            {
+                Message m = Message.Create(PageBox.Handle, message, (IntPtr)key, IntPtr.Zero);
+                if (!PageBox.PreProcessMessage(ref m))
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(PageBox, new object[] { m });
+            }
+        }
+
+        void Click(string item) => ((ToolStripItem)typeof(MainForm).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
 
         string Show(string name, byte[] content)
         {
@@ -63,9 +90,7 @@ namespace ultramarinview.Tests
         [Fact]
         public void PreviousAndNext_WalkTheFolderAndWrapAround()
         {
-            string folder = Invoices.Folder(("a.xml", Invoices.Bytes(Invoices.UblInvoice)), ("b.xml", Invoices.Bytes(Invoices.UblCreditNote)), ("c.xml", Invoices.Bytes(Invoices.Cii(XRechnungId))));
-            string[] files = Directory.GetFiles(folder);
-            string[] ids = files.Select(f => f.EndsWith("a.xml") ? "R-001" : f.EndsWith("b.xml") ? "G-007" : "C-100").ToArray();
+            var (files, ids) = ThreeInvoices();
             manager.displayFile(files[2]);
             manager.openNextFileInWorkingDirectory();
             Assert.Contains(ids[0], Page);
@@ -73,6 +98,59 @@ namespace ultramarinview.Tests
             Assert.Contains(ids[2], Page);
             manager.openPreviousFileInWorkingDirectory();
             Assert.Contains(ids[1], Page);
+        }
+
+        [Fact]
+        public void ArrowKeyInThePage_MovesOneFile()
+        {
+            var (files, ids) = ThreeInvoices();
+            manager.displayFile(files[0]);
+            Type(Keys.Right);
+            Assert.Contains(ids[1], Page);
+        }
+
+        [Fact]
+        public void NextFileAfterSelectingThePage_ShowsTheNextPage()
+        {
+            string folder = Invoices.Folder(("a.xml", Invoices.Bytes(Invoices.UblInvoice)), ("b.xml", Invoices.Bytes(Invoices.UblCreditNote)));
+            manager.displayFile(Path.Combine(folder, "a.xml")); // longer than the window, so the selection scrolls it
+            PageBox.Focus();
+            PageBox.SelectAll(); // what Ctrl+A does in the page
+            Click("toolStripButton3_Next");
+            Assert.Contains("G-007", Page);
+        }
+
+        [Fact]
+        public void ZoomButtonsAndMenuItems_ZoomThePage()
+        {
+            Click("toolStripButton1_ZoomIn");
+            Click("vergrößernToolStripMenuItem");
+            Click("toolStripButton1_ZoomOut");
+            Assert.Equal(1.1, form.getWebBrowser().ZoomFactor, 6);
+            Assert.Equal(11, PageBox.Font.Size, 3);
+            Click("originalgrößeToolStripMenuItem");
+            Assert.Equal(1, form.getWebBrowser().ZoomFactor);
+        }
+
+        [Fact]
+        public void Start_ShowsTheFileNamedOnTheCommandLine()
+        {
+            string path = Path.Combine(Invoices.Folder(("r.xml", Invoices.Bytes(Invoices.UblInvoice))), "r.xml");
+            string page = null;
+            int ticks = 0;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                page = Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f != form)?.getWebBrowser().Controls.Find("page", true).Single().Text;
+                if (page?.Contains("R-001") == true || ++ticks == 50)
+                {
+                    timer.Stop();
+                    Application.ExitThread();
+                }
+            };
+            timer.Start();
+            typeof(MainForm).Assembly.GetType("ultramarinview.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { path } });
+            Assert.Contains("XRechnung: Rechnung R-001", page);
         }
 
         [Fact]
