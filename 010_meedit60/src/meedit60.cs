@@ -1250,6 +1250,7 @@ namespace meedit60
           RDAFillProcessMessage += rda_.RegExError;
         }
       }
+      lCount = (int)lrecords;
       // Returns the output path in file mode or the converted text in string mode.
       return source.ToString();
     }
