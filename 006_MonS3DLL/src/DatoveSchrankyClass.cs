@@ -269,6 +269,11 @@
                       // status codes still count as OK.
                       return DatoveSchrankyResult.OK;
                   }
+                  catch (WebException e) when ((e.Status == WebExceptionStatus.ProtocolError) &&
+                                               (((HttpWebResponse)e.Response).StatusCode == HttpStatusCode.Unauthorized))
+                  {
+                      return DatoveSchrankyResult.BadLogin;
+                  }
                   catch (MessageSecurityException e) // Špatné přístupové údaje . Dohledáno https://social.msdn.microsoft.com/Forums/en-US/3212fc0e-84d0-4acf-98fe-a3dbddbe3ee4/soap-call-returns-system401unauthorized?forum=wcf
                   {
                       if ((e.InnerException is WebException) &&
@@ -342,6 +347,11 @@
                       else
                           return DatoveSchrankyResult.WebServiceError; // Jiná chyba
                   }
+                  catch (WebException e) when ((e.Status == WebExceptionStatus.ProtocolError) &&
+                                               (((HttpWebResponse)e.Response).StatusCode == HttpStatusCode.Unauthorized))
+                  {
+                      return DatoveSchrankyResult.BadLogin;
+                  }
                   catch (MessageSecurityException e) // Špatné přístupové údaje . Dohledáno https://social.msdn.microsoft.com/Forums/en-US/3212fc0e-84d0-4acf-98fe-a3dbddbe3ee4/soap-call-returns-system401unauthorized?forum=wcf
                   {
                       if ((e.InnerException is WebException) &&
@@ -396,6 +406,11 @@
                           return DatoveSchrankyResult.NotFound;
                       else
                           return DatoveSchrankyResult.WebServiceError; // Jiná chyba
+                  }
+                  catch (WebException e) when ((e.Status == WebExceptionStatus.ProtocolError) &&
+                                               (((HttpWebResponse)e.Response).StatusCode == HttpStatusCode.Unauthorized))
+                  {
+                      return DatoveSchrankyResult.BadLogin;
                   }
                   catch (MessageSecurityException e) // Špatné přístupové údaje . Dohledáno https://social.msdn.microsoft.com/Forums/en-US/3212fc0e-84d0-4acf-98fe-a3dbddbe3ee4/soap-call-returns-system401unauthorized?forum=wcf
                   {
@@ -474,6 +489,11 @@
                           return DatoveSchrankyResult.AccessDenied;
                       else
                           return DatoveSchrankyResult.WebServiceError; // Jiná chyba
+                  }
+                  catch (WebException e) when ((e.Status == WebExceptionStatus.ProtocolError) &&
+                                               (((HttpWebResponse)e.Response).StatusCode == HttpStatusCode.Unauthorized))
+                  {
+                      return DatoveSchrankyResult.BadLogin;
                   }
                   catch (MessageSecurityException e) // Špatné přístupové údaje . Dohledáno https://social.msdn.microsoft.com/Forums/en-US/3212fc0e-84d0-4acf-98fe-a3dbddbe3ee4/soap-call-returns-system401unauthorized?forum=wcf
                   {

@@ -185,7 +185,7 @@ namespace linux_bootloader
                 }
 
                 //Post processing
-				if (File.Exists(UserDataPath() + "config" + gslash + "config.xml"))
+				if (File.Exists(UserDataPath() + "configs" + gslash + "config.xml"))
                 {
 					var sr = new System.IO.StreamReader(UserDataPath() + "configs" + gslash + "config.xml", UTF8Encoding.UTF8);
                     sLine = sr.ReadToEnd();

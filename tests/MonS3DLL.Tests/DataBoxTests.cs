@@ -14,10 +14,14 @@ namespace MonS3DLL.Tests
         public DataBoxTests(DataBoxServer server) { }
 
         [Fact]
-        public void Test_GoodLoginNamesTheBox_ABadOneIsRefused()
+        public void Test_GoodLoginNamesTheBox_ABadOneIsRefusedByEveryCall()
         {
             Assert.Equal(new object[] { (byte)0, "0000", "Provedeno úspěšně.", "Alfa s.r.o.", "abc1234" }, Host.Call("FuncDatoveSchrankyTest", "user", "pass", 5000u));
             Assert.Equal((byte)DatoveSchrankyResult.BadLogin, Host.Call("FuncDatoveSchrankyTest", "user", "bad", 5000u)[0]);
+            Assert.Equal((byte)DatoveSchrankyResult.BadLogin, Host.Call("FuncDatoveSchrankyFindDataBox", "user", "bad", 5000u, "ghi9012")[0]);
+            Assert.Equal((byte)DatoveSchrankyResult.BadLogin, Host.Call("FuncDatoveSchrankyCheckMessages", "user", "bad", 5000u)[0]);
+            Assert.Equal((byte)DatoveSchrankyResult.BadLogin, Host.Call("FuncDatoveSchrankyGetDeliveryInfo", "user", "bad", 5000u, "1001")[0]);
+            Assert.Equal((byte)DatoveSchrankyResult.BadLogin, Host.Call("FuncDatoveSchrankyCreateMessage", "user", "bad", 5000u, "def5678", "Invoice", "")[0]);
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace linux_bootloader.Tests
             string functions = ProgramFolder.Read(user, "configs", "function_list.dat");
             Assert.StartsWith("MARC=>MODS\t" + program + @"/XSLT\own.xsl", functions);
             Assert.Equal(12, functions.TrimEnd('\n').Split('\n').Length);
-            Assert.Contains(ProgramFolder.Prefix, ProgramFolder.Read(user, "configs", "config.xml"));
+            Assert.Equal("<config><xslt>" + program + @"/xslt\a.xsl</xslt><path>" + user + @"/docs\</path></config>", ProgramFolder.Read(user, "configs", "config.xml"));
 
             // A second run finds the files in the user data folder and rewrites all three.
             (code, output) = MonoProcess.Run(exe, "", ("HOME", home), ("XDG_CONFIG_HOME", null));
