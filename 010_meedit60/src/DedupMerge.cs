@@ -247,15 +247,7 @@ namespace meedit60
     {
       using (StreamReader sr = new StreamReader(sFile, FileEncoding, false))
       {
-        List<string> rec = new List<string>();
-        string sLine;
-        while ((sLine = sr.ReadLine()) != null)
-        {
-          if (sLine.Trim().Length > 0) { rec.Add(sLine); continue; }
-          if (rec.Count > 0) { yield return rec; }
-          rec = new List<string>();
-        }
-        if (rec.Count > 0) { yield return rec; }
+        foreach (List<string> rec in helpers.Records(sr)) { yield return rec; }
       }
     }
 

@@ -150,7 +150,7 @@ namespace meedit60
         using (TextReader tr = isFile ? (TextReader)new StreamReader(sSource, encoding, false) : new StringReader(sSource))
         using (TextWriter tw = isFile ? (TextWriter)new StreamWriter(sDest, false, encoding) : new StringWriter(output))
         {
-          foreach (List<string> record in job(Records(tr)))
+          foreach (List<string> record in job(helpers.Records(tr)))
           {
             foreach (string sLine in record) { tw.WriteLine(sLine); }
             tw.WriteLine();
@@ -165,18 +165,6 @@ namespace meedit60
       if (!isFile) { return output.ToString(); }
       helpers.PreserveTempFile(sDest);
       return sDest;
-    }
-
-    private static IEnumerable<List<string>> Records(TextReader tr)
-    {
-      List<string> record = new List<string>();
-      string sLine;
-      while ((sLine = tr.ReadLine()) != null)
-      {
-        if (sLine.Trim().Length > 0) { record.Add(sLine); }
-        else if (record.Count > 0) { yield return record; record = new List<string>(); }
-      }
-      if (record.Count > 0) { yield return record; }
     }
 
     /// <summary>

@@ -326,17 +326,12 @@ namespace meedit60
         tr = isFile ? (TextReader)new StreamReader(sSource, FileEncoding, false) : new StringReader(sSource);
         tw = isFile ? (TextWriter)new StreamWriter(sDest, false, FileEncoding) : new StringWriter(sText);
         if (!isFile && parent_Object != null) { record_number = parent_Object.by_record_task_index; }
-        List<string> record = new List<string>();
-        string sLine;
-        while ((sLine = tr.ReadLine()) != null || record.Count > 0)
+        foreach (List<string> record in helpers.Records(tr))
         {
-          if (sLine != null && sLine.Trim().Length > 0) { record.Add(sLine); continue; }
-          if (record.Count == 0) { continue; }
           record_number++;
           lCount += edit(record, record_number);
           foreach (string s in record) { tw.WriteLine(s); }
           tw.WriteLine();
-          record.Clear();
         }
         tr.Close();
         tw.Close();

@@ -159,6 +159,21 @@ namespace meedit60
     }
 
     /// <summary>
+    /// The records of a mnemonic file or text, each as its non-blank lines; blank lines separate them.
+    /// </summary>
+    internal static IEnumerable<List<string>> Records(TextReader tr)
+    {
+      List<string> record = new List<string>();
+      string sLine;
+      while ((sLine = tr.ReadLine()) != null)
+      {
+        if (sLine.Trim().Length > 0) { record.Add(sLine); }
+        else if (record.Count > 0) { yield return record; record = new List<string>(); }
+      }
+      if (record.Count > 0) { yield return record; }
+    }
+
+    /// <summary>
     /// For the workers that read files only: the text of a string-mode call, put in a temp file.
     /// </summary>
     internal static string TextToFile(string text, Encoding encoding)
