@@ -29,7 +29,8 @@ namespace meedit60
       int n = 0;
       string result = Run(parent_Object, FileEncoding, sSource, isFile, records =>
       {
-        Regex rfind = Matcher(find, int_case);
+        if (string.IsNullOrEmpty(find)) { throw new ArgumentException("Nothing to find."); }
+        Regex rfind = FindReplace.Matcher(find, int_case);
         return records.Select((record, r) =>
         {
           for (int i = 0; i < record.Count; i++)
@@ -121,17 +122,6 @@ namespace meedit60
       });
       lCount = n;
       return result;
-    }
-
-    /// <summary>
-    /// The expression that finds sFind under a TextCompare mode; ordinal compares as binary.
-    /// </summary>
-    private static Regex Matcher(string sFind, int int_case)
-    {
-      if (string.IsNullOrEmpty(sFind)) { throw new ArgumentException("Nothing to find."); }
-      string pattern = int_case == (int)TextCompare.regex ? sFind : Regex.Escape(sFind);
-      if (int_case == (int)TextCompare.exactword) { pattern = @"(?<!\w)" + pattern + @"(?!\w)"; }
-      return new Regex(pattern, int_case == (int)TextCompare.text ? RegexOptions.IgnoreCase : RegexOptions.None);
     }
 
     /// <summary>

@@ -23,9 +23,9 @@ namespace meedit60
     }
 
     /// <summary>
-    /// The expression that finds sFind in a line under the compare mode.
+    /// The expression that finds sFind in a line under the compare mode (ordinal compares as binary).
     /// </summary>
-    private static Regex Matcher(string sFind, int int_case)
+    internal static Regex Matcher(string sFind, int int_case)
     {
       switch ((meedit60.TextCompare)int_case)
       {
