@@ -80,11 +80,11 @@ namespace YAMJ_To_Mede8er.Tests
                 Assert.Equal("Poster File", cover.Value.ToString());
                 using (var timer = new Timer { Interval = 100 })
                 {
-                    // Closes the processing dialog once it is done, as the user does.
+                    // Closes the processing dialog once it is shown and done, as the user does.
                     timer.Tick += (sender, e) =>
                     {
                         foreach (var processing in Application.OpenForms.OfType<frmProcessing>().ToList())
-                            if (processing.Controls.Find("btnClose", true).Single().Text == "Done") processing.Close();
+                            if (processing.IsHandleCreated && processing.Visible && processing.Controls.Find("btnClose", true).Single().Text == "Done") processing.Close();
                     };
                     timer.Start();
                     ((Button)main.Controls.Find("btnProcess", true).Single()).PerformClick();
