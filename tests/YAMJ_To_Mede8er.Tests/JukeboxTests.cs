@@ -113,6 +113,8 @@ namespace YAMJ_To_Mede8er.Tests
                 Assert.Equal("Done", close.Text);
                 Assert.Equal("Complete!", form.Controls.Find("lblProcessing", true).Single().Text);
                 Assert.Contains("Complete!", form.Controls.Find("loggingBox1", true).Single().Text);
+                // Closed as the user closes it, so that it leaves the log's events (FormClosed) for the next run.
+                form.Close();
             }
             Logger.NewLogMessage -= collect;
             foreach (string title in new[] { "Alpha", "Beta" })
