@@ -174,6 +174,28 @@ namespace meedit60
     }
 
     /// <summary>
+    /// The lines of the next record of a mnemonic file or text: its non-blank lines up to its blank
+    /// line or the end of the file. An empty list when only blank lines were left.
+    /// </summary>
+    internal static List<string> ReadRecord(TextReader tr)
+    {
+      List<string> record = new List<string>();
+      while (tr.Peek() > -1)
+      {
+        string sLine = tr.ReadLine();
+        if (sLine.Trim().Length > 0)
+        {
+          record.Add(sLine);
+        }
+        else if (record.Count > 0)
+        {
+          break;
+        }
+      }
+      return record;
+    }
+
+    /// <summary>
     /// For the workers that read files only: the text of a string-mode call, put in a temp file.
     /// </summary>
     internal static string TextToFile(string text, Encoding encoding)
