@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -24,13 +23,37 @@ namespace meedit60
     /// </summary>
     internal void GenerateCustomUserReport(string sSource, string sDest, string sformat, string[] sargs)
     {
-      Write(sDest, tw =>
+      StreamWriter tw = null;
+      StreamReader tr = null;
+      try
       {
-        foreach (string[] record in Records(sSource, pParent.FileEncoding))
+        tw = new StreamWriter(sDest, false, pParent.FileEncoding);
+        tr = new StreamReader(sSource, pParent.FileEncoding, false);
+        while (tr.Peek() > -1)
         {
-          tw.WriteLine(string.Format(sformat, sargs.Select(s => (object)string.Join("; ", Values(record, s))).ToArray()));
+          List<string> lines = helpers.ReadRecord(tr);
+          if (lines.Count == 0)
+          {
+            continue;
+          }
+          foreach (List<string> record in SplitAtLeaders(lines))
+          {
+            object[] args = new object[sargs.Length];
+            for (int i = 0; i < sargs.Length; i++)
+            {
+              args[i] = string.Join("; ", Values(record, sargs[i]));
+            }
+            tw.WriteLine(string.Format(sformat, args));
+          }
         }
-      });
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        pParent.LastError = ex.ToString();
+        Close(tr, tw);
+      }
     }
 
     /// <summary>
@@ -45,20 +68,46 @@ namespace meedit60
         pParent.LastError = "Not a number: " + sNum;
         return;
       }
-      Write(sDest, tw =>
+      StreamWriter tw = null;
+      StreamReader tr = null;
+      try
       {
+        tw = new StreamWriter(sDest, false, pParent.FileEncoding);
         int lRecordCount = 0;
         tw.WriteLine(sControl + "\tFields");
-        foreach (string[] record in Records(sSource, pParent.FileEncoding))
+        tr = new StreamReader(sSource, pParent.FileEncoding, false);
+        while (tr.Peek() > -1)
         {
-          lRecordCount++;
-          int lFields = record.Count(l => !IsLeader(l));
-          if (!bUseThreshold || iOption < 0 || iOption > 2 || Math.Sign(lFields.CompareTo(Convert.ToInt32(sNum))) == iOption - 1)
+          List<string> lines = helpers.ReadRecord(tr);
+          if (lines.Count == 0)
           {
-            tw.WriteLine(Key(record, sControl, lRecordCount) + "\t" + lFields);
+            continue;
+          }
+          foreach (List<string> record in SplitAtLeaders(lines))
+          {
+            lRecordCount++;
+            int lFields = 0;
+            foreach (string sLine in record)
+            {
+              if (!IsLeader(sLine))
+              {
+                lFields++;
+              }
+            }
+            if (!bUseThreshold || iOption < 0 || iOption > 2 || Math.Sign(lFields.CompareTo(Convert.ToInt32(sNum))) == iOption - 1)
+            {
+              tw.WriteLine(Key(record, sControl, lRecordCount) + "\t" + lFields);
+            }
           }
         }
-      });
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        pParent.LastError = ex.ToString();
+        Close(tr, tw);
+      }
     }
 
     /// <summary>
@@ -70,36 +119,91 @@ namespace meedit60
     /// </summary>
     internal void GenerateCustomReport(string sSource, string sDest, string sSearch, string sGroupBy, bool bRegEx, bool bGroup, bool bTotalCount, bool bTotalInRecords)
     {
-      Write(sDest, tw =>
+      StreamWriter tw = null;
+      StreamReader tr = null;
+      try
       {
+        tw = new StreamWriter(sDest, false, pParent.FileEncoding);
         List<string> keys = new List<string>();
         Dictionary<string, List<string>> values = new Dictionary<string, List<string>>();
         Dictionary<string, int> records = new Dictionary<string, int>();
         Regex re = bRegEx ? new Regex(sSearch) : null;
         int lRecordCount = 0;
-        foreach (string[] record in Records(sSource, pParent.FileEncoding))
+        tr = new StreamReader(sSource, pParent.FileEncoding, false);
+        while (tr.Peek() > -1)
         {
-          lRecordCount++;
-          List<string> found = bRegEx ? record.SelectMany(l => re.Matches(l).Cast<Match>().Select(m => m.Value)).ToList() : Values(record, sSearch);
-          if (found.Count == 0) { continue; }
-          string key = Key(record, sGroupBy, lRecordCount);
-          if (!values.ContainsKey(key)) { keys.Add(key); values[key] = new List<string>(); records[key] = 0; }
-          values[key].AddRange(found);
-          records[key]++;
+          List<string> lines = helpers.ReadRecord(tr);
+          if (lines.Count == 0)
+          {
+            continue;
+          }
+          foreach (List<string> record in SplitAtLeaders(lines))
+          {
+            lRecordCount++;
+            List<string> found;
+            if (bRegEx)
+            {
+              found = new List<string>();
+              foreach (string sLine in record)
+              {
+                foreach (Match m in re.Matches(sLine))
+                {
+                  found.Add(m.Value);
+                }
+              }
+            }
+            else
+            {
+              found = Values(record, sSearch);
+            }
+            if (found.Count == 0)
+            {
+              continue;
+            }
+            string key = Key(record, sGroupBy, lRecordCount);
+            if (!values.ContainsKey(key))
+            {
+              keys.Add(key);
+              values[key] = new List<string>();
+              records[key] = 0;
+            }
+            values[key].AddRange(found);
+            records[key]++;
+          }
         }
+        tr.Close();
         tw.WriteLine(sGroupBy + "\t" + sSearch + (bGroup && bTotalCount ? "\tTotal" : "") + (bGroup && bTotalInRecords ? "\tRecords" : ""));
+        int lTotal = 0;
+        int lRecords = 0;
         foreach (string key in keys)
         {
+          lTotal += values[key].Count;
+          lRecords += records[key];
           if (!bGroup)
           {
-            foreach (string value in values[key]) { tw.WriteLine(key + "\t" + value); }
+            foreach (string value in values[key])
+            {
+              tw.WriteLine(key + "\t" + value);
+            }
             continue;
           }
           tw.WriteLine(key + "\t" + string.Join("; ", values[key]) + (bTotalCount ? "\t" + values[key].Count : "") + (bTotalInRecords ? "\t" + records[key] : ""));
         }
-        if (!bGroup && bTotalCount) { tw.WriteLine("Total\t" + values.Values.Sum(v => v.Count)); }
-        if (!bGroup && bTotalInRecords) { tw.WriteLine("Records\t" + records.Values.Sum()); }
-      });
+        if (!bGroup && bTotalCount)
+        {
+          tw.WriteLine("Total\t" + lTotal);
+        }
+        if (!bGroup && bTotalInRecords)
+        {
+          tw.WriteLine("Records\t" + lRecords);
+        }
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        pParent.LastError = ex.ToString();
+        Close(tr, tw);
+      }
     }
 
     /// <summary>
@@ -109,21 +213,46 @@ namespace meedit60
     internal void Field_Count(string sSource, string sDest, meedit60.ReportType rtype)
     {
       SortedDictionary<string, int[]> counts = new SortedDictionary<string, int[]>(StringComparer.Ordinal);
+      StreamReader tr = null;
       try
       {
-        foreach (string[] record in Records(sSource, pParent.FileEncoding))
+        tr = new StreamReader(sSource, pParent.FileEncoding, false);
+        while (tr.Peek() > -1)
         {
-          foreach (var tag in record.Where(l => !IsLeader(l) && l.Length >= 4).GroupBy(l => l.Substring(1, 3)))
+          List<string> lines = helpers.ReadRecord(tr);
+          if (lines.Count == 0)
           {
-            if (!counts.ContainsKey(tag.Key)) { counts[tag.Key] = new int[2]; }
-            counts[tag.Key][0]++;
-            counts[tag.Key][1] += tag.Count();
+            continue;
+          }
+          foreach (List<string> record in SplitAtLeaders(lines))
+          {
+            List<string> tags = new List<string>();
+            foreach (string sLine in record)
+            {
+              if (IsLeader(sLine) || sLine.Length < 4)
+              {
+                continue;
+              }
+              string tag = sLine.Substring(1, 3);
+              if (!counts.ContainsKey(tag))
+              {
+                counts[tag] = new int[2];
+              }
+              if (!tags.Contains(tag))
+              {
+                tags.Add(tag);
+                counts[tag][0]++;
+              }
+              counts[tag][1]++;
+            }
           }
         }
+        tr.Close();
       }
       catch (Exception ex)
       {
         pParent.LastError = ex.ToString();
+        Close(tr, null);
         return;
       }
       if (rtype == meedit60.ReportType.xml)
@@ -144,37 +273,82 @@ namespace meedit60
         return;
       }
       bool bHtml = rtype == meedit60.ReportType.html;
-      Write(sDest, tw =>
+      StreamWriter tw = null;
+      try
       {
-        if (bHtml) { tw.WriteLine("<html><body><table>"); }
+        tw = new StreamWriter(sDest, false, pParent.FileEncoding);
+        if (bHtml)
+        {
+          tw.WriteLine("<html><body><table>");
+        }
         tw.WriteLine(Row(bHtml, "th", "Field", "Records", "Total"));
-        foreach (var c in counts)
+        foreach (KeyValuePair<string, int[]> c in counts)
         {
           tw.WriteLine(Row(bHtml, "td", WebUtility.HtmlEncode(c.Key), c.Value[0].ToString(), c.Value[1].ToString()));
         }
-        if (bHtml) { tw.WriteLine("</table></body></html>"); }
-      });
-    }
-
-    private static string Row(bool bHtml, string cell, params string[] cells)
-    {
-      if (!bHtml) { return string.Join("\t", cells); }
-      return "<tr>" + string.Concat(cells.Select(c => "<" + cell + ">" + c + "</" + cell + ">")) + "</tr>";
-    }
-
-    private void Write(string sDest, Action<StreamWriter> report)
-    {
-      try
-      {
-        using (StreamWriter tw = new StreamWriter(sDest, false, pParent.FileEncoding))
+        if (bHtml)
         {
-          report(tw);
+          tw.WriteLine("</table></body></html>");
         }
+        tw.Close();
       }
       catch (Exception ex)
       {
         pParent.LastError = ex.ToString();
+        Close(null, tw);
       }
+    }
+
+    private static string Row(bool bHtml, string cell, params string[] cells)
+    {
+      if (!bHtml)
+      {
+        return string.Join("\t", cells);
+      }
+      StringBuilder sRow = new StringBuilder("<tr>");
+      foreach (string c in cells)
+      {
+        sRow.Append("<" + cell + ">" + c + "</" + cell + ">");
+      }
+      sRow.Append("</tr>");
+      return sRow.ToString();
+    }
+
+    /// <summary>
+    /// After a failed report: closes the source and the report, either of which may be null, so
+    /// that what was written before the failure is kept.
+    /// </summary>
+    private static void Close(StreamReader tr, StreamWriter tw)
+    {
+      if (tr != null)
+      {
+        tr.Close();
+      }
+      if (tw != null)
+      {
+        tw.Close();
+      }
+    }
+
+    /// <summary>
+    /// The records in the lines of one helpers.ReadRecord block: a leader that follows other lines
+    /// with no blank line between them starts the next record.
+    /// </summary>
+    private static List<List<string>> SplitAtLeaders(List<string> lines)
+    {
+      List<List<string>> records = new List<List<string>>();
+      List<string> record = new List<string>();
+      foreach (string sLine in lines)
+      {
+        if (IsLeader(sLine) && record.Count > 0)
+        {
+          records.Add(record);
+          record = new List<string>();
+        }
+        record.Add(sLine);
+      }
+      records.Add(record);
+      return records;
     }
 
     private static bool IsLeader(string sLine)
@@ -182,7 +356,7 @@ namespace meedit60
       return sLine.ToLower().StartsWith("=ldr") || sLine.StartsWith("=000");
     }
 
-    private static string Key(string[] record, string sField, int lRecordCount)
+    private static string Key(List<string> record, string sField, int lRecordCount)
     {
       List<string> found = Values(record, sField);
       return found.Count > 0 ? found[0] : lRecordCount.ToString();
@@ -191,13 +365,19 @@ namespace meedit60
     /// <summary>
     /// The values of a field ("245") or of a subfield ("245$a") in a record, in order.
     /// </summary>
-    internal static List<string> Values(string[] record, string sField)
+    internal static List<string> Values(List<string> record, string sField)
     {
       List<string> found = new List<string>();
-      if (string.IsNullOrEmpty(sField) || sField.Length < 3) { return found; }
+      if (string.IsNullOrEmpty(sField) || sField.Length < 3)
+      {
+        return found;
+      }
       foreach (string sLine in record)
       {
-        if (sLine.Length < 6 || sLine.Substring(1, 3) != sField.Substring(0, 3)) { continue; }
+        if (sLine.Length < 6 || sLine.Substring(1, 3) != sField.Substring(0, 3))
+        {
+          continue;
+        }
         if (sField.Length >= 5 && sField[3] == '$')
         {
           found.AddRange(helpers.ExtractSubfield(sLine.Substring(6), sField.Substring(4)) ?? new string[0]);
