@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
+using System.IO;
 using System.Text;
 
 namespace meedit60
@@ -24,46 +24,161 @@ namespace meedit60
     /// </summary>
     internal string Swap_Fields(ref string sSource, ref string[] SourceArgs, ref string[] DestArgs, ref int[] lOptions, out int lCount, bool isFile)
     {
-      string[] src = SourceArgs, dst = DestArgs;
       bool keep = lOptions != null && lOptions.Length > 0 && lOptions[0] == 1;
-      int n = 0;
-      string result = EditField.Run(parent_Object, FileEncoding, sSource, isFile, records =>
+      string sDest = isFile ? helpers.GenerateTempFile() : "";
+      StringBuilder output = new StringBuilder();
+      TextReader tr = null;
+      TextWriter tw = null;
+      int lRecordCount = 0;
+      lCount = 0;
+      try
       {
-        if (src.Length < 1 || dst.Length < 1 || dst[0].TrimStart('=').Length != 3) { throw new ArgumentException("Swap_Fields takes {tag, subfields} and {tag, subfield, indicators}."); }
-        string codes = src.Length > 1 ? src[1] : "", code = dst.Length > 1 ? dst[1] : "";
-        string tag = "=" + dst[0].TrimStart('='), ind = dst.Length > 2 ? dst[2].Replace(' ', '\\') : "";
-        bool control = EditField.TagNumber(tag) < 10;
-        return records.Select((record, r) =>
+        if (isFile)
         {
+          tr = new StreamReader(sSource, FileEncoding, false);
+          tw = new StreamWriter(sDest, false, FileEncoding);
+        }
+        else
+        {
+          tr = new StringReader(sSource);
+          tw = new StringWriter(output);
+        }
+        if (SourceArgs.Length < 1 || DestArgs.Length < 1 || DestArgs[0].TrimStart('=').Length != 3)
+        {
+          throw new ArgumentException("Swap_Fields takes {tag, subfields} and {tag, subfield, indicators}.");
+        }
+        string codes = SourceArgs.Length > 1 ? SourceArgs[1] : "";
+        string code = DestArgs.Length > 1 ? DestArgs[1] : "";
+        string tag = "=" + DestArgs[0].TrimStart('=');
+        string ind = DestArgs.Length > 2 ? DestArgs[2].Replace(' ', '\\') : "";
+        bool control = EditField.TagNumber(tag) < 10;
+
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
+          {
+            continue;
+          }
+          lRecordCount++;
           List<string> made = new List<string>();
           for (int i = 0; i < record.Count; i++)
           {
             string line = record[i];
             int start = EditField.DataStart(line);
-            if (start < 0 || !EditField.TagMatch(line, src[0])) { continue; }
-            string[] parts = start == 6 ? new[] { "", "a" + line.Substring(6) } : line.Substring(8).Split('$');
-            List<string> moved = new List<string>(), kept = new List<string> { parts[0] };
+            if (start < 0 || !EditField.TagMatch(line, SourceArgs[0]))
+            {
+              continue;
+            }
+            string[] parts;
+            if (start == 6)
+            {
+              parts = new string[] { "", "a" + line.Substring(6) };
+            }
+            else
+            {
+              parts = line.Substring(8).Split('$');
+            }
+            List<string> moved = new List<string>();
+            List<string> kept = new List<string>();
+            kept.Add(parts[0]);
             for (int k = 1; k < parts.Length; k++)
             {
-              bool take = parts[k].Length > 0 && (start == 6 || codes.Length == 0 || codes.IndexOf(parts[k][0]) > -1);
-              (take ? moved : kept).Add(parts[k]);
+              if (parts[k].Length > 0 && (start == 6 || codes.Length == 0 || codes.IndexOf(parts[k][0]) > -1))
+              {
+                moved.Add(parts[k]);
+              }
+              else
+              {
+                kept.Add(parts[k]);
+              }
             }
-            if (moved.Count == 0) { continue; }
-            string field = tag + "  " + (control ? string.Concat(moved.Select(p => p.Substring(1))) :
-              (ind.Length == 2 ? ind : start == 8 ? line.Substring(6, 2) : "\\\\") +
-              string.Concat(moved.Select(p => "$" + (code.Length > 0 ? code + p.Substring(1) : p))));
-            made.Add(field);
-            helpers.LogString((r + 1).ToString(), line, field, "Swap Field");
-            if (!keep) { record[i] = kept.Count == 1 ? meedit60.SWAP_FIELD : line.Substring(0, 8) + string.Join("$", kept); }
+            if (moved.Count == 0)
+            {
+              continue;
+            }
+            StringBuilder field = new StringBuilder(tag + "  ");
+            if (!control)
+            {
+              if (ind.Length == 2)
+              {
+                field.Append(ind);
+              }
+              else if (start == 8)
+              {
+                field.Append(line.Substring(6, 2));
+              }
+              else
+              {
+                field.Append("\\\\");
+              }
+            }
+            foreach (string p in moved)
+            {
+              if (control)
+              {
+                field.Append(p.Substring(1));
+              }
+              else if (code.Length > 0)
+              {
+                field.Append("$" + code + p.Substring(1));
+              }
+              else
+              {
+                field.Append("$" + p);
+              }
+            }
+            made.Add(field.ToString());
+            helpers.LogString(lRecordCount.ToString(), line, field.ToString(), "Swap Field");
+            if (!keep)
+            {
+              record[i] = kept.Count == 1 ? meedit60.SWAP_FIELD : line.Substring(0, 8) + string.Join("$", kept);
+            }
           }
-          record.RemoveAll(l => l == meedit60.SWAP_FIELD);
-          made.ForEach(f => EditField.InsertInOrder(record, f));
-          n += made.Count;
-          return record;
-        });
-      });
-      lCount = n;
-      return result;
+          for (int i = record.Count - 1; i >= 0; i--)
+          {
+            if (record[i] == meedit60.SWAP_FIELD)
+            {
+              record.RemoveAt(i);
+            }
+          }
+          foreach (string f in made)
+          {
+            EditField.InsertInOrder(record, f);
+          }
+          lCount += made.Count;
+
+          foreach (string sLine in record)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      if (!isFile)
+      {
+        return output.ToString();
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
     }
   }
 }
