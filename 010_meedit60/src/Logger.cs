@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 
 namespace meedit60
 {
@@ -22,39 +21,78 @@ namespace meedit60
     internal void ProcessLog(ref string logfile, ref string recordfile, ref string changed_records, ref string field_options)
     {
       string[] tags = (field_options ?? "").Split(", ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+      StreamReader tr = null;
+      StreamWriter tw = null;
       try
       {
         HashSet<int> named = new HashSet<int>();
-        foreach (string sLine in File.ReadAllLines(logfile, parent.FileEncoding))
+        tr = new StreamReader(logfile, parent.FileEncoding, true);
+        while (tr.Peek() > -1)
         {
-          string[] parts = sLine.Split('\t');
-          if (parts.Length < 4 || !helpers.IsNumeric(parts[0].Trim())) { continue; }
-          if (tags.Length == 0 || tags.Any(t => parts[1].StartsWith("=" + t) || parts[2].StartsWith("=" + t)))
+          string[] parts = tr.ReadLine().Split('\t');
+          if (parts.Length < 4 || !helpers.IsNumeric(parts[0].Trim()))
+          {
+            continue;
+          }
+          bool found = tags.Length == 0;
+          foreach (string t in tags)
+          {
+            if (parts[1].StartsWith("=" + t) || parts[2].StartsWith("=" + t))
+            {
+              found = true;
+            }
+          }
+          if (found)
           {
             named.Add(Convert.ToInt32(parts[0].Trim()));
           }
         }
+        tr.Close();
 
         if (string.IsNullOrEmpty(changed_records))
         {
           changed_records = helpers.GenerateTempFile();
           helpers.PreserveTempFile(changed_records);
         }
-        using (StreamWriter tw = new StreamWriter(changed_records, false, parent.FileEncoding))
+        tw = new StreamWriter(changed_records, false, parent.FileEncoding);
+        tr = new StreamReader(recordfile, parent.FileEncoding, false);
+        int lRecordCount = 0;
+        while (tr.Peek() > -1)
         {
-          int lRecordCount = 0;
-          foreach (string[] record in Reporting.Records(recordfile, parent.FileEncoding))
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
           {
+            continue;
+          }
+          // A leader also starts a record where no blank line comes before it.
+          int first = 0;
+          for (int i = 1; i <= record.Count; i++)
+          {
+            if (i < record.Count && !record[i].ToLower().StartsWith("=ldr") && !record[i].StartsWith("=000"))
+            {
+              continue;
+            }
             lRecordCount++;
             if (named.Contains(lRecordCount))
             {
-              tw.WriteLine(string.Join(Environment.NewLine, record) + Environment.NewLine);
+              tw.WriteLine(string.Join(Environment.NewLine, record.GetRange(first, i - first)) + Environment.NewLine);
             }
+            first = i;
           }
         }
+        tr.Close();
+        tw.Close();
       }
       catch (Exception ex)
       {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
         parent.LastError = ex.ToString();
       }
     }
