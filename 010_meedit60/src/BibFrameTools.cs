@@ -34,14 +34,20 @@ namespace meedit60
     /// </summary>
     internal void LoadRules(string rules_xml, ref Hashtable rules_table, string sdefault)
     {
-      if (rules_table == null) rules_table = new Hashtable();
+      if (rules_table == null)
+      {
+        rules_table = new Hashtable();
+      }
       try
       {
         ReadRules(OpenRules(rules_xml, sdefault), rules_table);
       }
       catch (Exception ex)
       {
-        if (parent_Object != null) parent_Object.LastError = ex.Message;
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.Message;
+        }
       }
     }
 
@@ -51,14 +57,20 @@ namespace meedit60
     /// </summary>
     internal void LoadCollections(string rules_xml, ref Hashtable collections_table, string sdefault, bool fast)
     {
-      if (collections_table == null) collections_table = new Hashtable();
+      if (collections_table == null)
+      {
+        collections_table = new Hashtable();
+      }
       try
       {
         ReadCollections(OpenRules(rules_xml, sdefault), collections_table, fast);
       }
       catch (Exception ex)
       {
-        if (parent_Object != null) parent_Object.LastError = ex.Message;
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.Message;
+        }
       }
     }
 
@@ -71,12 +83,18 @@ namespace meedit60
       {
         Hashtable collections = new Hashtable();
         ReadCollections(OpenRules("", ""), collections, false);
-        if (collections[p] == null) throw new ArgumentException("No vocabulary service named " + p);
+        if (collections[p] == null)
+        {
+          throw new ArgumentException("No vocabulary service named " + p);
+        }
         return (LinkResolverService)collections[p];
       }
       catch (Exception ex)
       {
-        if (parent_Object != null) parent_Object.LastError = ex.Message;
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.Message;
+        }
         return null;
       }
     }
@@ -122,17 +140,22 @@ namespace meedit60
           tw = new StringWriter(fullsFile);
         }
 
-        string sLine;
-        while ((sLine = tr.ReadLine()) != null)
+        while (tr.Peek() > -1)
         {
-          if (sLine.ToLower().StartsWith("=ldr")) record_number++;
+          string sLine = tr.ReadLine();
+          if (sLine.ToLower().StartsWith("=ldr"))
+          {
+            record_number++;
+          }
           Hashtable rule = sLine.Length > 8 ? (Hashtable)rules[sLine.Substring(1, 3)] : null;
           if (rule != null && (rule["ind2"] == null || ((string)rule["ind2"]).IndexOf(sLine[7]) > -1))
           {
             string heading = Heading(sLine, rule);
             string key = rule["vocab"] + "\t" + heading;
             if (heading.Length > 0 && !uris.ContainsKey(key))
+            {
               uris[key] = Lookup((LinkResolverService)collections[rule["vocab"]], heading);
+            }
             if (heading.Length > 0 && uris[key] != null)
             {
               string sNew = sLine + "$" + rule["uri"] + uris[key];
@@ -150,16 +173,28 @@ namespace meedit60
       }
       catch (Exception ex)
       {
-        if (tr != null) tr.Close();
-        if (tw != null) tw.Close();
-        if (parent_Object != null) parent_Object.LastError = ex.Message;
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.Message;
+        }
         return "";
       }
     }
 
     private XmlDocument OpenRules(string rules_xml, string sdefault)
     {
-      if (string.IsNullOrEmpty(rules_xml)) rules_xml = string.IsNullOrEmpty(sdefault) ? ReturnInternalRulesFile() : sdefault;
+      if (string.IsNullOrEmpty(rules_xml))
+      {
+        rules_xml = string.IsNullOrEmpty(sdefault) ? ReturnInternalRulesFile() : sdefault;
+      }
       XmlDocument doc = new XmlDocument();
       doc.Load(rules_xml);
       return doc;
@@ -170,7 +205,10 @@ namespace meedit60
       foreach (XmlElement field in doc.SelectNodes("/linked_data/rules/field"))
       {
         Hashtable rule = new Hashtable();
-        foreach (XmlAttribute a in field.Attributes) rule[a.Name] = a.Value;
+        foreach (XmlAttribute a in field.Attributes)
+        {
+          rule[a.Name] = a.Value;
+        }
         rules_table[field.GetAttribute("tag")] = rule;
       }
     }
@@ -179,8 +217,14 @@ namespace meedit60
     {
       foreach (XmlElement c in doc.SelectNodes("/linked_data/collections/collection"))
       {
-        if (fast) collections_table[c.GetAttribute("name")] = c.GetAttribute("url");
-        else collections_table[c.GetAttribute("name")] = new LinkResolverService { Name = c.GetAttribute("name"), Url = c.GetAttribute("url"), Query = c.GetAttribute("query") };
+        if (fast)
+        {
+          collections_table[c.GetAttribute("name")] = c.GetAttribute("url");
+        }
+        else
+        {
+          collections_table[c.GetAttribute("name")] = new LinkResolverService { Name = c.GetAttribute("name"), Url = c.GetAttribute("url"), Query = c.GetAttribute("query") };
+        }
       }
     }
 
@@ -195,13 +239,28 @@ namespace meedit60
       string[] parts = sLine.Substring(8).Split('$');
       for (int i = 1; i < parts.Length; i++)
       {
-        if (parts[i].Length < 2) continue;
+        if (parts[i].Length < 2)
+        {
+          continue;
+        }
         string code = parts[i].Substring(0, 1);
         string data = parts[i].Substring(1).Trim();
-        if (code == (string)rule["uri"] && data.StartsWith("http")) return "";
-        if (((string)rule["subfields"]).IndexOf(code) == -1) continue;
-        if (heading.Length > 0 && "vxyz".IndexOf(code) > -1) heading = heading.TrimEnd(" .,".ToCharArray()) + "--" + data;
-        else heading = (heading + " " + data).Trim();
+        if (code == (string)rule["uri"] && data.StartsWith("http"))
+        {
+          return "";
+        }
+        if (((string)rule["subfields"]).IndexOf(code) == -1)
+        {
+          continue;
+        }
+        if (heading.Length > 0 && "vxyz".IndexOf(code) > -1)
+        {
+          heading = heading.TrimEnd(" .,".ToCharArray()) + "--" + data;
+        }
+        else
+        {
+          heading = (heading + " " + data).Trim();
+        }
       }
       return heading.TrimEnd(" .,:;/".ToCharArray());
     }
@@ -217,7 +276,10 @@ namespace meedit60
         HttpWebRequest request = (HttpWebRequest)WebRequest.Create(service.Url + string.Format(service.Query, Uri.EscapeDataString(heading)));
         request.AllowAutoRedirect = false;
         request.UserAgent = "meedit60/" + MARCEDIT_VERSION;
-        if (parent_Object.PublicProxy != null) request.Proxy = parent_Object.PublicProxy;
+        if (parent_Object.PublicProxy != null)
+        {
+          request.Proxy = parent_Object.PublicProxy;
+        }
         using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
         {
           return response.Headers["X-Uri"] ?? response.Headers["Location"];
