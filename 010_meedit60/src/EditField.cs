@@ -97,8 +97,8 @@ namespace meedit60
 
     /// <summary>
     /// sargs is {tag, new tag}: every field of the tag that holds sFind (each one when sFind is
-    /// empty) is copied, indicators and data, to a field of the new tag, put in tag order. lCount is
-    /// the number of fields made.
+    /// empty) is copied, indicators and data, to a field of the new tag, put in tag order (a control
+    /// field's data, to a data field, as $a with blank indicators). lCount is the number of fields made.
     /// </summary>
     internal string Copy_Fields(ref string sSource, ref string[] sargs, ref string sFind, out int lCount, bool isFile)
     {
@@ -112,7 +112,7 @@ namespace meedit60
         {
           foreach (string line in record.Where(l => TagMatch(l, args[0]) && l.IndexOf(find) > -1).ToList())
           {
-            string copy = "=" + args[1].TrimStart('=') + line.Substring(4);
+            string copy = "=" + args[1].TrimStart('=') + (DataStart(line) == 6 && TagNumber("=" + args[1].TrimStart('=')) >= 10 ? "  \\\\$a" + line.Substring(6) : line.Substring(4));
             InsertInOrder(record, copy);
             helpers.LogString((r + 1).ToString(), line, copy, "Copy Field");
             n++;

@@ -64,6 +64,14 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void Copy_Fields_PutsAControlFieldsDataInSubfieldAOfADataField()
+        {
+            string source = "=LDR  00000nam  2200000 a 4500\n=001  10\n", find = "";
+            string[] args = { "001", "035" };
+            Assert.Contains("=001  10\n=035  \\\\$a10\n", Text(Mrk.Editor().Copy_Fields(ref source, ref args, ref find, out int _, false)));
+        }
+
+        [Fact]
         public void Swap_Fields_MovesTheSubfieldsAndDropsAnEmptiedField()
         {
             string source = Mrk.Write(
