@@ -72,7 +72,8 @@ namespace meedit60
     }
 
     /// <summary>
-    /// Sorts the records by the control number in the tag: as numbers where both are numbers.
+    /// Sorts the records by the control number in the tag: the numbers first, by value, then the
+    /// others in ordinal text order.
     /// </summary>
     internal string SortByControlNumber(ref string sSource, string tag)
     {
@@ -130,22 +131,27 @@ namespace meedit60
     }
 
     /// <summary>
-    /// A record's sort key: the data of its first field of the tag, without subfield codes; with
-    /// nonfiling, less the characters that the nonfiling indicator counts (the first indicator of
-    /// 130, 630, 730 and 740, the second of the others). "" when there is no such field.
+    /// A record's sort key: the data of its first field of the tag, without subfield codes and
+    /// without its $6 and $8 subfields; with nonfiling, less the characters that the nonfiling
+    /// indicator counts (the first indicator of 130, 630, 730 and 740, the second of 222, 240, 242,
+    /// 243, 245, 440 and 830; other tags have none). "" when there is no such field.
     /// </summary>
     private static string Key(List<string> record, string tag, bool nonfiling)
     {
       string line = record.FirstOrDefault(l => EditField.TagMatch(l, tag));
       int start = line == null ? -1 : EditField.DataStart(line);
       if (start < 0) { return ""; }
-      string data = Regex.Replace(line.Substring(start), @"\s*\$.\s*", " ").Trim();
-      char ind = start == 8 ? ("130 630 730 740".Contains(line.Substring(1, 3)) ? line[6] : line[7]) : ' ';
+      string data = Regex.Replace(Regex.Replace(line.Substring(start), @"\$[68][^$]*", ""), @"\s*\$.\s*", " ").Trim();
+      char ind = start != 8 ? ' ' : "130 630 730 740".Contains(line.Substring(1, 3)) ? line[6] : "222 240 242 243 245 440 830".Contains(line.Substring(1, 3)) ? line[7] : ' ';
       return nonfiling && char.IsDigit(ind) ? data.Substring(Math.Min(ind - '0', data.Length)) : data;
     }
 
     private static int ControlNumberOrder(string a, string b)
     {
+      if (helpers.IsNumeric(a) != helpers.IsNumeric(b))
+      {
+        return helpers.IsNumeric(a) ? -1 : 1;
+      }
       if (helpers.IsNumeric(a) && helpers.IsNumeric(b))
       {
         a = a.TrimStart('0');

@@ -65,6 +65,21 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void SortByTitle_ReadsNoNonfilingCharactersInATagThatHasNone()
+        {
+            string source = Mrk.Write(Rec("1", "=246  13$aBears.") + Rec("2", "=246  13$aAardvarks.") + Rec("3", "=246  13$aAbout moles."));
+            Assert.Equal("231", Order(Mrk.Editor().SortByTitle(ref source, "246", true)));
+        }
+
+        [Fact]
+        public void SortByTitleAndSortByAuthor_LeaveTheLinkageSubfieldsOutOfTheKey()
+        {
+            string source = Mrk.Write(Rec("1", "=100  1\\$6880-01$81\\c$aZed, Ann.\n=245  14$6880-02$aThe zebra book.") + Rec("2", "=100  1\\$aAdams, Bob.\n=245  00$aMoon."));
+            Assert.Equal("21", Order(Mrk.Editor().SortByTitle(ref source, "245", true)));
+            Assert.Equal("21", Order(Mrk.Editor().SortByAuthor(ref source, "100", "245")));
+        }
+
+        [Fact]
         public void ReverseOrder_WritesTheRecordsLastToFirst()
         {
             string source = Mrk.Write(Rec("1", "") + Rec("2", "") + Rec("3", ""));
@@ -73,10 +88,14 @@ namespace meedit60.Tests
         }
 
         [Fact]
-        public void SortByControlNumber_ComparesNumbersAsNumbers()
+        public void SortByControlNumber_PutsTheNumbersByValueBeforeTheOthersInTextOrder()
         {
             string source = Mrk.Write(Rec("10", "") + Rec("9", "") + Rec("009a", "") + Rec("011", ""));
-            Assert.Equal("009a910011", Order(Mrk.Editor().SortByControlNumber(ref source, "001")));
+            Assert.Equal("910011009a", Order(Mrk.Editor().SortByControlNumber(ref source, "001")));
+            source = Mrk.Write(Rec("10", "") + Rec("1a", "") + Rec("9", "") + Rec("2", "") + Rec("100", "") + Rec("1b", ""));
+            Assert.Equal("29101001a1b", Order(Mrk.Editor().SortByControlNumber(ref source, "001")));
+            source = Mrk.Write(Rec("1b", "") + Rec("100", "") + Rec("2", "") + Rec("9", "") + Rec("1a", "") + Rec("10", ""));
+            Assert.Equal("29101001a1b", Order(Mrk.Editor().SortByControlNumber(ref source, "001")));
         }
 
         [Fact]
