@@ -1380,11 +1380,14 @@ namespace meedit60
 
                 // A blank line closes the buffered record, and so does the last line of the file.
                 // Moved data can only be written back once every field of the record has been
-                // seen, because the target field may come before or after the source field. On the
-                // last line the line's own text is replaced by a newline, so that line is not
-                // added to the buffer.
+                // seen, because the target field may come before or after the source field. A last
+                // line that is not blank is added to the buffer before the record is closed.
                 if (sFieldText.Trim().Length == 0 || sr.Peek() == -1)
                 {
+                    if (sFieldText.Trim().Length > 0)
+                    {
+                        sTagData = sTagData + sFieldText + "\n";
+                    }
                     sFieldText = Environment.NewLine;
                     sTagData = sTagData + sFieldText;
                     if (sRemoveText.Trim().Length > 0)
@@ -1545,7 +1548,7 @@ namespace meedit60
         /// <summary>
         /// Reduces each run of blank lines to a single empty line. The next non-blank line is
         /// written after it, and a leader gets the empty line written in front of it. The final
-        /// line of the file is also handled here.
+        /// line of the file is also handled here, and written when it is not blank.
         /// </summary>
         public string RemoveBlankLines(ref string sSource, out int lCount, bool isFile = true)
         {
@@ -1571,6 +1574,10 @@ namespace meedit60
                 sFieldText = sr.ReadLine();
                 if (sFieldText.Trim().Length == 0 || sr.Peek() == -1)
                 {
+                    if (sFieldText.Trim().Length > 0)
+                    {
+                        sw.WriteLine(sFieldText);
+                    }
                     sFieldText = "";
                     if (sr.Peek() > -1)
                     {

@@ -88,6 +88,19 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void Advanced_Edit_AndRemoveBlankLines_KeepALastLineWithNoBlankLineAfterIt()
+        {
+            int count = 0;
+            string text = Mrk.Two.Substring(0, Mrk.Two.IndexOf("\n\n") + 1);
+            Assert.Contains("=650  \\0$aCats.$xAnn Author.", Edit((e, s) =>
+            {
+                string[] args = { "=245", "c", "", "650|x" }; int[] options = { 0, 0 };
+                return e.Advanced_Edit(ref s, ref args, ref options, out count);
+            }, text));
+            Assert.EndsWith("=650  \\0$aCats.\n", Edit((e, s) => e.RemoveBlankLines(ref s, out count), text));
+        }
+
+        [Fact]
         public void RemoveBlankLines_AndEmptySubfields()
         {
             int count = 0;
