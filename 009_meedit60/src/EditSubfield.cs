@@ -146,12 +146,10 @@ namespace meedit60
 
             if (sargs.Length < 4) { return ""; }
 
-            sNewText = helpers.Expand_Functions(sNewText);
-
             sTag = sargs[0];
             sSubfield = sargs[1];
             sText = sargs[2];
-            sNewText = sargs[3];
+            sNewText = helpers.Expand_Functions(sargs[3]);
 
             // A '[' in the subfield argument means the bracketed form handled by Edit_Subfield_Ex,
             // so the plain parsing below is skipped.
@@ -195,7 +193,7 @@ namespace meedit60
                     lCurrentCount = lCount;
 
                     // A field without '$' is a control field. It is edited as raw text from column
-                    // 10, and anchors are read differently from subfield edits.
+                    // 6, and anchors are read differently from subfield edits.
                     if (sFieldText.IndexOf("$") > -1)
                     {
                         sTexts = sFieldText.Split('$');
@@ -242,15 +240,15 @@ namespace meedit60
                                                 {
                                                     if (lTextComparison == Convert.ToInt32(TextCompare.binary))
                                                     {
-                                                        if (sTexts[i].Substring(1).IndexOf(sText.Substring(2)) > -1)
+                                                        if (sTexts[i].Substring(1).StartsWith(sText.Substring(2)))
                                                         {
                                                             // The new text goes right after the subfield code.
-                                                            // sText.Length covers the "^b" prefix plus the
-                                                            // search text, so that many characters are dropped
-                                                            // from the start of the piece, counting its code
-                                                            // character. For example, "^bThe " on "aThe cat"
-                                                            // with new text "A " gives "aA cat".
-                                                            sTexts[i] = sTexts[i].Substring(0, 1) + sNewText + sTexts[i].Substring(sText.Length);
+                                                            // sText.Length - 1 covers the subfield code plus the
+                                                            // search text without its "^b" prefix, so that many
+                                                            // characters are dropped from the start of the
+                                                            // piece. For example, "^bThe " on "aThe cat" with
+                                                            // new text "A " gives "aA cat".
+                                                            sTexts[i] = sTexts[i].Substring(0, 1) + sNewText + sTexts[i].Substring(sText.Length - 1);
                                                             lCount = lCount + 1;
                                                         }
                                                     }
@@ -258,9 +256,9 @@ namespace meedit60
                                                     {
                                                         // Only the subfield side is lowered here. Search
                                                         // text with capitals will not match in this branch.
-                                                        if (sTexts[i].Substring(1).ToLower().IndexOf(sText.Substring(2)) > -1)
+                                                        if (sTexts[i].Substring(1).ToLower().StartsWith(sText.Substring(2)))
                                                         {
-                                                            sTexts[i] = sTexts[i].Substring(0, 1) + sNewText + sTexts[i].Substring(sText.Length);
+                                                            sTexts[i] = sTexts[i].Substring(0, 1) + sNewText + sTexts[i].Substring(sText.Length - 1);
                                                             lCount = lCount + 1;
                                                         }
                                                     }
@@ -276,7 +274,7 @@ namespace meedit60
                                                 {
                                                     if (lTextComparison == Convert.ToInt32(TextCompare.binary))
                                                     {
-                                                        if (sTexts[i].Substring(1).LastIndexOf(sText.Substring(2)) > -1)
+                                                        if (sTexts[i].Substring(1).EndsWith(sText.Substring(2)))
                                                         {
                                                             sTexts[i] = sTexts[i].Substring(0, sTexts[i].Length - sText.Substring(2).Length) + sNewText;
                                                             lCount = lCount + 1;
@@ -284,9 +282,9 @@ namespace meedit60
                                                     }
                                                     else
                                                     {
-                                                        if (sTexts[i].Substring(1).ToLower().LastIndexOf(sText.Substring(2)) > -1)
+                                                        if (sTexts[i].Substring(1).ToLower().EndsWith(sText.Substring(2)))
                                                         {
-                                                            sTexts[i] = sTexts[i].Substring(sTexts[i].Length - sText.Substring(2).Length) + sNewText;
+                                                            sTexts[i] = sTexts[i].Substring(0, sTexts[i].Length - sText.Substring(2).Length) + sNewText;
                                                             lCount = lCount + 1;
                                                         }
                                                     }
@@ -307,7 +305,7 @@ namespace meedit60
                                                             // The new text replaces everything, including the
                                                             // subfield code character. sNewText must therefore
                                                             // begin with the code it should keep.
-                                                            sTexts[i] = sNewText + sTexts[i].Substring(1);
+                                                            sTexts[i] = sNewText;
                                                             lCount = lCount + 1;
                                                         }
                                                     }
@@ -315,14 +313,14 @@ namespace meedit60
                                                     {
                                                         if (sTexts[i].Substring(1).ToLower().IndexOf(sText.Substring(2)) > -1)
                                                         {
-                                                            sTexts[i] = sNewText + sTexts[i].Substring(1);
+                                                            sTexts[i] = sNewText;
                                                             lCount = lCount + 1;
                                                         }
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    sTexts[i] = sNewText + sTexts[i].Substring(1);
+                                                    sTexts[i] = sNewText;
                                                     lCount = lCount + 1;
                                                 }
                                                 break;
@@ -411,8 +409,8 @@ namespace meedit60
                         switch (compareType)
                         {
                             case "^b":
-                                // The new text is inserted at column 10 of the raw line.
-                                sFieldText = sFieldText.Substring(0, 10) + sNewText + sFieldText.Substring(10);
+                                // The new text is inserted at column 6, where the data begins.
+                                sFieldText = sFieldText.Substring(0, 6) + sNewText + sFieldText.Substring(6);
                                 helpers.LogString(recCount.ToString(), logCurrentField, sFieldText, "Edit Subfield");
                                 lCount = lCount + 1;
                                 break;
@@ -424,9 +422,9 @@ namespace meedit60
                             default:
                                 if (sText.Trim().Length == 0)
                                 {
-                                    // Empty search text replaces everything from column 10 on with
+                                    // Empty search text replaces everything from column 6 on with
                                     // the new text. This change is neither logged nor counted.
-                                    sFieldText = sFieldText.Substring(0, 10) + sNewText;
+                                    sFieldText = sFieldText.Substring(0, 6) + sNewText;
                                 }
                                 else
                                 {

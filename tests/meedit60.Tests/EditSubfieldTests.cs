@@ -33,6 +33,22 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void Edit_Subfield_Anchors_AndADateInTheNewText()
+        {
+            Func<string, string, string, string, meedit60.TextCompare, string> edit = (tag, code, find, text, mode) => Edit((e, s) =>
+            {
+                string[] args = { tag, code, find, text }; int[] options = { 0, (int)mode };
+                return e.Edit_Subfield(ref s, ref args, ref options, out int count);
+            }, "=LDR  00000nam  2200000 a 4500\n=001  ocm001\n=245  14$aThe hobbit /$cby J.R.R. Tolkien.\n\n");
+            Assert.Contains("$aA hobbit /", edit("=245", "a", "^bThe ", "A ", meedit60.TextCompare.binary));
+            Assert.Contains("$aThe hobbit /", edit("=245", "a", "^bhobbit", "X", meedit60.TextCompare.binary));
+            Assert.Contains("$cby J.R.R. T.\n", edit("=245", "c", "^etolkien.", "T.", meedit60.TextCompare.text));
+            Assert.Contains("$cNEW\n", edit("=245", "c", "^cby", "cNEW", meedit60.TextCompare.binary));
+            Assert.Contains("=001  (Local)ocm001\n", edit("=001", "", "^b", "(Local)", meedit60.TextCompare.binary));
+            Assert.Contains("Tolkien. Added " + DateTime.Now.ToString("yyyyMMdd") + "\n", edit("=245", "c", "^e", " Added {date}", meedit60.TextCompare.binary));
+        }
+
+        [Fact]
         public void Edit_Subfield_Ex_InsertsBeforeTheControlSubfield()
         {
             int count = 0;
