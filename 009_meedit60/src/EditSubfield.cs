@@ -781,6 +781,9 @@ namespace meedit60
                 if (sFieldText.Substring(0, fieldLength) == sField)
                 {
                     lCurrentCount = lCount;
+                    // The line is rebuilt from sTag, so with a wildcard tag sTag takes this field's
+                    // own tag.
+                    sTag = sFieldText.Substring(0, 4);
                     sFieldData = sFieldText.Substring(6);
                     if (sInsertPosition.IndexOf(":") > -1)
                     {
@@ -797,9 +800,6 @@ namespace meedit60
                             {
                                 sFieldData = sFieldData.Remove(lStart, sExistingText.Length);
                                 sFieldData = sFieldData.Insert(lStart, sNewText);
-                                // The line is rebuilt from sTag, not from the original tag. With a
-                                // wildcard tag, the wildcard text is written in place of the real
-                                // tag.
                                 sFieldText = sTag + "  " + sFieldData;
                                 lCount = lCount + 1;
                             }

@@ -73,6 +73,17 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void Edit_ControlField_WithAWildcardTag_KeepsEachFieldsTag()
+        {
+            int count = 0;
+            Assert.Contains("=001  ZZZ001\n", Edit((e, s) =>
+            {
+                string[] args = { "=00x", "0:3", "ocm", "ZZZ" };
+                return e.Edit_ControlField(ref s, ref args, out count);
+            }, Mrk.Two.Replace("=001  1", "=001  ocm001")));
+        }
+
+        [Fact]
         public void Remove_Subfield_AndItsText()
         {
             int count = 0;
