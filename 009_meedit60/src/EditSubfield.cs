@@ -963,7 +963,7 @@ namespace meedit60
                                             // The "|" mark depends on pieces never starting with
                                             // '|'. A subfield whose code is '|' would be dropped
                                             // as well.
-                                            if (sTexts[i].Length == 0) { sTexts[i] = "|"; }
+                                            if (sTexts[i].Length < 2) { sTexts[i] = "|"; }
                                             lSubfieldCount++;
                                             lCount = lCount + 1;
                                         }
@@ -979,7 +979,7 @@ namespace meedit60
                                         if (match.Count > 0)
                                         {
                                             sTexts[i] = objf.Replace(sTexts[i], "");
-                                            if (sTexts[i].Length == 0) { sTexts[i] = "|"; }
+                                            if (sTexts[i].Length < 2) { sTexts[i] = "|"; }
                                             lSubfieldCount++;
                                             lCount = lCount + 1;
                                         }
@@ -990,7 +990,7 @@ namespace meedit60
                                         {
                                             FindReplace replaceObj = new FindReplace();
                                             sTexts[i] = replaceObj.ReplaceEx(sTexts[i], sText, "");
-                                            if (sTexts[i].Length == 0) { sTexts[i] = "|"; }
+                                            if (sTexts[i].Length < 2) { sTexts[i] = "|"; }
                                             lSubfieldCount++;
                                             lCount = lCount + 1;
                                         }

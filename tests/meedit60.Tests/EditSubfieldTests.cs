@@ -102,6 +102,17 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void Remove_Subfield_Text_DropsTheSubfieldItEmpties()
+        {
+            int count = 0;
+            Assert.Contains("=100  1\\$aTolkien, J. R. R.,\n", Edit((e, s) =>
+            {
+                string[] args = { "=100", "d", "1892-1973.", "" }; int[] options = { 0, 0 };
+                return e.Remove_Subfield_Text(ref s, ref args, ref options, out count);
+            }, Mrk.Two.Replace("=001  1", "=100  1\\$aTolkien, J. R. R.,$d1892-1973.")));
+        }
+
+        [Fact]
         public void Advanced_Edit_MovesSubfieldDataToAnotherField()
         {
             int count = 0;
