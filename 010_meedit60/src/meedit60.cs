@@ -403,12 +403,13 @@ namespace meedit60
         // empty string means no constraint for that term.
         var tr = Replace_Special(ref sreturn, ref sFind_, ref sReplace_, int_case, ref sundo_file, int_case_2, out icount_2, true);
         icount += icount_2;
-        // When a term changes nothing, the replace call returns the same path it was given. If
-        // that path is an intermediate file from an earlier term, it is deleted here. The original
-        // source file is never deleted because sold_return starts empty.
-        if (sold_return == sreturn && File.Exists(sold_return) == true)
+        // An intermediate file from an earlier term is deleted once a later term has replaced it.
+        // When a term changes nothing, the replace call returns the same path it was given, the
+        // current result, which is kept. The original source file is never deleted because
+        // sold_return starts empty.
+        if (sold_return == sreturn && tr != sreturn && File.Exists(sold_return) == true)
         {
-          // if the file didn't change, it wasn't - delete it
+          // a later term replaced it - delete it
           try
           {
             File.Delete(sold_return);
