@@ -112,7 +112,7 @@ namespace meedit60
             foreach (string field in record)
             {
               string changed = field;
-              if (bApply && find.IsMatch(field))
+              if (bApply && sFind.Length > 0 && find.IsMatch(field))
               {
                 int n = 0;
                 if (special)

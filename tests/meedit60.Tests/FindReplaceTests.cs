@@ -39,6 +39,17 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void Replace_Special_AndABatchRow_WithAnEmptyFind_ChangeNothing()
+        {
+            string source = Mrk.Write(Mrk.Two), find = "", replace = "X", terms = Mrk.Write("\tX\n"), none = "";
+            Assert.Equal(source, Mrk.Editor().Replace_Special(ref source, ref find, ref replace, 0, out int count));
+            Assert.Equal(0, count);
+            Assert.Equal(source, Mrk.Editor().Replace_Special_Batch(ref source, ref terms, ref none, 0, ref none, 0, out count));
+            Assert.Equal(0, count);
+            Assert.Equal(Mrk.Two, Mrk.Read(source));
+        }
+
+        [Fact]
         public void Replace_Special_Modes_RegexWithCaseFunctions_ExactWord_AndABadPattern()
         {
             var editor = Mrk.Editor();
