@@ -119,28 +119,54 @@ namespace meedit60
     /// <summary>
     /// A regular expression replace whose replacement may wrap text in ucase(...), lcase(...) or
     /// titlecase(...), for example "ucase($1)": the wrapped text, after group substitution, is
-    /// changed to upper, lower or title case. count is the number of matches replaced.
+    /// changed to upper, lower or title case, whatever parentheses the groups' text holds; the
+    /// call ends at the ")" that closes it in the replacement as written. count is the number of
+    /// matches replaced.
     /// </summary>
     internal static string specialRegExtensions(string text, string pattern, string replacement, out int count)
     {
-      int matches = 0;
-      Regex functions = new Regex(@"(ucase|lcase|titlecase)\((.*?)\)");
-      string result = Regex.Replace(text, pattern, m =>
+      count = 0;
+      MatchCollection calls = new Regex(@"(ucase|lcase|titlecase)\(").Matches(replacement);
+      StringBuilder result = new StringBuilder();
+      int last = 0;
+      foreach (Match m in Regex.Matches(text, pattern))
       {
-        matches++;
-        return functions.Replace(m.Result(replacement), f =>
+        count++;
+        result.Append(text, last, m.Index - last);
+        int from = 0;
+        foreach (Match f in calls)
         {
-          string inner = f.Groups[2].Value;
+          int end = f.Index + f.Length;
+          for (int depth = 1; end < replacement.Length; end++)
+          {
+            if (replacement[end] == '(')
+            {
+              depth++;
+            }
+            else if (replacement[end] == ')' && --depth == 0)
+            {
+              break;
+            }
+          }
+          if (f.Index < from || end == replacement.Length)
+          {
+            continue;
+          }
+          result.Append(m.Result(replacement.Substring(from, f.Index - from)));
+          string inner = m.Result(replacement.Substring(f.Index + f.Length, end - f.Index - f.Length));
           switch (f.Groups[1].Value)
           {
-            case "ucase": return inner.ToUpper();
-            case "lcase": return inner.ToLower();
-            default: return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(inner.ToLower());
+            case "ucase": result.Append(inner.ToUpper()); break;
+            case "lcase": result.Append(inner.ToLower()); break;
+            default: result.Append(CultureInfo.CurrentCulture.TextInfo.ToTitleCase(inner.ToLower())); break;
           }
-        });
-      });
-      count = matches;
-      return result;
+          from = end + 1;
+        }
+        result.Append(m.Result(replacement.Substring(from)));
+        last = m.Index + m.Length;
+      }
+      result.Append(text.Substring(last));
+      return result.ToString();
     }
 
     /// <summary>

@@ -67,6 +67,13 @@ namespace meedit60.Tests
             Assert.Contains("(unclosed", editor.LastError);
         }
 
+        [Fact]
+        public void Replace_Special_CaseFunction_TakesTheWholeGroup_WhateverParenthesesItHolds()
+        {
+            string text = "=651  \\0$aParis (France) guide.", find = @"\$a(.*)", replace = "$$aucase($1)", none = "";
+            Assert.Equal("=651  \\0$aPARIS (FRANCE) GUIDE.", Mrk.Editor().Replace_Special(ref text, ref find, ref replace, (int)meedit60.TextCompare.regex, ref none, -1, out int count, false).TrimEnd());
+        }
+
         static int ReplaceCount(meedit60 editor, string text, string find, string replace, meedit60.TextCompare mode)
         {
             string none = "";
