@@ -102,6 +102,7 @@ namespace meedit60
         }
 
         List<string> record = new List<string>();
+        long record_number = 0;
         string sLine;
         do
         {
@@ -125,7 +126,7 @@ namespace meedit60
                   changed = find.Replace(field, replacement);
                 }
                 lCount += n;
-                helpers.LogString("", field, changed, "Replace");
+                helpers.LogString(record_number.ToString(), field, changed, "Replace");
               }
               tw.WriteLine(changed);
             }
@@ -134,6 +135,7 @@ namespace meedit60
           }
           else
           {
+            if (record.Count == 0) { record_number++; }
             record.Add(sLine);
           }
         } while (sLine != null);

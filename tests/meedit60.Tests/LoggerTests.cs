@@ -33,6 +33,22 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void ProcessLog_WritesTheRecordThatAReplaceLogged()
+        {
+            var editor = Mrk.Editor();
+            string source = Mrk.Write(Three), find = "Three", replace = "3", logfile = Path.GetTempFileName();
+            using (var log = new StreamWriter(logfile))
+            {
+                editor.LogFileHandle = log;
+                editor.Replace_Special(ref source, ref find, ref replace, 0, out int count);
+                editor.LogFileHandle = null;
+            }
+            string dest = Path.GetTempFileName(), options = "";
+            editor.ProcessLog(ref logfile, ref source, ref dest, ref options);
+            Assert.Equal("=LDR  00000nam  2200000 a 4500\n=001  3\n=500  \\\\$aThree.\n\n", Mrk.Read(dest));
+        }
+
+        [Fact]
         public void ProcessLog_KeepsOnlyTheLinesOfTheOptionTagsAndGivesBackATempFile()
         {
             string source = Mrk.Write(Three), dest = "", options = "650, 500";
