@@ -171,17 +171,32 @@ namespace meedit60
 
     /// <summary>
     /// Turns the numeric character references that users type (&amp;#x00E9; or &amp;#233;) into
-    /// the characters they stand for.
+    /// the characters they stand for. A reference out of range (above 0x10FFFF, or a surrogate
+    /// D800-DFFF) stays as it is.
     /// </summary>
     internal static string CatchEntities(string s)
     {
       if (string.IsNullOrEmpty(s)) { return s; }
-      return Regex.Replace(s, @"&#(x[0-9A-Fa-f]+|[0-9]+);", m =>
+      StringBuilder result = new StringBuilder();
+      int last = 0;
+      foreach (Match m in Regex.Matches(s, @"&#(x[0-9A-Fa-f]+|[0-9]+);"))
       {
         string n = m.Groups[1].Value;
-        int code = n.StartsWith("x") ? Convert.ToInt32(n.Substring(1), 16) : Convert.ToInt32(n);
-        return char.ConvertFromUtf32(code);
-      });
+        long code;
+        bool valid = n.StartsWith("x") ? long.TryParse(n.Substring(1), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out code) : long.TryParse(n, out code);
+        result.Append(s, last, m.Index - last);
+        if (valid && code >= 0 && code <= 0x10FFFF && (code < 0xD800 || code > 0xDFFF))
+        {
+          result.Append(char.ConvertFromUtf32((int)code));
+        }
+        else
+        {
+          result.Append(m.Value);
+        }
+        last = m.Index + m.Length;
+      }
+      result.Append(s.Substring(last));
+      return result.ToString();
     }
 
     /// <summary>

@@ -18,6 +18,15 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void ReplaceNRCNotations_LeavesAnOutOfRangeReferenceAsItIs_AndConvertsTheRest()
+        {
+            string bad = "=245  10$aA&#1114112;b&#xD800;c&#233;.\n";
+            string result = Mrk.Editor().ReplaceNRCNotations(Mrk.Write(Ldr + bad + "\n" + Ldr + "=245  10$aCaf&#x00E9;.\n\n"), out bool changed, out int changes);
+            Assert.Equal(Ldr + "=245  10$aA&#1114112;b&#xD800;cé.\n\n" + Ldr + "=245  10$aCafé.\n\n", Mrk.Read(result));
+            Assert.Equal("=245  10$aA&#1114112;b&#xD800;cé.\n", Mrk.Editor().fixRegEx(bad));
+        }
+
+        [Fact]
         public void ARecordWithNothingToChange_IsWrittenAsItWas()
         {
             string result = Mrk.Editor().ReplaceNRCNotations(Mrk.Write(Mrk.Two), out bool changed, out int changes);
