@@ -21,8 +21,9 @@ namespace meedit60
     private static readonly string[] OTHER_GMD_FIELDS = { "130", "240", "246", "247", "730", "740", "830" };
     private List<Tuple<Regex, string, string[]>> abbreviations = new List<Tuple<Regex, string, string[]>>();
     private string record_number = "";
+    private string missing_file = "";
 
-    // LDR/06 -> 336 content type term and code.
+    // LDR/06 -> 336 content type term and code; g with a 007 of a slide, filmstrip or transparency is k's.
     private static readonly Dictionary<char, string[]> content = new Dictionary<char, string[]> {
       { 'a', new[] { "text", "txt" } }, { 't', new[] { "text", "txt" } },
       { 'c', new[] { "notated music", "ntm" } }, { 'd', new[] { "notated music", "ntm" } },
@@ -35,7 +36,12 @@ namespace meedit60
     {
       if (string.IsNullOrWhiteSpace(sRDA_Fields)) { sRDA_Fields = DEFAULT_FIELDS; }
       string[] fields = sRDA_Fields.Split(new char[] { ',', ';', ' ' }, StringSplitOptions.RemoveEmptyEntries);
-      if (string.IsNullOrEmpty(sRDA_Abbrev) || !File.Exists(sRDA_Abbrev)) { return; }
+      if (string.IsNullOrEmpty(sRDA_Abbrev)) { return; }
+      if (!File.Exists(sRDA_Abbrev))
+      {
+        missing_file = "Abbreviations file not found: " + sRDA_Abbrev + Environment.NewLine;
+        return;
+      }
 
       int line_number = 0;
       foreach (string sLine in File.ReadAllLines(sRDA_Abbrev))
@@ -72,10 +78,16 @@ namespace meedit60
         char type = Fixed(rec, "LDR", 6);
         string f007 = Index(rec, "007") > -1 ? Data(rec[Index(rec, "007")]) + "              " : "";
         char kind = f007.Length > 0 ? f007[0] : ' ';
+        if (Options.fAbbrev && missing_file.Length > 0)
+        {
+          IsRegExError = true;
+          RegExError = missing_file;
+        }
 
         if (Options.f336 && Index(rec, "336") < 0 && content.ContainsKey(type))
         {
-          Add(rec, "=336  \\\\$a" + content[type][0] + "$b" + content[type][1] + "$2rdacontent");
+          string[] term = type == 'g' && kind == 'g' && "cdfost".IndexOf(f007[1]) > -1 ? content['k'] : content[type];
+          Add(rec, "=336  \\\\$a" + term[0] + "$b" + term[1] + "$2rdacontent");
         }
         if (Options.f337_338) { MediaCarrier(rec, type, f007); }
         if (Options.f344 && Index(rec, "344") < 0)
@@ -148,7 +160,10 @@ namespace meedit60
           if (Options.f100_e && (tag == "100" || tag == "110") && helpers.ExtractSubfield(rec[i], "e") == null && helpers.ExtractSubfield(rec[i], "4") == null)
           {
             string line = rec[i].TrimEnd();
-            if (line.EndsWith(".")) { line = line.Substring(0, line.Length - 1); }
+            if (line.EndsWith(".") && !Regex.IsMatch(line, @"(?<=[\s.]|\$.)(?:[A-Z]|Co|Corp|Inc|Ltd|Bros|Jr|Sr)\.$"))
+            {
+              line = line.Substring(0, line.Length - 1);
+            }
             string relator = Term("c=composer;d=composer;j=composer;e=cartographer;f=cartographer", type, "$e");
             Set(rec, i, line + (line.EndsWith("-") ? "" : ",") + (relator.Length > 0 ? relator : "$eauthor") + ".");
           }
@@ -210,13 +225,14 @@ namespace meedit60
         case 'v': media = carrier == 'f' ? new[] { "video", "v", "videocassette", "vf" } : new[] { "video", "v", "videodisc", "vd" }; break;
         case 'h': media = carrier == 'd' ? new[] { "microform", "h", "microfilm reel", "hd" } : new[] { "microform", "h", "microfiche", "he" }; break;
         case 'm': media = new[] { "projected", "g", "film reel", "mr" }; break;
+        case 'g': media = new[] { "projected", "g", Term("s=slide;f=filmstrip;t=overhead transparency;c=filmstrip cartridge;d=filmslip;o=filmstrip roll", carrier, ""), "g" + carrier }; break;
         default:
           media = "efk".IndexOf(type) > -1 ? new[] { "unmediated", "n", "sheet", "nb" }
                 : type == 'r' ? new[] { "unmediated", "n", "object", "nr" } : new[] { "unmediated", "n", "volume", "nc" };
           break;
       }
       if (Index(rec, "337") < 0) { Add(rec, "=337  \\\\$a" + media[0] + "$b" + media[1] + "$2rdamedia"); }
-      if (Index(rec, "338") < 0) { Add(rec, "=338  \\\\$a" + media[2] + "$b" + media[3] + "$2rdacarrier"); }
+      if (Index(rec, "338") < 0 && media[2].Length > 0) { Add(rec, "=338  \\\\$a" + media[2] + "$b" + media[3] + "$2rdacarrier"); }
     }
 
     /// <summary>

@@ -62,6 +62,7 @@ namespace meedit60.Tests
             "=250  \\\\$a2nd edition\n=300  \\\\$a300 pages :$billustrations ;$c24 cm.")]
         [InlineData("f040", Book + "=040  \\\\$aDLC$cDLC\n=245  10$aTitle.", "=LDR  00000nam  2200000 i 4500", "=040  \\\\$aDLC$beng$erda$cDLC")]
         [InlineData("f100_e", Book + "=100  1\\$aSmith, John.\n=245  10$aTitle.", "=100  1\\$aSmith, John,$eauthor.")]
+        [InlineData("f100_e", Book + "=100  1\\$aTolkien, J. R. R.\n=110  2\\$aAcme Corp.", "$aTolkien, J. R. R.,$eauthor.", "$aAcme Corp.,$eauthor.")]
         [InlineData("fQualified_Info", Book + "=020  \\\\$a0394170660 (pbk.)\n=245  10$aTitle.", "=020  \\\\$a0394170660$qpbk.")]
         public void EachOption_MakesItsChange_OnARecordThatNeedsIt(string option, string record, params string[] expected)
         {
@@ -70,6 +71,13 @@ namespace meedit60.Tests
             {
                 Assert.Contains(text, result);
             }
+        }
+
+        [Fact]
+        public void AProjectedGraphic_IsAStillImage_OnAProjectedCarrierOf007_01()
+        {
+            string result = Convert(Mrk.Editor(), "=LDR  00000ngm  2200000 a 4500\n=007  gs\\cj\\\\\\\n=245  10$aSlides.", With("f336", "f337_338"), "");
+            Assert.Contains("=336  \\\\$astill image$bsti$2rdacontent\n=337  \\\\$aprojected$bg$2rdamedia\n=338  \\\\$aslide$bgs$2rdacarrier", result);
         }
 
         [Fact]
@@ -94,6 +102,16 @@ namespace meedit60.Tests
             Assert.Contains("=300  \\\\$a300 pages", result);
             Assert.True(editor.RDAFillProcessErr);
             Assert.Contains("([a-z", editor.RDAFillProcessErrorMessage);
+        }
+
+        [Fact]
+        public void AMissingAbbreviationsFile_IsReported()
+        {
+            meedit60 editor = Mrk.Editor();
+            string missing = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Convert(editor, Book + "=300  \\\\$a300 p.", With("fAbbrev"), missing);
+            Assert.True(editor.RDAFillProcessErr);
+            Assert.Contains(missing, editor.RDAFillProcessErrorMessage);
         }
     }
 }
