@@ -214,8 +214,9 @@ namespace meedit60
     }
 
     /// <summary>
-    /// The values of the field that spec names in rec: titles in lower case without closing
-    /// punctuation, identifiers as their first word without hyphens.
+    /// The values of the field that spec names in rec (with more than one subfield code, the named
+    /// subfields of a field as one value): titles and the values of fields from 1xx on in lower
+    /// case without closing punctuation, 0xx identifiers as their first word without hyphens.
     /// </summary>
     private static List<string> Keys(List<string> rec, string spec, bool title, int position)
     {
@@ -226,10 +227,23 @@ namespace meedit60
       foreach (string line in rec)
       {
         if (rda.Tag(line) != tag) { continue; }
-        foreach (string value in code.Length == 0 ? new[] { rda.Data(line) } : helpers.ExtractSubfield(line, code.Substring(0, 1)) ?? new string[0])
+        string[] values = code.Length == 0 ? new[] { rda.Data(line) } : helpers.ExtractSubfield(line, code) ?? new string[0];
+        if (code.Length > 1)
+        {
+          List<string> named = new List<string>();
+          foreach (string sf in rda.Subfields(line))
+          {
+            if (code.IndexOf(sf[0]) > -1)
+            {
+              named.Add(sf.Substring(1));
+            }
+          }
+          values = new[] { string.Join(" ", named) };
+        }
+        foreach (string value in values)
         {
           string v = position > 0 && position < value.Length ? value.Substring(position) : value;
-          v = title ? Regex.Replace(v.ToLowerInvariant(), @"[\s/:;,.=]+$", "").Trim() : Id(v);
+          v = title || !tag.StartsWith("0") ? Regex.Replace(v.ToLowerInvariant(), @"[\s/:;,.=]+$", "").Trim() : Id(v);
           if (v.Length > 0) { keys.Add(v); }
         }
       }

@@ -77,5 +77,15 @@ namespace meedit60.Tests
             Assert.Equal(1, Merge(master, source, options, out string result, "245", "fuzzy", false, 0.85));
             Assert.Equal(0, Merge(master, source, options, out result, "245", "fuzzy", false, 0.95));
         }
+
+        [Fact]
+        public void Merge_OnAnExactTitle_ComparesTheWholeTitle_AndEachSubfieldTheSpecNames()
+        {
+            string source = Record("9", "The cats.", "=020  \\\\$a0394170660\n");
+            var options = new meedit60.Merge_Options { f020_a = true };
+            Assert.Equal(1, Merge(Record("1", "The dogs.") + Record("2", "The cats /"), source, options, out string result, "245"));
+            Assert.Equal(Record("1", "The dogs.") + Record("2", "The cats /", "=020  \\\\$a0394170660\n"), result);
+            Assert.Equal(0, Merge(Record("2", "The cats :$bfirst."), Record("9", "The cats :$bsecond."), options, out result, "245ab"));
+        }
     }
 }
