@@ -18,8 +18,14 @@ namespace meedit60
 
     internal Encoding FileEncoding
     {
-      get { return pEncoding; }
-      set { pEncoding = value; }
+      get
+      {
+        return pEncoding;
+      }
+      set
+      {
+        pEncoding = value;
+      }
     }
 
     /// <summary>
@@ -29,10 +35,14 @@ namespace meedit60
     {
       switch ((meedit60.TextCompare)int_case)
       {
-        case meedit60.TextCompare.regex: return new Regex(sFind);
-        case meedit60.TextCompare.text: return new Regex(Regex.Escape(sFind), RegexOptions.IgnoreCase);
-        case meedit60.TextCompare.exactword: return new Regex(@"(?<=^|\W|\$\w)" + Regex.Escape(sFind) + @"(?!\w)");
-        default: return new Regex(Regex.Escape(sFind));
+        case meedit60.TextCompare.regex:
+          return new Regex(sFind);
+        case meedit60.TextCompare.text:
+          return new Regex(Regex.Escape(sFind), RegexOptions.IgnoreCase);
+        case meedit60.TextCompare.exactword:
+          return new Regex(@"(?<=^|\W|\$\w)" + Regex.Escape(sFind) + @"(?!\w)");
+        default:
+          return new Regex(Regex.Escape(sFind));
       }
     }
 
@@ -43,27 +53,41 @@ namespace meedit60
     {
       ArrayList found = new ArrayList();
       lCount = 0;
+      StreamReader tr = null;
       try
       {
         Regex find = Matcher(sFind, int_case);
         long record_number = 0;
-        using (StreamReader sr = new StreamReader(sSource, FileEncoding, false))
+        tr = new StreamReader(sSource, FileEncoding, false);
+        string sLine;
+        while (tr.Peek() > -1)
         {
-          string sLine;
-          while ((sLine = sr.ReadLine()) != null)
+          sLine = tr.ReadLine();
+          if (sLine.ToLower().StartsWith("=ldr") || sLine.StartsWith("=000"))
           {
-            if (sLine.ToLower().StartsWith("=ldr") || sLine.StartsWith("=000")) { record_number++; }
-            if (sLine.Trim().Length > 0 && find.IsMatch(sLine))
-            {
-              found.Add(new meedit60.Find_Enum { found_line = sLine, record_number = record_number });
-              lCount++;
-            }
+            record_number++;
+          }
+          if (sLine.Trim().Length > 0 && find.IsMatch(sLine))
+          {
+            meedit60.Find_Enum item = new meedit60.Find_Enum();
+            item.found_line = sLine;
+            item.record_number = record_number;
+            found.Add(item);
+            lCount++;
           }
         }
+        tr.Close();
       }
       catch (Exception ex)
       {
-        if (parent_Object != null) { parent_Object.LastError = ex.ToString(); }
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
       }
       return found;
     }
@@ -104,12 +128,31 @@ namespace meedit60
         List<string> record = new List<string>();
         long record_number = 0;
         string sLine;
-        do
+        while (tr.Peek() > -1)
         {
           sLine = tr.ReadLine();
-          if (sLine == null || sLine.Trim().Length == 0)
+          if (sLine.Trim().Length > 0)
           {
-            bool bApply = constraint == null || record.Exists(l => constraint.IsMatch(l));
+            if (record.Count == 0)
+            {
+              record_number++;
+            }
+            record.Add(sLine);
+          }
+          if (sLine.Trim().Length == 0 || tr.Peek() == -1)
+          {
+            bool bApply = constraint == null;
+            if (constraint != null)
+            {
+              foreach (string line in record)
+              {
+                if (constraint.IsMatch(line))
+                {
+                  bApply = true;
+                  break;
+                }
+              }
+            }
             foreach (string field in record)
             {
               string changed = field;
@@ -131,26 +174,36 @@ namespace meedit60
               tw.WriteLine(changed);
             }
             record.Clear();
-            if (sLine != null) { tw.WriteLine(sLine); }
+            if (sLine.Trim().Length == 0)
+            {
+              tw.WriteLine(sLine);
+            }
           }
-          else
-          {
-            if (record.Count == 0) { record_number++; }
-            record.Add(sLine);
-          }
-        } while (sLine != null);
+        }
         tr.Close();
         tw.Close();
       }
       catch (Exception ex)
       {
-        if (tr != null) { tr.Close(); }
-        if (tw != null) { tw.Close(); }
-        if (parent_Object != null) { parent_Object.LastError = ex.ToString(); }
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
         return "";
       }
 
-      if (isFile == false) { return output.ToString(); }
+      if (isFile == false)
+      {
+        return output.ToString();
+      }
       if (lCount == 0)
       {
         File.Delete(output.ToString());
@@ -165,7 +218,10 @@ namespace meedit60
     /// </summary>
     internal string ReplaceEx(string original, string pattern, string replacement)
     {
-      if (string.IsNullOrEmpty(pattern)) { return original; }
+      if (string.IsNullOrEmpty(pattern))
+      {
+        return original;
+      }
       return Regex.Replace(original, Regex.Escape(pattern), replacement.Replace("$", "$$"), RegexOptions.IgnoreCase);
     }
   }
