@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using TextCompare = meedit60.meedit60.TextCompare;
@@ -10,8 +9,8 @@ namespace meedit60
 {
   /// <summary>
   /// Edits whole fields of a mnemonic file, record by record: their data, their indicators, or a
-  /// copy under another tag. Also holds the record loop and the field rules that SwapField and
-  /// SortClass share. A tag may be written with its "=" and with x for any digit, as in "6xx".
+  /// copy under another tag. Also holds the record loop that SortClass uses; the field rules are
+  /// in helpers. A tag may be written with its "=" and with x for any digit, as in "6xx".
   /// </summary>
   internal class EditField
   {
@@ -25,38 +24,93 @@ namespace meedit60
     /// </summary>
     internal string Edit_Field(ref string sSource, ref string sField, ref string sFind, ref string sReplace, int int_case, out int lCount, bool isFile)
     {
-      string tag = sField, find = sFind, replace = sReplace;
-      int n = 0;
-      string result = Run(parent_Object, FileEncoding, sSource, isFile, records =>
+      string sDest = isFile ? helpers.GenerateTempFile() : "";
+      StringBuilder output = new StringBuilder();
+      TextReader tr = null;
+      TextWriter tw = null;
+      int lRecordCount = 0;
+      lCount = 0;
+      try
       {
-        if (string.IsNullOrEmpty(find)) { throw new ArgumentException("Nothing to find."); }
-        Regex rfind = FindReplace.Matcher(find, int_case);
-        return records.Select((record, r) =>
+        if (isFile)
         {
+          tr = new StreamReader(sSource, FileEncoding, false);
+          tw = new StreamWriter(sDest, false, FileEncoding);
+        }
+        else
+        {
+          tr = new StringReader(sSource);
+          tw = new StringWriter(output);
+        }
+        if (string.IsNullOrEmpty(sFind))
+        {
+          throw new ArgumentException("Nothing to find.");
+        }
+        Regex rfind = FindReplace.Matcher(sFind, int_case);
+
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
+          {
+            continue;
+          }
+          lRecordCount++;
           for (int i = 0; i < record.Count; i++)
           {
-            int start = DataStart(record[i]);
-            if (start < 0 || !TagMatch(record[i], tag) || !rfind.IsMatch(record[i].Substring(start))) { continue; }
-            string data = record[i].Substring(start), changed;
+            int start = helpers.DataStart(record[i]);
+            if (start < 0 || !helpers.TagMatch(record[i], sField) || !rfind.IsMatch(record[i].Substring(start)))
+            {
+              continue;
+            }
+            string data = record[i].Substring(start);
+            string changed;
             int c;
             if (int_case == (int)TextCompare.regex)
             {
-              changed = helpers.specialRegExtensions(data, find, replace, out c);
+              changed = helpers.specialRegExtensions(data, sFind, sReplace, out c);
             }
             else
             {
               c = rfind.Matches(data).Count;
-              changed = rfind.Replace(data, replace.Replace("$", "$$"));
+              changed = rfind.Replace(data, sReplace.Replace("$", "$$"));
             }
-            helpers.LogString((r + 1).ToString(), record[i], record[i].Substring(0, start) + changed, "Edit Field");
+            helpers.LogString(lRecordCount.ToString(), record[i], record[i].Substring(0, start) + changed, "Edit Field");
             record[i] = record[i].Substring(0, start) + changed;
-            n += c;
+            lCount += c;
           }
-          return record;
-        });
-      });
-      lCount = n;
-      return result;
+
+          foreach (string sLine in record)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      if (!isFile)
+      {
+        return output.ToString();
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
     }
 
     /// <summary>
@@ -67,32 +121,106 @@ namespace meedit60
     /// </summary>
     internal string Change_Indicators(ref string sSource, ref string[] sargs, out int lCount, bool isFile)
     {
-      string[] args = sargs;
-      int n = 0;
-      string result = Run(parent_Object, FileEncoding, sSource, isFile, records =>
+      string sDest = isFile ? helpers.GenerateTempFile() : "";
+      StringBuilder output = new StringBuilder();
+      TextReader tr = null;
+      TextWriter tw = null;
+      int lRecordCount = 0;
+      lCount = 0;
+      try
       {
-        if (args.Length < 3 || args[2].Length != 2) { throw new ArgumentException("Change_Indicators takes {tag, old indicators, new indicators}."); }
-        string old = args[1].Length == 2 ? args[1].Replace(' ', '\\') : "**", set = args[2].Replace(' ', '\\');
-        return records.Select((record, r) =>
+        if (isFile)
         {
+          tr = new StreamReader(sSource, FileEncoding, false);
+          tw = new StreamWriter(sDest, false, FileEncoding);
+        }
+        else
+        {
+          tr = new StringReader(sSource);
+          tw = new StringWriter(output);
+        }
+        if (sargs.Length < 3 || sargs[2].Length != 2)
+        {
+          throw new ArgumentException("Change_Indicators takes {tag, old indicators, new indicators}.");
+        }
+        string old = "**";
+        if (sargs[1].Length == 2)
+        {
+          old = sargs[1].Replace(' ', '\\');
+        }
+        string set = sargs[2].Replace(' ', '\\');
+
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
+          {
+            continue;
+          }
+          lRecordCount++;
           for (int i = 0; i < record.Count; i++)
           {
-            string line = record[i], ind = "";
-            if (DataStart(line) != 8 || !TagMatch(line, args[0])) { continue; }
+            string line = record[i];
+            if (helpers.DataStart(line) != 8 || !helpers.TagMatch(line, sargs[0]))
+            {
+              continue;
+            }
+            string ind = "";
             for (int k = 0; k < 2 && ind != null; k++)
             {
-              ind = (old[k] != '*' && old[k] != line[6 + k]) ? null : ind + (set[k] == '*' ? line[6 + k] : set[k]);
+              if (old[k] != '*' && old[k] != line[6 + k])
+              {
+                ind = null;
+              }
+              else if (set[k] == '*')
+              {
+                ind += line[6 + k];
+              }
+              else
+              {
+                ind += set[k];
+              }
             }
-            if (ind == null || ind == line.Substring(6, 2)) { continue; }
+            if (ind == null || ind == line.Substring(6, 2))
+            {
+              continue;
+            }
             record[i] = line.Substring(0, 6) + ind + line.Substring(8);
-            helpers.LogString((r + 1).ToString(), line, record[i], "Change Indicators");
-            n++;
+            helpers.LogString(lRecordCount.ToString(), line, record[i], "Change Indicators");
+            lCount++;
           }
-          return record;
-        });
-      });
-      lCount = n;
-      return result;
+
+          foreach (string sLine in record)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      if (!isFile)
+      {
+        return output.ToString();
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
     }
 
     /// <summary>
@@ -102,26 +230,98 @@ namespace meedit60
     /// </summary>
     internal string Copy_Fields(ref string sSource, ref string[] sargs, ref string sFind, out int lCount, bool isFile)
     {
-      string[] args = sargs;
-      string find = sFind ?? "";
-      int n = 0;
-      string result = Run(parent_Object, FileEncoding, sSource, isFile, records =>
+      string find = sFind;
+      if (find == null)
       {
-        if (args.Length < 2 || args[1].TrimStart('=').Length != 3) { throw new ArgumentException("Copy_Fields takes {tag, new tag}."); }
-        return records.Select((record, r) =>
+        find = "";
+      }
+      string sDest = isFile ? helpers.GenerateTempFile() : "";
+      StringBuilder output = new StringBuilder();
+      TextReader tr = null;
+      TextWriter tw = null;
+      int lRecordCount = 0;
+      lCount = 0;
+      try
+      {
+        if (isFile)
         {
-          foreach (string line in record.Where(l => TagMatch(l, args[0]) && l.IndexOf(find) > -1).ToList())
+          tr = new StreamReader(sSource, FileEncoding, false);
+          tw = new StreamWriter(sDest, false, FileEncoding);
+        }
+        else
+        {
+          tr = new StringReader(sSource);
+          tw = new StringWriter(output);
+        }
+        if (sargs.Length < 2 || sargs[1].TrimStart('=').Length != 3)
+        {
+          throw new ArgumentException("Copy_Fields takes {tag, new tag}.");
+        }
+        string tag = "=" + sargs[1].TrimStart('=');
+
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
           {
-            string copy = "=" + args[1].TrimStart('=') + (DataStart(line) == 6 && TagNumber("=" + args[1].TrimStart('=')) >= 10 ? "  \\\\$a" + line.Substring(6) : line.Substring(4));
-            InsertInOrder(record, copy);
-            helpers.LogString((r + 1).ToString(), line, copy, "Copy Field");
-            n++;
+            continue;
           }
-          return record;
-        });
-      });
-      lCount = n;
-      return result;
+          lRecordCount++;
+          List<string> found = new List<string>();
+          foreach (string line in record)
+          {
+            if (helpers.TagMatch(line, sargs[0]) && line.IndexOf(find) > -1)
+            {
+              found.Add(line);
+            }
+          }
+          foreach (string line in found)
+          {
+            string copy;
+            if (helpers.DataStart(line) == 6 && helpers.TagNumber(tag) >= 10)
+            {
+              copy = tag + "  \\\\$a" + line.Substring(6);
+            }
+            else
+            {
+              copy = tag + line.Substring(4);
+            }
+            helpers.InsertInOrder(record, copy);
+            helpers.LogString(lRecordCount.ToString(), line, copy, "Copy Field");
+            lCount++;
+          }
+
+          foreach (string sLine in record)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      if (!isFile)
+      {
+        return output.ToString();
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
     }
 
     /// <summary>
@@ -155,50 +355,6 @@ namespace meedit60
       if (!isFile) { return output.ToString(); }
       helpers.PreserveTempFile(sDest);
       return sDest;
-    }
-
-    /// <summary>
-    /// True when the line is a field of the tag.
-    /// </summary>
-    internal static bool TagMatch(string line, string tag)
-    {
-      tag = tag.TrimStart('=');
-      if (line.Length < 4 || line[0] != '=' || tag.Length != 3) { return false; }
-      for (int i = 0; i < 3; i++)
-      {
-        if (char.ToLower(tag[i]) != 'x' && char.ToUpper(tag[i]) != char.ToUpper(line[i + 1])) { return false; }
-      }
-      return true;
-    }
-
-    /// <summary>
-    /// Where a field's data begins: 6 in the leader and the control fields (001-009), 8 after a
-    /// data field's indicators; -1 for a line too short to be a field.
-    /// </summary>
-    internal static int DataStart(string line)
-    {
-      if (line.Length < 6 || line[0] != '=') { return -1; }
-      int start = TagNumber(line) < 10 ? 6 : 8;
-      return line.Length >= start ? start : -1;
-    }
-
-    /// <summary>
-    /// The tag as a number to order fields by: -1 for the leader (and for what is not a field), 1000
-    /// for a tag of letters.
-    /// </summary>
-    internal static int TagNumber(string line)
-    {
-      if (line.Length < 4 || line[0] != '=' || line.Substring(1, 3).ToUpper() == "LDR") { return -1; }
-      return helpers.IsNumeric(line.Substring(1, 3)) ? int.Parse(line.Substring(1, 3)) : 1000;
-    }
-
-    /// <summary>
-    /// Puts a field into the record in tag order: after every field whose tag is not greater.
-    /// </summary>
-    internal static void InsertInOrder(List<string> record, string field)
-    {
-      int at = record.FindIndex(l => TagNumber(l) > TagNumber(field));
-      record.Insert(at < 0 ? record.Count : at, field);
     }
   }
 }

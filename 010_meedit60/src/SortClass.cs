@@ -29,7 +29,7 @@ namespace meedit60
         foreach (string l in record.Where(l => b880interfile && Link(l) != null).OrderBy(l => FieldKey(l, true)))
         {
           int at = fields.FindIndex(f => !f.StartsWith("=880") && f.IndexOf("$6880-" + Link(l).Substring(4)) > -1);
-          if (at < 0) { EditField.InsertInOrder(fields, l); continue; }
+          if (at < 0) { helpers.InsertInOrder(fields, l); continue; }
           while (at + 1 < fields.Count && fields[at + 1].StartsWith("=880")) { at++; }
           fields.Insert(at + 1, l);
         }
@@ -47,8 +47,8 @@ namespace meedit60
       return EditField.Run(parent_Object, FileEncoding, sSource, bfile, records => records.Select(record =>
         record.OrderBy(l =>
         {
-          int k = Array.FindIndex(order, t => EditField.TagMatch(l, t));
-          return EditField.TagNumber(l) < 0 ? -1 : k < 0 ? order.Length : k;
+          int k = Array.FindIndex(order, t => helpers.TagMatch(l, t));
+          return helpers.TagNumber(l) < 0 ? -1 : k < 0 ? order.Length : k;
         }).ToList()));
     }
 
@@ -102,8 +102,8 @@ namespace meedit60
     {
       return EditField.Run(parent_Object, FileEncoding, sSource, bfile, records => records.Select(record =>
       {
-        List<int> at = Enumerable.Range(0, record.Count).Where(i => EditField.TagNumber(record[i]) > 0 && EditField.TagNumber(record[i]) < 100).ToList();
-        List<string> sorted = at.Select(i => record[i]).OrderBy(EditField.TagNumber).ToList();
+        List<int> at = Enumerable.Range(0, record.Count).Where(i => helpers.TagNumber(record[i]) > 0 && helpers.TagNumber(record[i]) < 100).ToList();
+        List<string> sorted = at.Select(i => record[i]).OrderBy(helpers.TagNumber).ToList();
         for (int k = 0; k < at.Count; k++) { record[at[k]] = sorted[k]; }
         return record;
       }));
@@ -116,7 +116,7 @@ namespace meedit60
     private static double FieldKey(string line, bool b880)
     {
       string link = b880 ? Link(line) : null;
-      return link != null && helpers.IsNumeric(link.Substring(0, 3)) ? 880 + int.Parse(link.Substring(0, 3)) / 1000.0 : EditField.TagNumber(line);
+      return link != null && helpers.IsNumeric(link.Substring(0, 3)) ? 880 + int.Parse(link.Substring(0, 3)) / 1000.0 : helpers.TagNumber(line);
     }
 
     /// <summary>
@@ -138,8 +138,8 @@ namespace meedit60
     /// </summary>
     private static string Key(List<string> record, string tag, bool nonfiling)
     {
-      string line = record.FirstOrDefault(l => EditField.TagMatch(l, tag));
-      int start = line == null ? -1 : EditField.DataStart(line);
+      string line = record.FirstOrDefault(l => helpers.TagMatch(l, tag));
+      int start = line == null ? -1 : helpers.DataStart(line);
       if (start < 0) { return ""; }
       string data = Regex.Replace(Regex.Replace(line.Substring(start), @"\$[68][^$]*", ""), @"\s*\$.\s*", " ").Trim();
       char ind = start != 8 ? ' ' : "130 630 730 740".Contains(line.Substring(1, 3)) ? line[6] : "222 240 242 243 245 440 830".Contains(line.Substring(1, 3)) ? line[7] : ' ';

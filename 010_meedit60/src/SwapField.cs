@@ -51,7 +51,7 @@ namespace meedit60
         string code = DestArgs.Length > 1 ? DestArgs[1] : "";
         string tag = "=" + DestArgs[0].TrimStart('=');
         string ind = DestArgs.Length > 2 ? DestArgs[2].Replace(' ', '\\') : "";
-        bool control = EditField.TagNumber(tag) < 10;
+        bool control = helpers.TagNumber(tag) < 10;
 
         while (tr.Peek() > -1)
         {
@@ -65,8 +65,8 @@ namespace meedit60
           for (int i = 0; i < record.Count; i++)
           {
             string line = record[i];
-            int start = EditField.DataStart(line);
-            if (start < 0 || !EditField.TagMatch(line, SourceArgs[0]))
+            int start = helpers.DataStart(line);
+            if (start < 0 || !helpers.TagMatch(line, SourceArgs[0]))
             {
               continue;
             }
@@ -144,7 +144,7 @@ namespace meedit60
           }
           foreach (string f in made)
           {
-            EditField.InsertInOrder(record, f);
+            helpers.InsertInOrder(record, f);
           }
           lCount += made.Count;
 

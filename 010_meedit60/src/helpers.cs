@@ -253,5 +253,81 @@ namespace meedit60
     {
       return string.IsNullOrEmpty(sfile) ? "" : File.ReadAllText(sfile, encoding);
     }
+
+    /// <summary>
+    /// True when the line is a field of the tag.
+    /// </summary>
+    internal static bool TagMatch(string line, string tag)
+    {
+      tag = tag.TrimStart('=');
+      if (line.Length < 4 || line[0] != '=' || tag.Length != 3)
+      {
+        return false;
+      }
+      for (int i = 0; i < 3; i++)
+      {
+        if (char.ToLower(tag[i]) != 'x' && char.ToUpper(tag[i]) != char.ToUpper(line[i + 1]))
+        {
+          return false;
+        }
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// Where a field's data begins: 6 in the leader and the control fields (001-009), 8 after a
+    /// data field's indicators; -1 for a line too short to be a field.
+    /// </summary>
+    internal static int DataStart(string line)
+    {
+      if (line.Length < 6 || line[0] != '=')
+      {
+        return -1;
+      }
+      int start = 8;
+      if (TagNumber(line) < 10)
+      {
+        start = 6;
+      }
+      if (line.Length < start)
+      {
+        return -1;
+      }
+      return start;
+    }
+
+    /// <summary>
+    /// The tag as a number to order fields by: -1 for the leader (and for what is not a field), 1000
+    /// for a tag of letters.
+    /// </summary>
+    internal static int TagNumber(string line)
+    {
+      if (line.Length < 4 || line[0] != '=' || line.Substring(1, 3).ToUpper() == "LDR")
+      {
+        return -1;
+      }
+      if (IsNumeric(line.Substring(1, 3)))
+      {
+        return int.Parse(line.Substring(1, 3));
+      }
+      return 1000;
+    }
+
+    /// <summary>
+    /// Puts a field into the record in tag order: after every field whose tag is not greater.
+    /// </summary>
+    internal static void InsertInOrder(List<string> record, string field)
+    {
+      int at = record.Count;
+      for (int i = 0; i < record.Count; i++)
+      {
+        if (TagNumber(record[i]) > TagNumber(field))
+        {
+          at = i;
+          break;
+        }
+      }
+      record.Insert(at, field);
+    }
   }
 }
