@@ -9,8 +9,8 @@ namespace meedit60
 {
   /// <summary>
   /// Edits whole fields of a mnemonic file, record by record: their data, their indicators, or a
-  /// copy under another tag. Also holds the record loop that SortClass uses; the field rules are
-  /// in helpers. A tag may be written with its "=" and with x for any digit, as in "6xx".
+  /// copy under another tag. The field rules that it shares with SwapField and SortClass are in
+  /// helpers. A tag may be written with its "=" and with x for any digit, as in "6xx".
   /// </summary>
   internal class EditField
   {
@@ -320,39 +320,6 @@ namespace meedit60
       {
         return output.ToString();
       }
-      helpers.PreserveTempFile(sDest);
-      return sDest;
-    }
-
-    /// <summary>
-    /// The record loop of the field workers. The blank-line separated records of sSource (a file,
-    /// or the text when isFile is false) go through job, and the records it gives back are written
-    /// to a temp file, whose path is returned, or to the returned text. A failure returns "" and
-    /// sets the parent's LastError, when there is a parent.
-    /// </summary>
-    internal static string Run(meedit60 parent, Encoding encoding, string sSource, bool isFile,
-      Func<IEnumerable<List<string>>, IEnumerable<List<string>>> job)
-    {
-      string sDest = isFile ? helpers.GenerateTempFile() : "";
-      StringBuilder output = new StringBuilder();
-      try
-      {
-        using (TextReader tr = isFile ? (TextReader)new StreamReader(sSource, encoding, false) : new StringReader(sSource))
-        using (TextWriter tw = isFile ? (TextWriter)new StreamWriter(sDest, false, encoding) : new StringWriter(output))
-        {
-          foreach (List<string> record in job(helpers.Records(tr)))
-          {
-            foreach (string sLine in record) { tw.WriteLine(sLine); }
-            tw.WriteLine();
-          }
-        }
-      }
-      catch (Exception ex)
-      {
-        if (parent != null) { parent.LastError = ex.ToString(); }
-        return "";
-      }
-      if (!isFile) { return output.ToString(); }
       helpers.PreserveTempFile(sDest);
       return sDest;
     }

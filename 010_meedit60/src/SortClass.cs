@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
+using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -23,18 +23,102 @@ namespace meedit60
     /// </summary>
     internal string SortFields(ref string sSource, bool b880, bool b880interfile, bool bfile)
     {
-      return EditField.Run(parent_Object, FileEncoding, sSource, bfile, records => records.Select(record =>
+      string sDest = bfile ? helpers.GenerateTempFile() : "";
+      StringBuilder output = new StringBuilder();
+      TextReader tr = null;
+      TextWriter tw = null;
+      try
       {
-        List<string> fields = record.Where(l => !b880interfile || Link(l) == null).OrderBy(l => FieldKey(l, b880)).ToList();
-        foreach (string l in record.Where(l => b880interfile && Link(l) != null).OrderBy(l => FieldKey(l, true)))
+        if (bfile)
         {
-          int at = fields.FindIndex(f => !f.StartsWith("=880") && f.IndexOf("$6880-" + Link(l).Substring(4)) > -1);
-          if (at < 0) { helpers.InsertInOrder(fields, l); continue; }
-          while (at + 1 < fields.Count && fields[at + 1].StartsWith("=880")) { at++; }
-          fields.Insert(at + 1, l);
+          tr = new StreamReader(sSource, FileEncoding, false);
+          tw = new StreamWriter(sDest, false, FileEncoding);
         }
-        return fields;
-      }));
+        else
+        {
+          tr = new StringReader(sSource);
+          tw = new StringWriter(output);
+        }
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
+          {
+            continue;
+          }
+          List<string> fields = new List<string>();
+          List<double> keys = new List<double>();
+          List<string> linked = new List<string>();
+          List<double> linked_keys = new List<double>();
+          foreach (string l in record)
+          {
+            if (b880interfile && Link(l) != null)
+            {
+              linked.Add(l);
+              linked_keys.Add(FieldKey(l, true));
+            }
+            else
+            {
+              fields.Add(l);
+              keys.Add(FieldKey(l, b880));
+            }
+          }
+          SortByKeys(fields, keys);
+          SortByKeys(linked, linked_keys);
+          foreach (string l in linked)
+          {
+            int at = -1;
+            for (int i = 0; i < fields.Count; i++)
+            {
+              if (!fields[i].StartsWith("=880") && fields[i].IndexOf("$6880-" + Link(l).Substring(4)) > -1)
+              {
+                at = i;
+                break;
+              }
+            }
+            if (at < 0)
+            {
+              helpers.InsertInOrder(fields, l);
+              continue;
+            }
+            while (at + 1 < fields.Count && fields[at + 1].StartsWith("=880"))
+            {
+              at++;
+            }
+            fields.Insert(at + 1, l);
+          }
+
+          foreach (string sLine in fields)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      if (!bfile)
+      {
+        return output.ToString();
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
     }
 
     /// <summary>
@@ -43,13 +127,87 @@ namespace meedit60
     /// </summary>
     internal string SortCustomFields(ref string sSource, ref string[] fields, bool bfile)
     {
-      string[] order = fields;
-      return EditField.Run(parent_Object, FileEncoding, sSource, bfile, records => records.Select(record =>
-        record.OrderBy(l =>
+      string sDest = bfile ? helpers.GenerateTempFile() : "";
+      StringBuilder output = new StringBuilder();
+      TextReader tr = null;
+      TextWriter tw = null;
+      try
+      {
+        if (bfile)
         {
-          int k = Array.FindIndex(order, t => helpers.TagMatch(l, t));
-          return helpers.TagNumber(l) < 0 ? -1 : k < 0 ? order.Length : k;
-        }).ToList()));
+          tr = new StreamReader(sSource, FileEncoding, false);
+          tw = new StreamWriter(sDest, false, FileEncoding);
+        }
+        else
+        {
+          tr = new StringReader(sSource);
+          tw = new StringWriter(output);
+        }
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
+          {
+            continue;
+          }
+          List<double> keys = new List<double>();
+          foreach (string l in record)
+          {
+            int k = -1;
+            for (int t = 0; t < fields.Length; t++)
+            {
+              if (helpers.TagMatch(l, fields[t]))
+              {
+                k = t;
+                break;
+              }
+            }
+            if (helpers.TagNumber(l) < 0)
+            {
+              keys.Add(-1);
+            }
+            else if (k < 0)
+            {
+              keys.Add(fields.Length);
+            }
+            else
+            {
+              keys.Add(k);
+            }
+          }
+          SortByKeys(record, keys);
+
+          foreach (string sLine in record)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      if (!bfile)
+      {
+        return output.ToString();
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
     }
 
     /// <summary>
@@ -58,9 +216,55 @@ namespace meedit60
     /// </summary>
     internal string SortByTag(ref string sSource, string tag, bool bool_nonfiling, bool reversesort)
     {
-      return EditField.Run(parent_Object, FileEncoding, sSource, true, records => reversesort ?
-        records.OrderByDescending(r => Key(r, tag, bool_nonfiling), StringComparer.OrdinalIgnoreCase) :
-        records.OrderBy(r => Key(r, tag, bool_nonfiling), StringComparer.OrdinalIgnoreCase));
+      string sDest = helpers.GenerateTempFile();
+      StreamReader tr = null;
+      StreamWriter tw = null;
+      try
+      {
+        tr = new StreamReader(sSource, FileEncoding, false);
+        tw = new StreamWriter(sDest, false, FileEncoding);
+        List<List<string>> records = new List<List<string>>();
+        List<string> keys = new List<string>();
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
+          {
+            continue;
+          }
+          records.Add(record);
+          keys.Add(Key(record, tag, bool_nonfiling));
+        }
+        records = SortRecords(records, keys, null, false, reversesort);
+        foreach (List<string> record in records)
+        {
+          foreach (string sLine in record)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
     }
 
     /// <summary>
@@ -68,7 +272,56 @@ namespace meedit60
     /// </summary>
     internal string ReverseOrder(ref string sSource, bool reversesort)
     {
-      return EditField.Run(parent_Object, FileEncoding, sSource, true, records => reversesort ? records.Reverse() : records);
+      string sDest = helpers.GenerateTempFile();
+      StreamReader tr = null;
+      StreamWriter tw = null;
+      try
+      {
+        tr = new StreamReader(sSource, FileEncoding, false);
+        tw = new StreamWriter(sDest, false, FileEncoding);
+        List<List<string>> records = new List<List<string>>();
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
+          {
+            continue;
+          }
+          records.Add(record);
+        }
+        if (reversesort)
+        {
+          records.Reverse();
+        }
+        foreach (List<string> record in records)
+        {
+          foreach (string sLine in record)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
     }
 
     /// <summary>
@@ -77,8 +330,55 @@ namespace meedit60
     /// </summary>
     internal string SortByControlNumber(ref string sSource, string tag)
     {
-      return EditField.Run(parent_Object, FileEncoding, sSource, true, records =>
-        records.OrderBy(r => Key(r, tag, false), Comparer<string>.Create(ControlNumberOrder)));
+      string sDest = helpers.GenerateTempFile();
+      StreamReader tr = null;
+      StreamWriter tw = null;
+      try
+      {
+        tr = new StreamReader(sSource, FileEncoding, false);
+        tw = new StreamWriter(sDest, false, FileEncoding);
+        List<List<string>> records = new List<List<string>>();
+        List<string> keys = new List<string>();
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
+          {
+            continue;
+          }
+          records.Add(record);
+          keys.Add(Key(record, tag, false));
+        }
+        records = SortRecords(records, keys, null, true, false);
+        foreach (List<string> record in records)
+        {
+          foreach (string sLine in record)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
     }
 
     /// <summary>
@@ -87,11 +387,66 @@ namespace meedit60
     /// </summary>
     internal string SortByAuthor(ref string sSource, string author_tag, string title_tag)
     {
-      return EditField.Run(parent_Object, FileEncoding, sSource, true, records => records
-        .Select(r => new { r, author = Key(r, author_tag, false), title = Key(r, title_tag, true) })
-        .OrderBy(x => x.author.Length > 0 ? x.author : x.title, StringComparer.OrdinalIgnoreCase)
-        .ThenBy(x => x.title, StringComparer.OrdinalIgnoreCase)
-        .Select(x => x.r));
+      string sDest = helpers.GenerateTempFile();
+      StreamReader tr = null;
+      StreamWriter tw = null;
+      try
+      {
+        tr = new StreamReader(sSource, FileEncoding, false);
+        tw = new StreamWriter(sDest, false, FileEncoding);
+        List<List<string>> records = new List<List<string>>();
+        List<string> keys = new List<string>();
+        List<string> titles = new List<string>();
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
+          {
+            continue;
+          }
+          records.Add(record);
+          string author = Key(record, author_tag, false);
+          string title = Key(record, title_tag, true);
+          if (author.Length > 0)
+          {
+            keys.Add(author);
+          }
+          else
+          {
+            keys.Add(title);
+          }
+          titles.Add(title);
+        }
+        records = SortRecords(records, keys, titles, false, false);
+        foreach (List<string> record in records)
+        {
+          foreach (string sLine in record)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
     }
 
     /// <summary>
@@ -100,13 +455,168 @@ namespace meedit60
     /// </summary>
     internal string Sort0xxFields(ref string sSource, bool bfile)
     {
-      return EditField.Run(parent_Object, FileEncoding, sSource, bfile, records => records.Select(record =>
+      string sDest = bfile ? helpers.GenerateTempFile() : "";
+      StringBuilder output = new StringBuilder();
+      TextReader tr = null;
+      TextWriter tw = null;
+      try
       {
-        List<int> at = Enumerable.Range(0, record.Count).Where(i => helpers.TagNumber(record[i]) > 0 && helpers.TagNumber(record[i]) < 100).ToList();
-        List<string> sorted = at.Select(i => record[i]).OrderBy(helpers.TagNumber).ToList();
-        for (int k = 0; k < at.Count; k++) { record[at[k]] = sorted[k]; }
-        return record;
-      }));
+        if (bfile)
+        {
+          tr = new StreamReader(sSource, FileEncoding, false);
+          tw = new StreamWriter(sDest, false, FileEncoding);
+        }
+        else
+        {
+          tr = new StringReader(sSource);
+          tw = new StringWriter(output);
+        }
+        while (tr.Peek() > -1)
+        {
+          List<string> record = helpers.ReadRecord(tr);
+          if (record.Count == 0)
+          {
+            continue;
+          }
+          List<int> at = new List<int>();
+          List<string> sorted = new List<string>();
+          List<double> keys = new List<double>();
+          for (int i = 0; i < record.Count; i++)
+          {
+            int tag = helpers.TagNumber(record[i]);
+            if (tag > 0 && tag < 100)
+            {
+              at.Add(i);
+              sorted.Add(record[i]);
+              keys.Add(tag);
+            }
+          }
+          SortByKeys(sorted, keys);
+          for (int k = 0; k < at.Count; k++)
+          {
+            record[at[k]] = sorted[k];
+          }
+
+          foreach (string sLine in record)
+          {
+            tw.WriteLine(sLine);
+          }
+          tw.WriteLine();
+        }
+        tr.Close();
+        tw.Close();
+      }
+      catch (Exception ex)
+      {
+        if (tr != null)
+        {
+          tr.Close();
+        }
+        if (tw != null)
+        {
+          tw.Close();
+        }
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
+        return "";
+      }
+      if (!bfile)
+      {
+        return output.ToString();
+      }
+      helpers.PreserveTempFile(sDest);
+      return sDest;
+    }
+
+    /// <summary>
+    /// Sorts the fields of a record by their keys, in place and together with them; fields of one
+    /// key keep their order.
+    /// </summary>
+    private static void SortByKeys(List<string> fields, List<double> keys)
+    {
+      for (int i = 1; i < fields.Count; i++)
+      {
+        string field = fields[i];
+        double key = keys[i];
+        int j = i - 1;
+        while (j >= 0 && keys[j] > key)
+        {
+          fields[j + 1] = fields[j];
+          keys[j + 1] = keys[j];
+          j--;
+        }
+        fields[j + 1] = field;
+        keys[j + 1] = key;
+      }
+    }
+
+    /// <summary>
+    /// The records sorted by their keys, without case, then by keys2 when it is given; with
+    /// control by ControlNumberOrder instead, and descending with reverse. Records of one key keep
+    /// their order (a merge sort).
+    /// </summary>
+    private static List<List<string>> SortRecords(List<List<string>> records, List<string> keys, List<string> keys2, bool control, bool reverse)
+    {
+      int[] order = new int[records.Count];
+      int[] merged = new int[records.Count];
+      for (int i = 0; i < order.Length; i++)
+      {
+        order[i] = i;
+      }
+      for (int width = 1; width < order.Length; width *= 2)
+      {
+        for (int lo = 0; lo < order.Length; lo += 2 * width)
+        {
+          int mid = Math.Min(lo + width, order.Length);
+          int hi = Math.Min(lo + 2 * width, order.Length);
+          int a = lo;
+          int b = mid;
+          for (int k = lo; k < hi; k++)
+          {
+            int c = 0;
+            if (a < mid && b < hi)
+            {
+              if (control)
+              {
+                c = ControlNumberOrder(keys[order[a]], keys[order[b]]);
+              }
+              else
+              {
+                c = StringComparer.OrdinalIgnoreCase.Compare(keys[order[a]], keys[order[b]]);
+                if (c == 0 && keys2 != null)
+                {
+                  c = StringComparer.OrdinalIgnoreCase.Compare(keys2[order[a]], keys2[order[b]]);
+                }
+              }
+              if (reverse)
+              {
+                c = -c;
+              }
+            }
+            if (b >= hi || (a < mid && c <= 0))
+            {
+              merged[k] = order[a];
+              a++;
+            }
+            else
+            {
+              merged[k] = order[b];
+              b++;
+            }
+          }
+        }
+        int[] swap = order;
+        order = merged;
+        merged = swap;
+      }
+      List<List<string>> sorted = new List<List<string>>();
+      foreach (int i in order)
+      {
+        sorted.Add(records[i]);
+      }
+      return sorted;
     }
 
     /// <summary>
@@ -115,8 +625,16 @@ namespace meedit60
     /// </summary>
     private static double FieldKey(string line, bool b880)
     {
-      string link = b880 ? Link(line) : null;
-      return link != null && helpers.IsNumeric(link.Substring(0, 3)) ? 880 + int.Parse(link.Substring(0, 3)) / 1000.0 : helpers.TagNumber(line);
+      string link = null;
+      if (b880)
+      {
+        link = Link(line);
+      }
+      if (link != null && helpers.IsNumeric(link.Substring(0, 3)))
+      {
+        return 880 + int.Parse(link.Substring(0, 3)) / 1000.0;
+      }
+      return helpers.TagNumber(line);
     }
 
     /// <summary>
@@ -125,8 +643,15 @@ namespace meedit60
     /// </summary>
     private static string Link(string line)
     {
-      string[] six = line.StartsWith("=880") ? helpers.ExtractSubfield(line, "6") : null;
-      if (six == null || six[0].Length < 6 || six[0][3] != '-' || six[0].Substring(4, 2) == "00") { return null; }
+      string[] six = null;
+      if (line.StartsWith("=880"))
+      {
+        six = helpers.ExtractSubfield(line, "6");
+      }
+      if (six == null || six[0].Length < 6 || six[0][3] != '-' || six[0].Substring(4, 2) == "00")
+      {
+        return null;
+      }
       return six[0].Substring(0, 6);
     }
 
@@ -138,12 +663,39 @@ namespace meedit60
     /// </summary>
     private static string Key(List<string> record, string tag, bool nonfiling)
     {
-      string line = record.FirstOrDefault(l => helpers.TagMatch(l, tag));
-      int start = line == null ? -1 : helpers.DataStart(line);
-      if (start < 0) { return ""; }
+      string line = null;
+      foreach (string l in record)
+      {
+        if (helpers.TagMatch(l, tag))
+        {
+          line = l;
+          break;
+        }
+      }
+      int start = -1;
+      if (line != null)
+      {
+        start = helpers.DataStart(line);
+      }
+      if (start < 0)
+      {
+        return "";
+      }
       string data = Regex.Replace(Regex.Replace(line.Substring(start), @"\$[68][^$]*", ""), @"\s*\$.\s*", " ").Trim();
-      char ind = start != 8 ? ' ' : "130 630 730 740".Contains(line.Substring(1, 3)) ? line[6] : "222 240 242 243 245 440 830".Contains(line.Substring(1, 3)) ? line[7] : ' ';
-      return nonfiling && char.IsDigit(ind) ? data.Substring(Math.Min(ind - '0', data.Length)) : data;
+      char ind = ' ';
+      if (start == 8 && "130 630 730 740".Contains(line.Substring(1, 3)))
+      {
+        ind = line[6];
+      }
+      else if (start == 8 && "222 240 242 243 245 440 830".Contains(line.Substring(1, 3)))
+      {
+        ind = line[7];
+      }
+      if (nonfiling && char.IsDigit(ind))
+      {
+        return data.Substring(Math.Min(ind - '0', data.Length));
+      }
+      return data;
     }
 
     private static int ControlNumberOrder(string a, string b)
@@ -156,7 +708,10 @@ namespace meedit60
       {
         a = a.TrimStart('0');
         b = b.TrimStart('0');
-        if (a.Length != b.Length) { return a.Length - b.Length; }
+        if (a.Length != b.Length)
+        {
+          return a.Length - b.Length;
+        }
       }
       return string.CompareOrdinal(a, b);
     }
