@@ -1,5 +1,3 @@
-using System.Linq;
-
 namespace meedit60
 {
   /// <summary>
@@ -14,16 +12,43 @@ namespace meedit60
     internal bool TryValidate(string isbn)
     {
       string s = (isbn ?? "").Replace("-", "").Replace(" ", "").ToUpper();
-      if (s.Length == 10 && s.Take(9).All(c => c >= '0' && c <= '9') && (s[9] >= '0' && s[9] <= '9' || s[9] == 'X'))
+      int sum = 0;
+      if (s.Length == 10)
       {
-        int sum = 0;
-        for (int i = 0; i < 10; i++) { sum += (10 - i) * (s[i] == 'X' ? 10 : s[i] - '0'); }
+        for (int i = 0; i < 10; i++)
+        {
+          if (i == 9 && s[i] == 'X')
+          {
+            sum += 10;
+          }
+          else if (s[i] >= '0' && s[i] <= '9')
+          {
+            sum += (10 - i) * (s[i] - '0');
+          }
+          else
+          {
+            return false;
+          }
+        }
         return sum % 11 == 0;
       }
-      if (s.Length == 13 && s.All(c => c >= '0' && c <= '9') && (s.StartsWith("978") || s.StartsWith("979")))
+      if (s.Length == 13 && (s.StartsWith("978") || s.StartsWith("979")))
       {
-        int sum = 0;
-        for (int i = 0; i < 13; i++) { sum += (i % 2 == 0 ? 1 : 3) * (s[i] - '0'); }
+        for (int i = 0; i < 13; i++)
+        {
+          if (s[i] < '0' || s[i] > '9')
+          {
+            return false;
+          }
+          if (i % 2 == 0)
+          {
+            sum += s[i] - '0';
+          }
+          else
+          {
+            sum += 3 * (s[i] - '0');
+          }
+        }
         return sum % 10 == 0;
       }
       return false;

@@ -1,5 +1,3 @@
-using System.Linq;
-
 namespace meedit60
 {
   /// <summary>
@@ -14,9 +12,26 @@ namespace meedit60
     internal bool ValidateISSN(string issn)
     {
       string s = (issn ?? "").Replace("-", "").Replace(" ", "").ToUpper();
-      if (s.Length != 8 || !s.Take(7).All(c => c >= '0' && c <= '9') || !(s[7] >= '0' && s[7] <= '9' || s[7] == 'X')) { return false; }
+      if (s.Length != 8)
+      {
+        return false;
+      }
       int sum = 0;
-      for (int i = 0; i < 8; i++) { sum += (8 - i) * (s[i] == 'X' ? 10 : s[i] - '0'); }
+      for (int i = 0; i < 8; i++)
+      {
+        if (i == 7 && s[i] == 'X')
+        {
+          sum += 10;
+        }
+        else if (s[i] >= '0' && s[i] <= '9')
+        {
+          sum += (8 - i) * (s[i] - '0');
+        }
+        else
+        {
+          return false;
+        }
+      }
       return sum % 11 == 0;
     }
   }
