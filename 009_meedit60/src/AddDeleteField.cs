@@ -72,10 +72,9 @@ namespace meedit60
 			while (m_sr.Peek() > -1)
 			{
 				sFileLine = m_sr.ReadLine();
-				// A record ends at a blank line or at the last line of the file. The last line
-				// itself is not added to sRecord, so a final field with no trailing blank line is
-				// dropped from the output.
-				if (sFileLine.Trim().Length == 0 || m_sr.Peek() == -1)
+				// A record ends at a blank line. The last record of a file without a final blank
+				// line is ended after the loop.
+				if (sFileLine.Trim().Length == 0)
 				{
 					// we've reached the end of a record!
 					if (sRecord.Trim().Length > 0)
@@ -244,7 +243,7 @@ namespace meedit60
 			{
 				sFileLine = m_sr.ReadLine();
 				
-				if (sFileLine.Trim().Length == 0 || m_sr.Peek() == -1)
+				if (sFileLine.Trim().Length == 0)
 				{
 					// we've reached the end of a record!
 					if (sRecord.Trim().Length > 0)
@@ -1012,9 +1011,9 @@ namespace meedit60
 			{
 				sFileLine = m_sr.ReadLine();
 				// Positioning depends on each record starting with "=LDR" or "=000". Without one,
-				// bDone stays false and nothing is added. The last line of the file enters this
-				// branch and is not itself written.
-				if (sFileLine.Trim().Length == 0 || m_sr.Peek() == -1)
+				// bDone stays false and nothing is added. The last record of a file without a
+				// final blank line is ended after the loop.
+				if (sFileLine.Trim().Length == 0)
 				{
 					if (!bWritten && bDone) 
 					{ 

@@ -84,73 +84,7 @@ namespace meedit60
                   actual_record_number++;
               }
 
-              // The last line of the input also closes a record, so a file without a trailing
-              // blank line still has its final record written. That line itself is not added to
-              // the record.
-              if (sLine.Length == 0 || tr.Peek()==-1 )
-              {
-                // delimiter is found, proceed with record
-                if (sField.Length > 0)
-                {
-                  record_number++;
-                  // {me_URI} is present only when ReplaceIfFound matched an existing field. The
-                  // field is replaced in place and any leftover placeholder is dropped.
-                  if (sField.IndexOf("{me_URI}") > -1)
-                  {
-                    sField = sField.Replace("{me_URI}", pattern);
-                    sField = sField.Replace("{me_placeholder}" + Environment.NewLine, "");
-                    helpers.LogString(record_number.ToString(), "", pattern, "Build New Field");
-                    pcount++;
-
-                  }
-                  else if (sField.IndexOf("{me_placeholder}") > -1 && Convert.ToBoolean(hOptions["AlwayAdd"]))
-                  {
-                    sField = sField.Replace("{me_placeholder}", pattern);
-                    helpers.LogString(record_number.ToString(), "", pattern, "Build New Field");
-                    pcount++;
-
-                  }
-                  else if (sField.IndexOf(proxyname + "  ") >-1 && Convert.ToBoolean(hOptions["ifNotPresent"]))
-                  {
-                    sField = sField.Replace("{me_placeholder}" + Environment.NewLine, "");
-                  }
-
-                  else if (sField.IndexOf("{me_placeholder}") > -1 && Convert.ToBoolean(hOptions["ifNotPresent"]))
-                  {
-                    sField = sField.Replace("{me_placeholder}", pattern);
-                    helpers.LogString(record_number.ToString(), "", pattern, "Build New Field");
-                    pcount++;
-                  }
-                  else if (sField.IndexOf("{me_placeholder}") > -1)
-                  {
-                    sField = sField.Replace("{me_placeholder}" + Environment.NewLine, "");
-                  }
-
-                  else if (Convert.ToBoolean(hOptions["AlwayAdd"]) || (Convert.ToBoolean(hOptions["ifNotPresent"]) && sField.IndexOf(proxyname + "  ") == -1 && sField.IndexOf(proxyname) == -1))  // ElectronicLocationAndAccess field not found
-                  {
-                    sField = sField + pattern + Environment.NewLine;
-                    helpers.LogString(record_number.ToString(), "", pattern, "Build New Field: ");
-                    pcount++;                    
-                  }
-                  //Make sure any unused proxy param are filled with ""
-                  foreach (String item in (ArrayList) hOptions["proxyParams"])
-                    {
-                        sField = sField.Replace("{" + item + "}", "");
-                    }
-
-                  tw.WriteLine(sField);
-                  sField = "";
-                  // The pattern is restored from the options because the substitutions above
-                  // changed this record's copy.
-                  pattern = (string)hOptions["pattern"];
-                  placeholderaccopied = false;
-
-                  // The parent is assumed non-null here even though the string path checks it.
-                  parent_Object.EventPump(""); //Used for cancel the long running process
-
-                }
-              }
-              else
+              if (sLine.Length > 0)
               {
                 // Each parameter's first three characters name a tag. A parameter of five or more
                 // characters with "$" at index 3 names a subfield, for example "245$a"; otherwise
@@ -300,6 +234,72 @@ namespace meedit60
                 if (sLine.Trim().Length > 0)
                 {
                   sField = sField + sLine + Environment.NewLine; 
+                }
+              }
+
+              // A blank line or the last line of the input closes a record. The last line, when it
+              // is not blank, has been added to the record above.
+              if (sLine.Length == 0 || tr.Peek()==-1 )
+              {
+                // delimiter is found, proceed with record
+                if (sField.Length > 0)
+                {
+                  record_number++;
+                  // {me_URI} is present only when ReplaceIfFound matched an existing field. The
+                  // field is replaced in place and any leftover placeholder is dropped.
+                  if (sField.IndexOf("{me_URI}") > -1)
+                  {
+                    sField = sField.Replace("{me_URI}", pattern);
+                    sField = sField.Replace("{me_placeholder}" + Environment.NewLine, "");
+                    helpers.LogString(record_number.ToString(), "", pattern, "Build New Field");
+                    pcount++;
+
+                  }
+                  else if (sField.IndexOf("{me_placeholder}") > -1 && Convert.ToBoolean(hOptions["AlwayAdd"]))
+                  {
+                    sField = sField.Replace("{me_placeholder}", pattern);
+                    helpers.LogString(record_number.ToString(), "", pattern, "Build New Field");
+                    pcount++;
+
+                  }
+                  else if (sField.IndexOf(proxyname + "  ") >-1 && Convert.ToBoolean(hOptions["ifNotPresent"]))
+                  {
+                    sField = sField.Replace("{me_placeholder}" + Environment.NewLine, "");
+                  }
+
+                  else if (sField.IndexOf("{me_placeholder}") > -1 && Convert.ToBoolean(hOptions["ifNotPresent"]))
+                  {
+                    sField = sField.Replace("{me_placeholder}", pattern);
+                    helpers.LogString(record_number.ToString(), "", pattern, "Build New Field");
+                    pcount++;
+                  }
+                  else if (sField.IndexOf("{me_placeholder}") > -1)
+                  {
+                    sField = sField.Replace("{me_placeholder}" + Environment.NewLine, "");
+                  }
+
+                  else if (Convert.ToBoolean(hOptions["AlwayAdd"]) || (Convert.ToBoolean(hOptions["ifNotPresent"]) && sField.IndexOf(proxyname + "  ") == -1 && sField.IndexOf(proxyname) == -1))  // ElectronicLocationAndAccess field not found
+                  {
+                    sField = sField + pattern + Environment.NewLine;
+                    helpers.LogString(record_number.ToString(), "", pattern, "Build New Field: ");
+                    pcount++;                    
+                  }
+                  //Make sure any unused proxy param are filled with ""
+                  foreach (String item in (ArrayList) hOptions["proxyParams"])
+                    {
+                        sField = sField.Replace("{" + item + "}", "");
+                    }
+
+                  tw.WriteLine(sField);
+                  sField = "";
+                  // The pattern is restored from the options because the substitutions above
+                  // changed this record's copy.
+                  pattern = (string)hOptions["pattern"];
+                  placeholderaccopied = false;
+
+                  // The parent is assumed non-null here even though the string path checks it.
+                  parent_Object.EventPump(""); //Used for cancel the long running process
+
                 }
               }
             }

@@ -69,28 +69,22 @@ namespace meedit60
             // Lines are joined with "\n" and converted to the platform newline when written.
             sRecord = sRecord + sLine + "\n";
           }
-          else
+          if (sLine.Trim().Length == 0 || ms.Peek() == -1)
           {
-            // The Peek check is redundant here because this branch is reached only for blank
-            // lines. A selected last record without a trailing blank line is therefore not
-            // written.
-            if (sLine.Trim().Length == 0 || ms.Peek() == -1)
+            if (sRecord.Trim().Length > 0)
             {
-              if (sRecord.Trim().Length > 0)
+              if (lt_recordnumbers.Contains(record_number))
               {
-                if (lt_recordnumbers.Contains(record_number))
-                {
-                  tw.WriteLine(sRecord.Replace("\n", System.Environment.NewLine));
-                  sRecord = "";
-                  lCount++;
-                }
-              }
-              else
-              {
+                tw.WriteLine(sRecord.Replace("\n", System.Environment.NewLine));
                 sRecord = "";
+                lCount++;
               }
-
             }
+            else
+            {
+              sRecord = "";
+            }
+
           }
         }
         tw.Close();
@@ -134,52 +128,49 @@ namespace meedit60
             }
             sRecord = sRecord + sLine + "\n";
           }
-          else
+          if (sLine.Trim().Length == 0 || ms.Peek() == -1)
           {
-            if (sLine.Trim().Length == 0 || ms.Peek() == -1)
+            if (field_values.ContainsKey(record_number))
             {
-              if (field_values.ContainsKey(record_number))
+              string[] a = sRecord.Split("\n".ToCharArray());
+              int l_a = a.Length;
+
+              Dictionary<string, string> fieldreplacements = field_values[record_number];
+
+              String[] removekeys = new String[fieldreplacements.Keys.Count];
+              fieldreplacements.Keys.CopyTo(removekeys, 0);
+              for (int u = 0; u < l_a; u++)
               {
-                string[] a = sRecord.Split("\n".ToCharArray());
-                int l_a = a.Length;
-
-                Dictionary<string, string> fieldreplacements = field_values[record_number];
-
-                String[] removekeys = new String[fieldreplacements.Keys.Count];
-                fieldreplacements.Keys.CopyTo(removekeys, 0);
-                for (int u = 0; u < l_a; u++)
+                // Substring(1,3) reads the tag after "=", and a line shorter than four
+                // characters would throw. Only the first key found on a line is applied, and
+                // lCount counts the lines changed.
+                if (a[u].Trim().Length > 0 && Array.IndexOf(taglist, a[u].Substring(1, 3))> -1) 
                 {
-                  // Substring(1,3) reads the tag after "=", and a line shorter than four
-                  // characters would throw. Only the first key found on a line is applied, and
-                  // lCount counts the lines changed.
-                  if (a[u].Trim().Length > 0 && Array.IndexOf(taglist, a[u].Substring(1, 3))> -1) 
-                  {
-                    foreach (String key in removekeys)
-                    {                      
-                      if (a[u].IndexOf(key) > -1)
-                      {
-                          a[u] = a[u].Replace(key, fieldreplacements[key]);
-                          lCount++;
-                        break;
-                      }
+                  foreach (String key in removekeys)
+                  {                      
+                    if (a[u].IndexOf(key) > -1)
+                    {
+                        a[u] = a[u].Replace(key, fieldreplacements[key]);
+                        lCount++;
+                      break;
                     }
-                    
                   }
+                    
                 }
-                sRecord = "";
-
-                // The final piece from the split is empty, so the join ends in a newline before
-                // the added blank line.
-                tw.WriteLine(String.Join(System.Environment.NewLine, a) + Environment.NewLine);
-
               }
-              else
-              {
-                tw.WriteLine(sRecord.Replace("\n", System.Environment.NewLine));
-                sRecord = "";
-              }
+              sRecord = "";
+
+              // The final piece from the split is empty, so the join ends in a newline before
+              // the added blank line.
+              tw.WriteLine(String.Join(System.Environment.NewLine, a) + Environment.NewLine);
 
             }
+            else
+            {
+              tw.WriteLine(sRecord.Replace("\n", System.Environment.NewLine));
+              sRecord = "";
+            }
+
           }
         }
         tw.Close();

@@ -118,6 +118,10 @@ namespace meedit60
             // deleted records were never added, so only an empty entry is written for them.
             if (strLine.Trim().Length == 0 || tr.Peek()==-1)
             {
+              if (strLine.Trim().Length > 0 && deleteflag == false)
+              {
+                strFullRecord = strFullRecord + strLine + Environment.NewLine;
+              }
               tw.WriteLine(strFullRecord + Environment.NewLine);
               strFullRecord = "";
               continue;

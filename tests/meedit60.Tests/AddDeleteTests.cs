@@ -47,6 +47,16 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void AddField_AddIfPresent_AndAddIfNotPresent_KeepTheLastLine_OfAFileWithoutAFinalBlankLine()
+        {
+            var editor = Mrk.Editor();
+            string source = Mrk.Write("=LDR  00000nam  2200000 a 4500\n=001  r2\n=650  \\0$aCats.\n"), note = @"=500  \\$aA note.", place = @"=651  \0$aFrance.", find = "Cats";
+            Assert.Contains("=500  \\\\$aA note.\n=650  \\0$aCats.\n", Mrk.Read(editor.AddField(ref source, ref note, meedit60.DEFAULT, out int count)));
+            Assert.Contains("=500  \\\\$aA note.\n=650  \\0$aCats.\n", Mrk.Read(editor.Add_Fields_If_Not_Present(ref source, ref note, out count)));
+            Assert.Contains("=650  \\0$aCats.\n=651  \\0$aFrance.\n", Mrk.Read(editor.Add_If_Present(ref source, ref place, ref find, false, out count)));
+        }
+
+        [Fact]
         public void LDR_AddField_GivesALeaderToRecordsWithoutOne()
         {
             string source = Mrk.Write("=001  1\n=245  10$aNo leader.\n\n=LDR  00000nam  2200000 a 4500\n=001  2\n\n");
@@ -119,6 +129,14 @@ namespace meedit60.Tests
             Assert.Equal(4, count);
             Assert.Equal(2, Mrk.Read(result).Split(new[] { "=LDR" }, System.StringSplitOptions.None).Length - 1);
             Assert.Contains("=001  2\n=245  10$aSecond title.", Mrk.Read(result));
+        }
+
+        [Fact]
+        public void DeleteRecords_KeepsTheLastLine_OfAFileWithoutAFinalBlankLine()
+        {
+            string source = Mrk.Write(Mrk.Two.TrimEnd('\n') + "\n"), numbers = "1";
+            string result = Mrk.Editor().DeleteRecords(ref source, ref numbers, out int count);
+            Assert.Contains("=245  10$aSecond title.\n=500  \\\\$aA note.\n", Mrk.Read(result));
         }
     }
 }

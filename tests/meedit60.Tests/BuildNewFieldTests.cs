@@ -24,6 +24,14 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void BuildNewField_TakesTheLastLine_OfAFileWithoutAFinalBlankLine()
+        {
+            string source = Mrk.Write("=LDR  00000nam  2200000 a 4500\n=001  r2\n=245  10$aCats.\n");
+            string result = Mrk.Read(Mrk.Editor().BuildNewField(source, Options(false, true, false), out int count));
+            Assert.EndsWith("=245  10$aCats.\n=856  40$uhttp://example.org/r2?t=Cats.\n\n", result);
+        }
+
+        [Fact]
         public void BuildNewField_IfNotPresent_SkipsRecordsThatHaveTheField_AndReplaceIfFoundReplacesIt()
         {
             string source = Mrk.Write(Mrk.Two.Replace("=500  \\\\$aA note.", "=856  40$uold"));

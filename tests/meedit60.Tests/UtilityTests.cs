@@ -25,6 +25,18 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void ClusterExtract_AndClusterReplace_TakeTheLastRecord_OfAFileWithoutAFinalBlankLine()
+        {
+            var editor = Mrk.Editor();
+            string source = Mrk.Write(Mrk.Two.TrimEnd('\n') + "\n"), dest = Path.GetTempFileName();
+            editor.ClusterExtract(source, dest, new List<string> { "2" }, out int count);
+            Assert.Equal(Mrk.Two.Substring(Mrk.Two.IndexOf("\n\n") + 2), Mrk.Read(dest));
+
+            var changes = new Dictionary<int, Dictionary<string, string>> { { 2, new Dictionary<string, string> { { "A note.", "B note." } } } };
+            Assert.Contains("=500  \\\\$aB note.\n", Mrk.Read(editor.ClusterReplace(source, new[] { "500" }, changes, false, out count)));
+        }
+
+        [Fact]
         public void RunPowerShellScript_PassesTheFiles_AndReturnsTheOutput()
         {
             var editor = Mrk.Editor();
