@@ -53,23 +53,7 @@ namespace FormatHandler
                     while (rsSource.Peek() > -1)
                     {
                         sline = rsSource.ReadLine();
-                        // The last line of the file is treated like a blank line, so its content
-                        // is never written; it only produces the empty closing row, keeping the
-                        // final record's separator and blank row consistent.
-                        if (sline.Trim().Length == 0 || rsSource.Peek() == -1)
-                        {
-                            //When you get to a blank line or at the end, close off the file and create the blank row.
-                            //Blank Row
-                            rsDest.WriteLine("{");
-                            rsDest.WriteLine("\t\"RecordNumber\" : \"\\\"\\\"\",");
-                            rsDest.WriteLine("\t\"Tag\" : \"\\\"\\\"\",");
-                            rsDest.WriteLine("\t\"Indicators\" : \"\\\"\\\"\",");
-                            rsDest.WriteLine("\t\"Content\" : \"\\\"\\\"\"");
-                            rsDest.WriteLine("}");
-                            if (rsSource.Peek() > -1)
-                                rsDest.WriteLine(",");
-                        }
-                        else
+                        if (sline.Trim().Length > 0)
                         {
                             // Substring(0, 4) throws on a non-blank line shorter than four
                             // characters; the catch then stores the error and both streams stay
@@ -123,6 +107,20 @@ namespace FormatHandler
                                     rsDest.WriteLine("\t\"Content\" : \"" + sline.Substring(8).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"");
                             }
                             rsDest.WriteLine("}");
+                            rsDest.WriteLine(",");
+                        }
+                        // A blank line, or the last line of the file after its own row above,
+                        // ends the record with the blank row.
+                        if (sline.Trim().Length == 0 || rsSource.Peek() == -1)
+                        {
+                            //When you get to a blank line or at the end, close off the file and create the blank row.
+                            //Blank Row
+                            rsDest.WriteLine("{");
+                            rsDest.WriteLine("\t\"RecordNumber\" : \"\\\"\\\"\",");
+                            rsDest.WriteLine("\t\"Tag\" : \"\\\"\\\"\",");
+                            rsDest.WriteLine("\t\"Indicators\" : \"\\\"\\\"\",");
+                            rsDest.WriteLine("\t\"Content\" : \"\\\"\\\"\"");
+                            rsDest.WriteLine("}");
                             if (rsSource.Peek() > -1)
                                 rsDest.WriteLine(",");
                         }
@@ -139,15 +137,7 @@ namespace FormatHandler
                     while (rsSource.Peek() > -1)
                     {
                         sline = rsSource.ReadLine();
-                        // As in the JSON branch, the last line is replaced by an empty row rather
-                        // than exported.
-                        if (sline.Trim().Length == 0 || rsSource.Peek() == -1)
-                        {
-                            //When you get to a blank line or at the end, close off the file and create the blank row.
-                            //Blank Row
-                            rsDest.WriteLine("\t\t\t");
-                        }
-                        else
+                        if (sline.Trim().Length > 0)
                         {
                             if (sline.ToLower().Substring(0, 4) == "=ldr" || sline.ToLower().Substring(0, 4) == "=000")
                                 curRow++;
@@ -172,6 +162,13 @@ namespace FormatHandler
                                 sTemp += sline.Substring(8);
                             }
                             rsDest.WriteLine(sTemp);
+                        }
+                        // As in the JSON branch, the last line ends the record after its own row above.
+                        if (sline.Trim().Length == 0 || rsSource.Peek() == -1)
+                        {
+                            //When you get to a blank line or at the end, close off the file and create the blank row.
+                            //Blank Row
+                            rsDest.WriteLine("\t\t\t");
                         }
                     }
                 }

@@ -50,6 +50,20 @@ namespace FormatHandler.Tests
         }
 
         [Fact]
+        public void Export_OfAFileWithoutAFinalBlankLine_IsTheSameAsWithOne()
+        {
+            var refine = new OpenRefine();
+            Exception err = null;
+            foreach (var format in new[] { OpenRefine.ExportFormats.json, OpenRefine.ExportFormats.tsv })
+            {
+                string plain = Temp(), blank = Temp();
+                refine.ExportData(Temp(Mnemonic.TrimEnd('\n') + "\n"), plain, ref err, format);
+                refine.ExportData(Temp(Mnemonic), blank, ref err, format);
+                Assert.Equal(File.ReadAllText(blank), File.ReadAllText(plain));
+            }
+        }
+
+        [Fact]
         public void Errors_ComeBackInErr()
         {
             var refine = new OpenRefine();
