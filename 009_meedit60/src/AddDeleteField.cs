@@ -105,16 +105,15 @@ namespace meedit60
 					int lResult = -1;
 					try
 					{
-						// A pattern wrapped in slashes is treated as a regular expression.
-						// Matches().Count is never below zero, so any non-empty line counts as a
-						// hit in this mode, even when nothing matches.
+						// A pattern wrapped in slashes is treated as a regular expression. A line
+						// with no match gives -1, as IndexOf does for plain text.
 						if (sAdd.StartsWith("/") && sAdd.EndsWith("/"))
 						{
 							Regex oRegex = new Regex(
 								sAdd.Trim("/".ToCharArray()),  
 								RegexOptions.None
 								);
-							lResult = oRegex.Matches(sFileLine).Count;
+							lResult = oRegex.IsMatch(sFileLine) ? 0 : -1;
 						}
 						else
 							lResult = sFileLine.IndexOf(sAdd);

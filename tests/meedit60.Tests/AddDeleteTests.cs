@@ -47,6 +47,16 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void AddIfPresent_WithARegularExpression_AddsOnlyToRecordsWithAMatchingLine()
+        {
+            string source = Mrk.Write(Mrk.Two), field = @"=651  \0$aFrance.", find = "/Hobbits|Cats/";
+            string result = Mrk.Read(Mrk.Editor().Add_If_Present(ref source, ref field, ref find, true, out int count));
+            Assert.Equal(1, count);
+            Assert.Contains("=650  \\0$aCats.\n=651  \\0$aFrance.\n\n=LDR", result);
+            Assert.DoesNotContain("A note.\n=651", result);
+        }
+
+        [Fact]
         public void AddField_AddIfPresent_AndAddIfNotPresent_KeepTheLastLine_OfAFileWithoutAFinalBlankLine()
         {
             var editor = Mrk.Editor();
