@@ -31,9 +31,9 @@ namespace meedit60
         {
           List<int> delete_list = new List<int>();
 
-          // A single range without a comma, such as "4-6", goes to the else branch, fails to
-          // convert, and deletes nothing.
-          if (recordnumbers.IndexOf(",") > -1)
+          // A list or a range, such as "1,4-6" or "4-6", is split here; a single number goes to
+          // the else branch.
+          if (recordnumbers.IndexOf(",") > -1 || recordnumbers.IndexOf("-") > -1)
           {            
             foreach (var recordnumber in recordnumbers.Split(",".ToCharArray()))
             {

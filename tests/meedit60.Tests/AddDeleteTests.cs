@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace meedit60.Tests
@@ -139,6 +140,15 @@ namespace meedit60.Tests
             Assert.Equal(4, count);
             Assert.Equal(2, Mrk.Read(result).Split(new[] { "=LDR" }, System.StringSplitOptions.None).Length - 1);
             Assert.Contains("=001  2\n=245  10$aSecond title.", Mrk.Read(result));
+        }
+
+        [Fact]
+        public void DeleteRecords_TakesASingleRange()
+        {
+            string source = Mrk.Write(string.Concat(Enumerable.Range(1, 7).Select(i => "=LDR  00000nam  2200000 a 4500\n=001  " + i + "\n\n"))), numbers = "4-6";
+            string result = Mrk.Read(Mrk.Editor().DeleteRecords(ref source, ref numbers, out int count));
+            Assert.Equal(3, count);
+            Assert.Equal("1 2 3 7", string.Join(" ", result.Split('\n').Where(l => l.StartsWith("=001")).Select(l => l.Substring(6))));
         }
 
         [Fact]
