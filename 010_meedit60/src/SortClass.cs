@@ -23,102 +23,7 @@ namespace meedit60
     /// </summary>
     internal string SortFields(ref string sSource, bool b880, bool b880interfile, bool bfile)
     {
-      string sDest = bfile ? helpers.GenerateTempFile() : "";
-      StringBuilder output = new StringBuilder();
-      TextReader tr = null;
-      TextWriter tw = null;
-      try
-      {
-        if (bfile)
-        {
-          tr = new StreamReader(sSource, FileEncoding, false);
-          tw = new StreamWriter(sDest, false, FileEncoding);
-        }
-        else
-        {
-          tr = new StringReader(sSource);
-          tw = new StringWriter(output);
-        }
-        while (tr.Peek() > -1)
-        {
-          List<string> record = helpers.ReadRecord(tr);
-          if (record.Count == 0)
-          {
-            continue;
-          }
-          List<string> fields = new List<string>();
-          List<double> keys = new List<double>();
-          List<string> linked = new List<string>();
-          List<double> linked_keys = new List<double>();
-          foreach (string l in record)
-          {
-            if (b880interfile && Link(l) != null)
-            {
-              linked.Add(l);
-              linked_keys.Add(FieldKey(l, true));
-            }
-            else
-            {
-              fields.Add(l);
-              keys.Add(FieldKey(l, b880));
-            }
-          }
-          SortByKeys(fields, keys);
-          SortByKeys(linked, linked_keys);
-          foreach (string l in linked)
-          {
-            int at = -1;
-            for (int i = 0; i < fields.Count; i++)
-            {
-              if (!fields[i].StartsWith("=880") && fields[i].IndexOf("$6880-" + Link(l).Substring(4)) > -1)
-              {
-                at = i;
-                break;
-              }
-            }
-            if (at < 0)
-            {
-              helpers.InsertInOrder(fields, l);
-              continue;
-            }
-            while (at + 1 < fields.Count && fields[at + 1].StartsWith("=880"))
-            {
-              at++;
-            }
-            fields.Insert(at + 1, l);
-          }
-
-          foreach (string sLine in fields)
-          {
-            tw.WriteLine(sLine);
-          }
-          tw.WriteLine();
-        }
-        tr.Close();
-        tw.Close();
-      }
-      catch (Exception ex)
-      {
-        if (tr != null)
-        {
-          tr.Close();
-        }
-        if (tw != null)
-        {
-          tw.Close();
-        }
-        if (parent_Object != null)
-        {
-          parent_Object.LastError = ex.ToString();
-        }
-        return "";
-      }
-      if (!bfile)
-      {
-        return output.ToString();
-      }
-      helpers.PreserveTempFile(sDest);
-      return sDest;
+      return SortEachRecord(sSource, "tag", b880, b880interfile, null, bfile);
     }
 
     /// <summary>
@@ -126,6 +31,61 @@ namespace meedit60
     /// leader first; the fields of tags not listed follow, in their order.
     /// </summary>
     internal string SortCustomFields(ref string sSource, ref string[] fields, bool bfile)
+    {
+      return SortEachRecord(sSource, "custom", false, false, fields, bfile);
+    }
+
+    /// <summary>
+    /// Sorts the records by the first field of the tag, without case; with bool_nonfiling its
+    /// nonfiling characters are passed over. reversesort sorts them descending.
+    /// </summary>
+    internal string SortByTag(ref string sSource, string tag, bool bool_nonfiling, bool reversesort)
+    {
+      return SortRecordFile(sSource, "tag", tag, null, bool_nonfiling, reversesort);
+    }
+
+    /// <summary>
+    /// Writes the records last to first when reversesort is set, else as they stand.
+    /// </summary>
+    internal string ReverseOrder(ref string sSource, bool reversesort)
+    {
+      return SortRecordFile(sSource, "none", null, null, false, reversesort);
+    }
+
+    /// <summary>
+    /// Sorts the records by the control number in the tag: the numbers first, by value, then the
+    /// others in ordinal text order.
+    /// </summary>
+    internal string SortByControlNumber(ref string sSource, string tag)
+    {
+      return SortRecordFile(sSource, "control", tag, null, false, false);
+    }
+
+    /// <summary>
+    /// Sorts the records by author, then by title (its nonfiling characters passed over); a record
+    /// without an author files under its title.
+    /// </summary>
+    internal string SortByAuthor(ref string sSource, string author_tag, string title_tag)
+    {
+      return SortRecordFile(sSource, "author", author_tag, title_tag, false, false);
+    }
+
+    /// <summary>
+    /// Sorts the 0xx fields (001-099) of each record by tag, in the places that they hold; the
+    /// other fields stay where they are.
+    /// </summary>
+    internal string Sort0xxFields(ref string sSource, bool bfile)
+    {
+      return SortEachRecord(sSource, "0xx", false, false, null, bfile);
+    }
+
+    /// <summary>
+    /// Sorts the fields of each record of the file (of the text where bfile is false) by mode:
+    /// "tag" as SortFields does, with b880 and b880interfile; "custom" in the order of the tags in
+    /// tags, as SortCustomFields does; "0xx" the 0xx fields in their places. Gives the path of the
+    /// sorted temp file with bfile, the text otherwise; "" and LastError when it cannot be read.
+    /// </summary>
+    private string SortEachRecord(string sSource, string mode, bool b880, bool b880interfile, string[] tags, bool bfile)
     {
       string sDest = bfile ? helpers.GenerateTempFile() : "";
       StringBuilder output = new StringBuilder();
@@ -150,32 +110,101 @@ namespace meedit60
           {
             continue;
           }
-          List<double> keys = new List<double>();
-          foreach (string l in record)
+          if (mode == "tag")
           {
-            int k = -1;
-            for (int t = 0; t < fields.Length; t++)
+            List<string> fields = new List<string>();
+            List<double> keys = new List<double>();
+            List<string> linked = new List<string>();
+            List<double> linked_keys = new List<double>();
+            foreach (string l in record)
             {
-              if (helpers.TagMatch(l, fields[t]))
+              if (b880interfile && Link(l) != null)
               {
-                k = t;
-                break;
+                linked.Add(l);
+                linked_keys.Add(FieldKey(l, true));
+              }
+              else
+              {
+                fields.Add(l);
+                keys.Add(FieldKey(l, b880));
               }
             }
-            if (helpers.TagNumber(l) < 0)
+            SortByKeys(fields, keys);
+            SortByKeys(linked, linked_keys);
+            foreach (string l in linked)
             {
-              keys.Add(-1);
+              int at = -1;
+              for (int i = 0; i < fields.Count; i++)
+              {
+                if (!fields[i].StartsWith("=880") && fields[i].IndexOf("$6880-" + Link(l).Substring(4)) > -1)
+                {
+                  at = i;
+                  break;
+                }
+              }
+              if (at < 0)
+              {
+                helpers.InsertInOrder(fields, l);
+                continue;
+              }
+              while (at + 1 < fields.Count && fields[at + 1].StartsWith("=880"))
+              {
+                at++;
+              }
+              fields.Insert(at + 1, l);
             }
-            else if (k < 0)
+            record = fields;
+          }
+          else if (mode == "custom")
+          {
+            List<double> keys = new List<double>();
+            foreach (string l in record)
             {
-              keys.Add(fields.Length);
+              int k = -1;
+              for (int t = 0; t < tags.Length; t++)
+              {
+                if (helpers.TagMatch(l, tags[t]))
+                {
+                  k = t;
+                  break;
+                }
+              }
+              if (helpers.TagNumber(l) < 0)
+              {
+                keys.Add(-1);
+              }
+              else if (k < 0)
+              {
+                keys.Add(tags.Length);
+              }
+              else
+              {
+                keys.Add(k);
+              }
             }
-            else
+            SortByKeys(record, keys);
+          }
+          else
+          {
+            List<int> at = new List<int>();
+            List<string> sorted = new List<string>();
+            List<double> keys = new List<double>();
+            for (int i = 0; i < record.Count; i++)
             {
-              keys.Add(k);
+              int tag = helpers.TagNumber(record[i]);
+              if (tag > 0 && tag < 100)
+              {
+                at.Add(i);
+                sorted.Add(record[i]);
+                keys.Add(tag);
+              }
+            }
+            SortByKeys(sorted, keys);
+            for (int k = 0; k < at.Count; k++)
+            {
+              record[at[k]] = sorted[k];
             }
           }
-          SortByKeys(record, keys);
 
           foreach (string sLine in record)
           {
@@ -211,10 +240,13 @@ namespace meedit60
     }
 
     /// <summary>
-    /// Sorts the records by the first field of the tag, without case; with bool_nonfiling its
-    /// nonfiling characters are passed over. reversesort sorts them descending.
+    /// Reads the records of the file and writes them to a temp file, whose path it gives, sorted
+    /// by mode: "tag" by the first field of the tag, its nonfiling characters passed over with
+    /// nonfiling; "control" by the control number in the tag; "author" by the tag, then by
+    /// title_tag; "none" as they stand. reversesort sorts them descending, or with "none" writes
+    /// them last to first. "" and LastError when the file cannot be read.
     /// </summary>
-    internal string SortByTag(ref string sSource, string tag, bool bool_nonfiling, bool reversesort)
+    private string SortRecordFile(string sSource, string mode, string tag, string title_tag, bool nonfiling, bool reversesort)
     {
       string sDest = helpers.GenerateTempFile();
       StreamReader tr = null;
@@ -225,6 +257,11 @@ namespace meedit60
         tw = new StreamWriter(sDest, false, FileEncoding);
         List<List<string>> records = new List<List<string>>();
         List<string> keys = new List<string>();
+        List<string> titles = null;
+        if (mode == "author")
+        {
+          titles = new List<string>();
+        }
         while (tr.Peek() > -1)
         {
           List<string> record = helpers.ReadRecord(tr);
@@ -233,63 +270,30 @@ namespace meedit60
             continue;
           }
           records.Add(record);
-          keys.Add(Key(record, tag, bool_nonfiling));
-        }
-        records = SortRecords(records, keys, null, false, reversesort);
-        foreach (List<string> record in records)
-        {
-          foreach (string sLine in record)
+          if (mode == "author")
           {
-            tw.WriteLine(sLine);
+            string author = Key(record, tag, false);
+            string title = Key(record, title_tag, true);
+            if (author.Length > 0)
+            {
+              keys.Add(author);
+            }
+            else
+            {
+              keys.Add(title);
+            }
+            titles.Add(title);
           }
-          tw.WriteLine();
-        }
-        tr.Close();
-        tw.Close();
-      }
-      catch (Exception ex)
-      {
-        if (tr != null)
-        {
-          tr.Close();
-        }
-        if (tw != null)
-        {
-          tw.Close();
-        }
-        if (parent_Object != null)
-        {
-          parent_Object.LastError = ex.ToString();
-        }
-        return "";
-      }
-      helpers.PreserveTempFile(sDest);
-      return sDest;
-    }
-
-    /// <summary>
-    /// Writes the records last to first when reversesort is set, else as they stand.
-    /// </summary>
-    internal string ReverseOrder(ref string sSource, bool reversesort)
-    {
-      string sDest = helpers.GenerateTempFile();
-      StreamReader tr = null;
-      StreamWriter tw = null;
-      try
-      {
-        tr = new StreamReader(sSource, FileEncoding, false);
-        tw = new StreamWriter(sDest, false, FileEncoding);
-        List<List<string>> records = new List<List<string>>();
-        while (tr.Peek() > -1)
-        {
-          List<string> record = helpers.ReadRecord(tr);
-          if (record.Count == 0)
+          else if (mode != "none")
           {
-            continue;
+            keys.Add(Key(record, tag, nonfiling));
           }
-          records.Add(record);
         }
-        if (reversesort)
+        if (mode != "none")
+        {
+          records = SortRecords(records, keys, titles, mode == "control", reversesort);
+        }
+        else if (reversesort)
         {
           records.Reverse();
         }
@@ -319,212 +323,6 @@ namespace meedit60
           parent_Object.LastError = ex.ToString();
         }
         return "";
-      }
-      helpers.PreserveTempFile(sDest);
-      return sDest;
-    }
-
-    /// <summary>
-    /// Sorts the records by the control number in the tag: the numbers first, by value, then the
-    /// others in ordinal text order.
-    /// </summary>
-    internal string SortByControlNumber(ref string sSource, string tag)
-    {
-      string sDest = helpers.GenerateTempFile();
-      StreamReader tr = null;
-      StreamWriter tw = null;
-      try
-      {
-        tr = new StreamReader(sSource, FileEncoding, false);
-        tw = new StreamWriter(sDest, false, FileEncoding);
-        List<List<string>> records = new List<List<string>>();
-        List<string> keys = new List<string>();
-        while (tr.Peek() > -1)
-        {
-          List<string> record = helpers.ReadRecord(tr);
-          if (record.Count == 0)
-          {
-            continue;
-          }
-          records.Add(record);
-          keys.Add(Key(record, tag, false));
-        }
-        records = SortRecords(records, keys, null, true, false);
-        foreach (List<string> record in records)
-        {
-          foreach (string sLine in record)
-          {
-            tw.WriteLine(sLine);
-          }
-          tw.WriteLine();
-        }
-        tr.Close();
-        tw.Close();
-      }
-      catch (Exception ex)
-      {
-        if (tr != null)
-        {
-          tr.Close();
-        }
-        if (tw != null)
-        {
-          tw.Close();
-        }
-        if (parent_Object != null)
-        {
-          parent_Object.LastError = ex.ToString();
-        }
-        return "";
-      }
-      helpers.PreserveTempFile(sDest);
-      return sDest;
-    }
-
-    /// <summary>
-    /// Sorts the records by author, then by title (its nonfiling characters passed over); a record
-    /// without an author files under its title.
-    /// </summary>
-    internal string SortByAuthor(ref string sSource, string author_tag, string title_tag)
-    {
-      string sDest = helpers.GenerateTempFile();
-      StreamReader tr = null;
-      StreamWriter tw = null;
-      try
-      {
-        tr = new StreamReader(sSource, FileEncoding, false);
-        tw = new StreamWriter(sDest, false, FileEncoding);
-        List<List<string>> records = new List<List<string>>();
-        List<string> keys = new List<string>();
-        List<string> titles = new List<string>();
-        while (tr.Peek() > -1)
-        {
-          List<string> record = helpers.ReadRecord(tr);
-          if (record.Count == 0)
-          {
-            continue;
-          }
-          records.Add(record);
-          string author = Key(record, author_tag, false);
-          string title = Key(record, title_tag, true);
-          if (author.Length > 0)
-          {
-            keys.Add(author);
-          }
-          else
-          {
-            keys.Add(title);
-          }
-          titles.Add(title);
-        }
-        records = SortRecords(records, keys, titles, false, false);
-        foreach (List<string> record in records)
-        {
-          foreach (string sLine in record)
-          {
-            tw.WriteLine(sLine);
-          }
-          tw.WriteLine();
-        }
-        tr.Close();
-        tw.Close();
-      }
-      catch (Exception ex)
-      {
-        if (tr != null)
-        {
-          tr.Close();
-        }
-        if (tw != null)
-        {
-          tw.Close();
-        }
-        if (parent_Object != null)
-        {
-          parent_Object.LastError = ex.ToString();
-        }
-        return "";
-      }
-      helpers.PreserveTempFile(sDest);
-      return sDest;
-    }
-
-    /// <summary>
-    /// Sorts the 0xx fields (001-099) of each record by tag, in the places that they hold; the
-    /// other fields stay where they are.
-    /// </summary>
-    internal string Sort0xxFields(ref string sSource, bool bfile)
-    {
-      string sDest = bfile ? helpers.GenerateTempFile() : "";
-      StringBuilder output = new StringBuilder();
-      TextReader tr = null;
-      TextWriter tw = null;
-      try
-      {
-        if (bfile)
-        {
-          tr = new StreamReader(sSource, FileEncoding, false);
-          tw = new StreamWriter(sDest, false, FileEncoding);
-        }
-        else
-        {
-          tr = new StringReader(sSource);
-          tw = new StringWriter(output);
-        }
-        while (tr.Peek() > -1)
-        {
-          List<string> record = helpers.ReadRecord(tr);
-          if (record.Count == 0)
-          {
-            continue;
-          }
-          List<int> at = new List<int>();
-          List<string> sorted = new List<string>();
-          List<double> keys = new List<double>();
-          for (int i = 0; i < record.Count; i++)
-          {
-            int tag = helpers.TagNumber(record[i]);
-            if (tag > 0 && tag < 100)
-            {
-              at.Add(i);
-              sorted.Add(record[i]);
-              keys.Add(tag);
-            }
-          }
-          SortByKeys(sorted, keys);
-          for (int k = 0; k < at.Count; k++)
-          {
-            record[at[k]] = sorted[k];
-          }
-
-          foreach (string sLine in record)
-          {
-            tw.WriteLine(sLine);
-          }
-          tw.WriteLine();
-        }
-        tr.Close();
-        tw.Close();
-      }
-      catch (Exception ex)
-      {
-        if (tr != null)
-        {
-          tr.Close();
-        }
-        if (tw != null)
-        {
-          tw.Close();
-        }
-        if (parent_Object != null)
-        {
-          parent_Object.LastError = ex.ToString();
-        }
-        return "";
-      }
-      if (!bfile)
-      {
-        return output.ToString();
       }
       helpers.PreserveTempFile(sDest);
       return sDest;
