@@ -152,7 +152,7 @@ namespace meedit60
     /// <summary>Positions start..start+length of a fixed field (a blank master position counts as lacking).</summary>
     private void Position(List<string> master, List<string> child, string tag, int start, int length, bool flag)
     {
-      int m = rda.Index(master, tag), c = rda.Index(child, tag), at = 6 + start;
+      int m = helpers.Index(master, tag), c = helpers.Index(child, tag), at = 6 + start;
       if (!flag || m < 0 || c < 0 || master[m].Length < at + length || child[c].Length < at + length) { return; }
       string value = child[c].Substring(at, length);
       if (value.Trim(' ', '\\', '|').Length > 0 && Take(master[m].Substring(at, length).Trim(' ', '\\', '|').Length > 0))
@@ -169,21 +169,21 @@ namespace meedit60
     private void Fields(List<string> master, List<string> child, string tag, string code, bool flag)
     {
       if (!flag) { return; }
-      Predicate<string> of_tag = l => rda.Tag(l).StartsWith(tag) && (code.Length == 0 || helpers.ExtractSubfield(l, code) != null);
+      Predicate<string> of_tag = l => helpers.Tag(l).StartsWith(tag) && (code.Length == 0 || helpers.ExtractSubfield(l, code) != null);
       List<string> mine = master.FindAll(of_tag), theirs = child.FindAll(of_tag);
       if (theirs.Count == 0) { return; }
       if (overlay || overlayexisting)
       {
         if (!Take(mine.Count > 0)) { return; }
         mine.ForEach(l => master.Remove(l));
-        theirs.ForEach(l => rda.Insert(master, l));
+        theirs.ForEach(l => helpers.Insert(master, l));
       }
       else if (mine.Count == 0 || !(tag == "001" || tag == "010" || tag == "1"))
       {
-        List<string> values = mine.ConvertAll(l => Id(code.Length == 0 ? rda.Data(l) : helpers.ExtractSubfield(l, code)[0]));
+        List<string> values = mine.ConvertAll(l => Id(code.Length == 0 ? helpers.Data(l) : helpers.ExtractSubfield(l, code)[0]));
         foreach (string l in theirs)
         {
-          if (!values.Contains(Id(code.Length == 0 ? rda.Data(l) : helpers.ExtractSubfield(l, code)[0]))) { rda.Insert(master, l); }
+          if (!values.Contains(Id(code.Length == 0 ? helpers.Data(l) : helpers.ExtractSubfield(l, code)[0]))) { helpers.Insert(master, l); }
         }
       }
     }
@@ -191,16 +191,16 @@ namespace meedit60
     /// <summary>One subfield of the first field of tag; where the master lacks the field, the source's field.</summary>
     private void Subfield(List<string> master, List<string> child, string tag, char code, bool flag)
     {
-      int m = rda.Index(master, tag), c = rda.Index(child, tag);
+      int m = helpers.Index(master, tag), c = helpers.Index(child, tag);
       if (!flag || c < 0) { return; }
-      string theirs = rda.Subfields(child[c]).Find(s => s[0] == code);
+      string theirs = helpers.Subfields(child[c]).Find(s => s[0] == code);
       if (theirs == null) { return; }
       if (m < 0)
       {
-        if (Take(false)) { rda.Insert(master, child[c]); }
+        if (Take(false)) { helpers.Insert(master, child[c]); }
         return;
       }
-      List<string> subfields = rda.Subfields(master[m]);
+      List<string> subfields = helpers.Subfields(master[m]);
       int at = subfields.FindIndex(s => s[0] == code);
       if (!Take(at > -1)) { return; }
       if (at > -1) { subfields[at] = theirs; }
@@ -223,15 +223,15 @@ namespace meedit60
       List<string> keys = new List<string>();
       if (string.IsNullOrEmpty(spec) || spec.Replace("$", "").Length < 3) { return keys; }
       string tag = spec.Substring(0, 3), code = spec.Replace("$", "").Substring(3);
-      if (code.Length == 0 && !rda.IsControl(tag)) { code = "a"; }
+      if (code.Length == 0 && !helpers.IsControl(tag)) { code = "a"; }
       foreach (string line in rec)
       {
-        if (rda.Tag(line) != tag) { continue; }
-        string[] values = code.Length == 0 ? new[] { rda.Data(line) } : helpers.ExtractSubfield(line, code) ?? new string[0];
+        if (helpers.Tag(line) != tag) { continue; }
+        string[] values = code.Length == 0 ? new[] { helpers.Data(line) } : helpers.ExtractSubfield(line, code) ?? new string[0];
         if (code.Length > 1)
         {
           List<string> named = new List<string>();
-          foreach (string sf in rda.Subfields(line))
+          foreach (string sf in helpers.Subfields(line))
           {
             if (code.IndexOf(sf[0]) > -1)
             {

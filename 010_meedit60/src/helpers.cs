@@ -329,5 +329,82 @@ namespace meedit60
       }
       record.Insert(at, field);
     }
+
+    // The record-line helpers of rda, shared with DedupMerge.
+
+    /// <summary>
+    /// The three characters of a line's tag as written; "" for a line that is not a field.
+    /// </summary>
+    internal static string Tag(string line)
+    {
+      if (line.Length >= 4 && line[0] == '=')
+      {
+        return line.Substring(1, 3);
+      }
+      return "";
+    }
+
+    /// <summary>
+    /// True for the tag of the leader (LDR) and of a control field (00x).
+    /// </summary>
+    internal static bool IsControl(string tag)
+    {
+      return tag.StartsWith("00") || tag == "LDR";
+    }
+
+    /// <summary>
+    /// The data of a field: from [6] in control fields, after the indicators in others.
+    /// </summary>
+    internal static string Data(string line)
+    {
+      int start = 8;
+      if (IsControl(Tag(line)))
+      {
+        start = 6;
+      }
+      if (line.Length > start)
+      {
+        return line.Substring(start);
+      }
+      return "";
+    }
+
+    /// <summary>
+    /// Each subfield of a data field: its code then its data.
+    /// </summary>
+    internal static List<string> Subfields(string line)
+    {
+      return new List<string>(Data(line).Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries));
+    }
+
+    /// <summary>
+    /// The first line whose tag starts with tag, or -1.
+    /// </summary>
+    internal static int Index(List<string> rec, string tag)
+    {
+      for (int i = 0; i < rec.Count; i++)
+      {
+        if (Tag(rec[i]).StartsWith(tag))
+        {
+          return i;
+        }
+      }
+      return -1;
+    }
+
+    /// <summary>
+    /// Puts field before the first line after the record's first line whose tag, compared as text,
+    /// is greater than its own (at the end when there is none). Unlike InsertInOrder, the first line
+    /// stays first, leader or not, and a tag of letters sorts by its letters.
+    /// </summary>
+    internal static void Insert(List<string> rec, string field)
+    {
+      int at = 1;
+      while (at < rec.Count && string.CompareOrdinal(Tag(rec[at]), Tag(field)) <= 0)
+      {
+        at++;
+      }
+      rec.Insert(Math.Min(at, rec.Count), field);
+    }
   }
 }
