@@ -20,7 +20,14 @@ namespace meedit60
 
     private Encoding FileEncoding
     {
-      get { return parent_Object != null && parent_Object.FileEncoding != null ? parent_Object.FileEncoding : new UTF8Encoding(false); }
+      get
+      {
+        if (parent_Object != null && parent_Object.FileEncoding != null)
+        {
+          return parent_Object.FileEncoding;
+        }
+        return new UTF8Encoding(false);
+      }
     }
 
     /// <summary>
@@ -33,32 +40,55 @@ namespace meedit60
     {
       count = 0;
       List<string> seen_ids = new List<string>(), seen_titles = new List<string>();
+      StreamReader tr = null;
+      StreamWriter tw = null;
+      StreamWriter dw = null;
       try
       {
         string sDest = helpers.GenerateTempFile();
         helpers.PreserveTempFile(sDest);
-        using (StreamWriter tw = new StreamWriter(sDest, false, FileEncoding))
-        using (StreamWriter dw = opts == meedit60.DedupOptions.removedups ? new StreamWriter(sDedupFile, false, FileEncoding) : null)
+        tw = new StreamWriter(sDest, false, FileEncoding);
+        if (opts == meedit60.DedupOptions.removedups)
         {
-          foreach (List<string> rec in Records(sSource))
+          dw = new StreamWriter(sDedupFile, false, FileEncoding);
+        }
+        tr = new StreamReader(sSource, FileEncoding, false);
+        while (tr.Peek() > -1)
+        {
+          List<string> rec = helpers.ReadRecord(tr);
+          if (rec.Count == 0)
           {
-            List<string> ids = Keys(rec, sControlField, false, 0), titles = Keys(rec, sDedupField, true, 0);
-            if (ids.Exists(seen_ids.Contains) || titles.Exists(t => seen_titles.Exists(s => fuzzymatch ? s.FuzzyEquals(t, iConfidence / 100.0) : s == t)))
-            {
-              count++;
-              if (dw != null) { Write(dw, rec); }
-              continue;
-            }
-            seen_ids.AddRange(ids);
-            seen_titles.AddRange(titles);
-            Write(tw, rec);
+            continue;
           }
+          List<string> ids = Keys(rec, sControlField, false, 0), titles = Keys(rec, sDedupField, true, 0);
+          if (Matches(seen_ids, ids, false, 0) || Matches(seen_titles, titles, fuzzymatch, iConfidence / 100.0))
+          {
+            count++;
+            if (dw != null)
+            {
+              Write(dw, rec);
+            }
+            continue;
+          }
+          seen_ids.AddRange(ids);
+          seen_titles.AddRange(titles);
+          Write(tw, rec);
+        }
+        tr.Close();
+        tw.Close();
+        if (dw != null)
+        {
+          dw.Close();
         }
         return sDest;
       }
       catch (Exception ex)
       {
-        if (parent_Object != null) { parent_Object.LastError = ex.ToString(); }
+        Close(tr, tw, dw);
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
         return "";
       }
     }
@@ -79,40 +109,87 @@ namespace meedit60
       bool fuzzy = string.Equals(stype, "fuzzy", StringComparison.OrdinalIgnoreCase);
       int lCount = 0;
       long record_number = 0;
+      StreamReader tr = null;
+      StreamWriter tw = null;
       try
       {
-        List<List<string>> children = new List<List<string>>(Records(sSource));
-        List<List<string>> child_keys = children.ConvertAll(r => Keys(r, spec, fuzzy, position));
-        using (StreamWriter tw = new StreamWriter(sDest, false, FileEncoding))
+        List<List<string>> children = new List<List<string>>();
+        List<List<string>> child_keys = new List<List<string>>();
+        tr = new StreamReader(sSource, FileEncoding, false);
+        while (tr.Peek() > -1)
         {
-          foreach (List<string> master in Records(sSave))
+          List<string> child = helpers.ReadRecord(tr);
+          if (child.Count == 0)
           {
-            record_number++;
-            List<string> keys = Keys(master, spec, fuzzy, position);
-            bool merged = false;
-            for (int i = 0; i < children.Count; i++)
-            {
-              if (keys.Exists(k => child_keys[i].Exists(c => fuzzy ? k.FuzzyEquals(c, merge_confidence_value) : k == c)))
-              {
-                Merge(master, children[i]);
-                merged = true;
-              }
-            }
-            if (merged)
-            {
-              lCount++;
-              helpers.LogString(record_number.ToString(), "", keys[0], "Record Merged:");
-            }
-            Write(tw, master);
+            continue;
           }
+          children.Add(child);
         }
+        tr.Close();
+        foreach (List<string> child in children)
+        {
+          child_keys.Add(Keys(child, spec, fuzzy, position));
+        }
+
+        tw = new StreamWriter(sDest, false, FileEncoding);
+        tr = new StreamReader(sSave, FileEncoding, false);
+        while (tr.Peek() > -1)
+        {
+          List<string> master = helpers.ReadRecord(tr);
+          if (master.Count == 0)
+          {
+            continue;
+          }
+          record_number++;
+          List<string> keys = Keys(master, spec, fuzzy, position);
+          bool merged = false;
+          for (int i = 0; i < children.Count; i++)
+          {
+            if (Matches(keys, child_keys[i], fuzzy, merge_confidence_value))
+            {
+              Merge(master, children[i]);
+              merged = true;
+            }
+          }
+          if (merged)
+          {
+            lCount++;
+            helpers.LogString(record_number.ToString(), "", keys[0], "Record Merged:");
+          }
+          Write(tw, master);
+        }
+        tr.Close();
+        tw.Close();
         return lCount;
       }
       catch (Exception ex)
       {
-        if (parent_Object != null) { parent_Object.LastError = ex.ToString(); }
+        Close(tr, tw, null);
+        if (parent_Object != null)
+        {
+          parent_Object.LastError = ex.ToString();
+        }
         return 0;
       }
+    }
+
+    /// <summary>
+    /// True when a value of mine and a value of theirs are the same (with fuzzy: mine's FuzzyEquals
+    /// theirs at confidence).
+    /// </summary>
+    private static bool Matches(List<string> mine, List<string> theirs, bool fuzzy, double confidence)
+    {
+      foreach (string t in theirs)
+      {
+        foreach (string m in mine)
+        {
+          if (fuzzy ? m.FuzzyEquals(t, confidence) : m == t)
+          {
+            return true;
+          }
+        }
+      }
+      return false;
     }
 
     private void Merge(List<string> master, List<string> child)
@@ -146,14 +223,21 @@ namespace meedit60
     /// <summary>Whether the source's data is taken, when the master has it or lacks it.</summary>
     private bool Take(bool has)
     {
-      return overlayexisting ? has : overlay || !has;
+      if (overlayexisting)
+      {
+        return has;
+      }
+      return overlay || !has;
     }
 
     /// <summary>Positions start..start+length of a fixed field (a blank master position counts as lacking).</summary>
     private void Position(List<string> master, List<string> child, string tag, int start, int length, bool flag)
     {
       int m = helpers.Index(master, tag), c = helpers.Index(child, tag), at = 6 + start;
-      if (!flag || m < 0 || c < 0 || master[m].Length < at + length || child[c].Length < at + length) { return; }
+      if (!flag || m < 0 || c < 0 || master[m].Length < at + length || child[c].Length < at + length)
+      {
+        return;
+      }
       string value = child[c].Substring(at, length);
       if (value.Trim(' ', '\\', '|').Length > 0 && Take(master[m].Substring(at, length).Trim(' ', '\\', '|').Length > 0))
       {
@@ -168,47 +252,121 @@ namespace meedit60
     /// </summary>
     private void Fields(List<string> master, List<string> child, string tag, string code, bool flag)
     {
-      if (!flag) { return; }
-      Predicate<string> of_tag = l => helpers.Tag(l).StartsWith(tag) && (code.Length == 0 || helpers.ExtractSubfield(l, code) != null);
-      List<string> mine = master.FindAll(of_tag), theirs = child.FindAll(of_tag);
-      if (theirs.Count == 0) { return; }
+      if (!flag)
+      {
+        return;
+      }
+      List<string> mine = OfTag(master, tag, code), theirs = OfTag(child, tag, code);
+      if (theirs.Count == 0)
+      {
+        return;
+      }
       if (overlay || overlayexisting)
       {
-        if (!Take(mine.Count > 0)) { return; }
-        mine.ForEach(l => master.Remove(l));
-        theirs.ForEach(l => helpers.Insert(master, l));
+        if (!Take(mine.Count > 0))
+        {
+          return;
+        }
+        foreach (string l in mine)
+        {
+          master.Remove(l);
+        }
+        foreach (string l in theirs)
+        {
+          helpers.Insert(master, l);
+        }
       }
       else if (mine.Count == 0 || !(tag == "001" || tag == "010" || tag == "1"))
       {
-        List<string> values = mine.ConvertAll(l => Id(code.Length == 0 ? helpers.Data(l) : helpers.ExtractSubfield(l, code)[0]));
+        List<string> values = new List<string>();
+        foreach (string l in mine)
+        {
+          values.Add(Id(code.Length == 0 ? helpers.Data(l) : helpers.ExtractSubfield(l, code)[0]));
+        }
         foreach (string l in theirs)
         {
-          if (!values.Contains(Id(code.Length == 0 ? helpers.Data(l) : helpers.ExtractSubfield(l, code)[0]))) { helpers.Insert(master, l); }
+          if (!values.Contains(Id(code.Length == 0 ? helpers.Data(l) : helpers.ExtractSubfield(l, code)[0])))
+          {
+            helpers.Insert(master, l);
+          }
         }
       }
+    }
+
+    /// <summary>The fields of rec whose tag starts with tag (and that have a subfield code, when one is given).</summary>
+    private static List<string> OfTag(List<string> rec, string tag, string code)
+    {
+      List<string> found = new List<string>();
+      foreach (string l in rec)
+      {
+        if (helpers.Tag(l).StartsWith(tag) && (code.Length == 0 || helpers.ExtractSubfield(l, code) != null))
+        {
+          found.Add(l);
+        }
+      }
+      return found;
     }
 
     /// <summary>One subfield of the first field of tag; where the master lacks the field, the source's field.</summary>
     private void Subfield(List<string> master, List<string> child, string tag, char code, bool flag)
     {
       int m = helpers.Index(master, tag), c = helpers.Index(child, tag);
-      if (!flag || c < 0) { return; }
-      string theirs = helpers.Subfields(child[c]).Find(s => s[0] == code);
-      if (theirs == null) { return; }
+      if (!flag || c < 0)
+      {
+        return;
+      }
+      string theirs = null;
+      foreach (string s in helpers.Subfields(child[c]))
+      {
+        if (s[0] == code)
+        {
+          theirs = s;
+          break;
+        }
+      }
+      if (theirs == null)
+      {
+        return;
+      }
       if (m < 0)
       {
-        if (Take(false)) { helpers.Insert(master, child[c]); }
+        if (Take(false))
+        {
+          helpers.Insert(master, child[c]);
+        }
         return;
       }
       List<string> subfields = helpers.Subfields(master[m]);
-      int at = subfields.FindIndex(s => s[0] == code);
-      if (!Take(at > -1)) { return; }
-      if (at > -1) { subfields[at] = theirs; }
+      int at = -1;
+      for (int i = 0; i < subfields.Count; i++)
+      {
+        if (subfields[i][0] == code)
+        {
+          at = i;
+          break;
+        }
+      }
+      if (!Take(at > -1))
+      {
+        return;
+      }
+      if (at > -1)
+      {
+        subfields[at] = theirs;
+      }
       else
       {
         string order = tag == "245" ? "anphbc" : "abcdefghijklmnopqrstuvwxyz";
-        at = subfields.FindIndex(s => order.IndexOf(s[0]) > order.IndexOf(code));
-        subfields.Insert(at < 0 ? subfields.Count : at, theirs);
+        at = subfields.Count;
+        for (int i = 0; i < subfields.Count; i++)
+        {
+          if (order.IndexOf(subfields[i][0]) > order.IndexOf(code))
+          {
+            at = i;
+            break;
+          }
+        }
+        subfields.Insert(at, theirs);
       }
       master[m] = master[m].Substring(0, 8) + "$" + string.Join("$", subfields);
     }
@@ -221,12 +379,21 @@ namespace meedit60
     private static List<string> Keys(List<string> rec, string spec, bool title, int position)
     {
       List<string> keys = new List<string>();
-      if (string.IsNullOrEmpty(spec) || spec.Replace("$", "").Length < 3) { return keys; }
+      if (string.IsNullOrEmpty(spec) || spec.Replace("$", "").Length < 3)
+      {
+        return keys;
+      }
       string tag = spec.Substring(0, 3), code = spec.Replace("$", "").Substring(3);
-      if (code.Length == 0 && !helpers.IsControl(tag)) { code = "a"; }
+      if (code.Length == 0 && !helpers.IsControl(tag))
+      {
+        code = "a";
+      }
       foreach (string line in rec)
       {
-        if (helpers.Tag(line) != tag) { continue; }
+        if (helpers.Tag(line) != tag)
+        {
+          continue;
+        }
         string[] values = code.Length == 0 ? new[] { helpers.Data(line) } : helpers.ExtractSubfield(line, code) ?? new string[0];
         if (code.Length > 1)
         {
@@ -244,7 +411,10 @@ namespace meedit60
         {
           string v = position > 0 && position < value.Length ? value.Substring(position) : value;
           v = title || !tag.StartsWith("0") ? Regex.Replace(v.ToLowerInvariant(), @"[\s/:;,.=]+$", "").Trim() : Id(v);
-          if (v.Length > 0) { keys.Add(v); }
+          if (v.Length > 0)
+          {
+            keys.Add(v);
+          }
         }
       }
       return keys;
@@ -256,18 +426,26 @@ namespace meedit60
       return words[0].Replace("-", "").ToLowerInvariant();
     }
 
-    /// <summary>The records of a mnemonic file, one list of lines each.</summary>
-    private IEnumerable<List<string>> Records(string sFile)
-    {
-      using (StreamReader sr = new StreamReader(sFile, FileEncoding, false))
-      {
-        foreach (List<string> rec in helpers.Records(sr)) { yield return rec; }
-      }
-    }
-
     private static void Write(TextWriter tw, List<string> rec)
     {
       tw.WriteLine(string.Join(Environment.NewLine, rec) + Environment.NewLine);
+    }
+
+    /// <summary>Closes what a failed run left open.</summary>
+    private static void Close(TextReader tr, TextWriter tw, TextWriter dw)
+    {
+      if (tr != null)
+      {
+        tr.Close();
+      }
+      if (tw != null)
+      {
+        tw.Close();
+      }
+      if (dw != null)
+      {
+        dw.Close();
+      }
     }
   }
 }
