@@ -65,19 +65,13 @@ namespace meedit60
             continue;
           }
           // A leader also starts a record where no blank line comes before it.
-          int first = 0;
-          for (int i = 1; i <= record.Count; i++)
+          foreach (List<string> part in helpers.SplitAtLeaders(record))
           {
-            if (i < record.Count && !record[i].ToLower().StartsWith("=ldr") && !record[i].StartsWith("=000"))
-            {
-              continue;
-            }
             lRecordCount++;
             if (named.Contains(lRecordCount))
             {
-              tw.WriteLine(string.Join(Environment.NewLine, record.GetRange(first, i - first)) + Environment.NewLine);
+              tw.WriteLine(string.Join(Environment.NewLine, part) + Environment.NewLine);
             }
-            first = i;
           }
         }
         tr.Close();

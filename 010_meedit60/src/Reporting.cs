@@ -36,7 +36,7 @@ namespace meedit60
           {
             continue;
           }
-          foreach (List<string> record in SplitAtLeaders(lines))
+          foreach (List<string> record in helpers.SplitAtLeaders(lines))
           {
             object[] args = new object[sargs.Length];
             for (int i = 0; i < sargs.Length; i++)
@@ -83,13 +83,13 @@ namespace meedit60
           {
             continue;
           }
-          foreach (List<string> record in SplitAtLeaders(lines))
+          foreach (List<string> record in helpers.SplitAtLeaders(lines))
           {
             lRecordCount++;
             int lFields = 0;
             foreach (string sLine in record)
             {
-              if (!IsLeader(sLine))
+              if (!helpers.IsLeader(sLine))
               {
                 lFields++;
               }
@@ -137,7 +137,7 @@ namespace meedit60
           {
             continue;
           }
-          foreach (List<string> record in SplitAtLeaders(lines))
+          foreach (List<string> record in helpers.SplitAtLeaders(lines))
           {
             lRecordCount++;
             List<string> found;
@@ -224,12 +224,12 @@ namespace meedit60
           {
             continue;
           }
-          foreach (List<string> record in SplitAtLeaders(lines))
+          foreach (List<string> record in helpers.SplitAtLeaders(lines))
           {
             List<string> tags = new List<string>();
             foreach (string sLine in record)
             {
-              if (IsLeader(sLine) || sLine.Length < 4)
+              if (helpers.IsLeader(sLine) || sLine.Length < 4)
               {
                 continue;
               }
@@ -330,32 +330,6 @@ namespace meedit60
       }
     }
 
-    /// <summary>
-    /// The records in the lines of one helpers.ReadRecord block: a leader that follows other lines
-    /// with no blank line between them starts the next record.
-    /// </summary>
-    private static List<List<string>> SplitAtLeaders(List<string> lines)
-    {
-      List<List<string>> records = new List<List<string>>();
-      List<string> record = new List<string>();
-      foreach (string sLine in lines)
-      {
-        if (IsLeader(sLine) && record.Count > 0)
-        {
-          records.Add(record);
-          record = new List<string>();
-        }
-        record.Add(sLine);
-      }
-      records.Add(record);
-      return records;
-    }
-
-    private static bool IsLeader(string sLine)
-    {
-      return sLine.ToLower().StartsWith("=ldr") || sLine.StartsWith("=000");
-    }
-
     private static string Key(List<string> record, string sField, int lRecordCount)
     {
       List<string> found = Values(record, sField);
@@ -388,33 +362,6 @@ namespace meedit60
         }
       }
       return found;
-    }
-
-    /// <summary>
-    /// The records of a mnemonic file, each as its non-blank lines; a record starts at its leader
-    /// and ends at a blank line or at the end of the file.
-    /// </summary>
-    internal static IEnumerable<string[]> Records(string sfilename, Encoding encoding)
-    {
-      List<string> record = new List<string>();
-      using (StreamReader ms = new StreamReader(sfilename, encoding, false))
-      {
-        string sLine;
-        while ((sLine = ms.ReadLine()) != null)
-        {
-          if (sLine.Trim().Length > 0)
-          {
-            if (IsLeader(sLine) && record.Count > 0) { yield return record.ToArray(); record.Clear(); }
-            record.Add(sLine);
-          }
-          else if (record.Count > 0)
-          {
-            yield return record.ToArray();
-            record.Clear();
-          }
-        }
-      }
-      if (record.Count > 0) { yield return record.ToArray(); }
     }
   }
 }

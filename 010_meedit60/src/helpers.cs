@@ -42,7 +42,10 @@ namespace meedit60
     /// </summary>
     internal static void PreserveTempFile(string sfile)
     {
-      if (!preserved.Contains(sfile)) { preserved.Add(sfile); }
+      if (!preserved.Contains(sfile))
+      {
+        preserved.Add(sfile);
+      }
     }
 
     /// <summary>
@@ -52,10 +55,16 @@ namespace meedit60
     {
       foreach (string sfile in tmpColl.ToArray())
       {
-        if (sfile == fpreserve || preserved.Contains(sfile)) { continue; }
+        if (sfile == fpreserve || preserved.Contains(sfile))
+        {
+          continue;
+        }
         try
         {
-          if (File.Exists(sfile)) { File.Delete(sfile); }
+          if (File.Exists(sfile))
+          {
+            File.Delete(sfile);
+          }
           tmpColl.Remove(sfile);
         }
         catch { }
@@ -68,7 +77,10 @@ namespace meedit60
     /// </summary>
     internal static void LogString(string record, string old_text, string new_text, string action)
     {
-      if (private_LogFileHandle == null) { return; }
+      if (private_LogFileHandle == null)
+      {
+        return;
+      }
       private_LogFileHandle.WriteLine(record + "\t" + old_text + "\t" + new_text + "\t" + action);
       private_LogFileHandle.Flush();
     }
@@ -79,7 +91,10 @@ namespace meedit60
     /// </summary>
     internal static bool IsNumeric(string s, string allowed = "")
     {
-      if (string.IsNullOrEmpty(s)) { return false; }
+      if (string.IsNullOrEmpty(s))
+      {
+        return false;
+      }
       for (int i = 0; i < s.Length; i++)
       {
         if (!char.IsNumber(s[i]) && (allowed.Trim().Length == 0 || allowed.IndexOf(s[i]) == -1))
@@ -96,7 +111,10 @@ namespace meedit60
     /// </summary>
     internal static string Expand_Functions(string s)
     {
-      if (string.IsNullOrEmpty(s)) { return s; }
+      if (string.IsNullOrEmpty(s))
+      {
+        return s;
+      }
       DateTime now = DateTime.Now;
       return s.Replace("{datetime}", now.ToString("yyyyMMddHHmmss.f", CultureInfo.InvariantCulture))
               .Replace("{date}", now.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
@@ -111,7 +129,10 @@ namespace meedit60
       string[] parts = line.Split('$');
       for (int i = 1; i < parts.Length; i++)
       {
-        if (parts[i].StartsWith(code)) { values.Add(parts[i].Substring(code.Length)); }
+        if (parts[i].StartsWith(code))
+        {
+          values.Add(parts[i].Substring(code.Length));
+        }
       }
       return values.Count > 0 ? values.ToArray() : null;
     }
@@ -156,9 +177,15 @@ namespace meedit60
           string inner = m.Result(replacement.Substring(f.Index + f.Length, end - f.Index - f.Length));
           switch (f.Groups[1].Value)
           {
-            case "ucase": result.Append(inner.ToUpper()); break;
-            case "lcase": result.Append(inner.ToLower()); break;
-            default: result.Append(CultureInfo.CurrentCulture.TextInfo.ToTitleCase(inner.ToLower())); break;
+            case "ucase":
+              result.Append(inner.ToUpper());
+              break;
+            case "lcase":
+              result.Append(inner.ToLower());
+              break;
+            default:
+              result.Append(CultureInfo.CurrentCulture.TextInfo.ToTitleCase(inner.ToLower()));
+              break;
           }
           from = end + 1;
         }
@@ -176,7 +203,10 @@ namespace meedit60
     /// </summary>
     internal static string CatchEntities(string s)
     {
-      if (string.IsNullOrEmpty(s)) { return s; }
+      if (string.IsNullOrEmpty(s))
+      {
+        return s;
+      }
       StringBuilder result = new StringBuilder();
       int last = 0;
       foreach (Match m in Regex.Matches(s, @"&#(x[0-9A-Fa-f]+|[0-9]+);"))
@@ -200,21 +230,6 @@ namespace meedit60
     }
 
     /// <summary>
-    /// The records of a mnemonic file or text, each as its non-blank lines; blank lines separate them.
-    /// </summary>
-    internal static IEnumerable<List<string>> Records(TextReader tr)
-    {
-      List<string> record = new List<string>();
-      string sLine;
-      while ((sLine = tr.ReadLine()) != null)
-      {
-        if (sLine.Trim().Length > 0) { record.Add(sLine); }
-        else if (record.Count > 0) { yield return record; record = new List<string>(); }
-      }
-      if (record.Count > 0) { yield return record; }
-    }
-
-    /// <summary>
     /// The lines of the next record of a mnemonic file or text: its non-blank lines up to its blank
     /// line or the end of the file. An empty list when only blank lines were left.
     /// </summary>
@@ -234,6 +249,35 @@ namespace meedit60
         }
       }
       return record;
+    }
+
+    /// <summary>
+    /// The records in the lines of one helpers.ReadRecord block: a leader that follows other lines
+    /// with no blank line between them starts the next record.
+    /// </summary>
+    internal static List<List<string>> SplitAtLeaders(List<string> lines)
+    {
+      List<List<string>> records = new List<List<string>>();
+      List<string> record = new List<string>();
+      foreach (string sLine in lines)
+      {
+        if (IsLeader(sLine) && record.Count > 0)
+        {
+          records.Add(record);
+          record = new List<string>();
+        }
+        record.Add(sLine);
+      }
+      records.Add(record);
+      return records;
+    }
+
+    /// <summary>
+    /// True for a leader line: =LDR in any case, or =000.
+    /// </summary>
+    internal static bool IsLeader(string sLine)
+    {
+      return sLine.ToLower().StartsWith("=ldr") || sLine.StartsWith("=000");
     }
 
     /// <summary>
