@@ -26,9 +26,15 @@ namespace meedit60
     {
       string a = s.ToLowerInvariant();
       string b = other.ToLowerInvariant();
-      if (a.Length == 0 && b.Length == 0) { return true; }
+      if (a.Length == 0 && b.Length == 0)
+      {
+        return true;
+      }
       int[] row = new int[b.Length + 1];
-      for (int j = 0; j <= b.Length; j++) { row[j] = j; }
+      for (int j = 0; j <= b.Length; j++)
+      {
+        row[j] = j;
+      }
       for (int i = 1; i <= a.Length; i++)
       {
         int diagonal = row[0];

@@ -22,7 +22,10 @@ namespace meedit60
       {
         using (WebClient wc = new WebClient())
         {
-          if (PublicProxy != null) { wc.Proxy = PublicProxy; }
+          if (PublicProxy != null)
+          {
+            wc.Proxy = PublicProxy;
+          }
           wc.DownloadFile(sURL, sfile);
         }
         helpers.PreserveTempFile(sfile);
@@ -30,7 +33,10 @@ namespace meedit60
       }
       catch (Exception ex)
       {
-        if (helpers._parent_object != null) { helpers._parent_object.LastError = ex.Message; }
+        if (helpers._parent_object != null)
+        {
+          helpers._parent_object.LastError = ex.Message;
+        }
         File.Delete(sfile);
         return "";
       }
