@@ -405,9 +405,8 @@ namespace meedit60
         icount += icount_2;
         // An intermediate file from an earlier term is deleted once a later term has replaced it.
         // When a term changes nothing, the replace call returns the same path it was given, the
-        // current result, which is kept. The original source file is never deleted because
-        // sold_return starts empty.
-        if (sold_return == sreturn && tr != sreturn && File.Exists(sold_return) == true)
+        // current result, which is kept. The original source file is never deleted.
+        if (sold_return == sreturn && tr != sreturn && sold_return != sSource && File.Exists(sold_return) == true)
         {
           // a later term replaced it - delete it
           try

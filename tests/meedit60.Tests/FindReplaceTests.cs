@@ -94,11 +94,12 @@ namespace meedit60.Tests
         [Fact]
         public void Replace_Special_Batch_KeepsTheResultWhenATermChangesNothing()
         {
-            foreach (string terms in new[] { "Cats\tFelines\nzebra\tstripes\nBirds\tAvians\n", "Cats\tFelines\nBirds\tAvians\nzebra\tstripes\n" })
+            foreach (string terms in new[] { "Cats\tFelines\nzebra\tstripes\nBirds\tAvians\n", "Cats\tFelines\nBirds\tAvians\nzebra\tstripes\n", "zebra\tstripes\nCats\tFelines\nBirds\tAvians\n" })
             {
                 string source = Mrk.Write("=LDR  00000nam  2200000 a 4500\n=650  \\0$aCats.\n=650  \\0$aBirds.\n\n"), file = Mrk.Write(terms), replace = "", constraint = "";
                 string result = Mrk.Editor().Replace_Special_Batch(ref source, ref file, ref replace, 0, ref constraint, 0, out int count);
                 Assert.Equal("=LDR  00000nam  2200000 a 4500\n=650  \\0$aFelines.\n=650  \\0$aAvians.\n\n", Mrk.Read(result));
+                Assert.True(File.Exists(source));
             }
         }
 
