@@ -1094,9 +1094,14 @@ namespace meedit60
 			if (!bWritten && bDone)
 			{
 				// just add the dang thing to the end of the record
-				m_sw.WriteLine(sField);
+				m_sw.WriteLine(sField + Environment.NewLine);
 				helpers.LogString(lRecordCount.ToString(), "", sField, "Added Field:");
 				lCount += 1;
+			}
+			else if (bDone)
+			{
+				// for the blank line at the end of the record
+				m_sw.WriteLine("");
 			}
 
 			// finished

@@ -62,7 +62,9 @@ namespace meedit60.Tests
         {
             var editor = Mrk.Editor();
             string source = Mrk.Write("=LDR  00000nam  2200000 a 4500\n=001  r2\n=650  \\0$aCats.\n"), note = @"=500  \\$aA note.", place = @"=651  \0$aFrance.", find = "Cats";
-            Assert.Contains("=500  \\\\$aA note.\n=650  \\0$aCats.\n", Mrk.Read(editor.AddField(ref source, ref note, meedit60.DEFAULT, out int count)));
+            Assert.EndsWith("=500  \\\\$aA note.\n=650  \\0$aCats.\n\n", Mrk.Read(editor.AddField(ref source, ref note, meedit60.DEFAULT, out int count)));
+            string last = @"=900  \\$aLast.";
+            Assert.EndsWith("=650  \\0$aCats.\n=900  \\\\$aLast.\n\n", Mrk.Read(editor.AddField(ref source, ref last, meedit60.DEFAULT, out count)));
             Assert.Contains("=500  \\\\$aA note.\n=650  \\0$aCats.\n", Mrk.Read(editor.Add_Fields_If_Not_Present(ref source, ref note, out count)));
             Assert.Contains("=650  \\0$aCats.\n=651  \\0$aFrance.\n", Mrk.Read(editor.Add_If_Present(ref source, ref place, ref find, false, out count)));
         }
