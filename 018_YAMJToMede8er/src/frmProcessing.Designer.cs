@@ -111,7 +111,7 @@ namespace YAMJ_To_Mede8er
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Processing Jukebox...";
-            this.Load += new System.EventHandler(this.frmProcessing_Load);
+            this.Shown += new System.EventHandler(this.frmProcessing_Shown);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmProcessing_FormClosed);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmProcessing_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();

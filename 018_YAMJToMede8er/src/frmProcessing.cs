@@ -68,16 +68,19 @@ namespace YAMJ_To_Mede8er
         }
 
         /// <summary>
-        /// frmProcessing form load event. Kick off the background thread to generate
-        /// the image files.
+        /// frmProcessing form shown event. Kick off the background thread to generate
+        /// the image files. Not on Load: Mono raises Load while the window handle is still being
+        /// created, before the form records its UI thread, so InvokeRequired said false on the
+        /// worker and its first log lines went into loggingBox1 from the worker thread, racing the
+        /// UI thread (the run then failed before writing its images, or the dialog was torn down).
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void frmProcessing_Load(object sender, EventArgs e)
+        private void frmProcessing_Shown(object sender, EventArgs e)
         {
             lblProcessing.Text = string.Empty;
             btnClose.Text = "Cancel";
-            // Removing before adding keeps a single subscription if Load runs again. Removing a
+            // Removing before adding keeps a single subscription if Shown runs again. Removing a
             // handler that is not attached has no effect.
             Logger.NewLogMessage -= new Logger.NewLogMessageHandler(HandleLogMessage);
             Logger.NewLogMessage += new Logger.NewLogMessageHandler(HandleLogMessage);
