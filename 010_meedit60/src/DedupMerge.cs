@@ -84,7 +84,11 @@ namespace meedit60
       }
       catch (Exception ex)
       {
-        Close(tr, tw, dw);
+        helpers.Close(tr, tw);
+        if (dw != null)
+        {
+          dw.Close();
+        }
         if (parent_Object != null)
         {
           parent_Object.LastError = ex.ToString();
@@ -164,7 +168,7 @@ namespace meedit60
       }
       catch (Exception ex)
       {
-        Close(tr, tw, null);
+        helpers.Close(tr, tw);
         if (parent_Object != null)
         {
           parent_Object.LastError = ex.ToString();
@@ -429,23 +433,6 @@ namespace meedit60
     private static void Write(TextWriter tw, List<string> rec)
     {
       tw.WriteLine(string.Join(Environment.NewLine, rec) + Environment.NewLine);
-    }
-
-    /// <summary>Closes what a failed run left open.</summary>
-    private static void Close(TextReader tr, TextWriter tw, TextWriter dw)
-    {
-      if (tr != null)
-      {
-        tr.Close();
-      }
-      if (tw != null)
-      {
-        tw.Close();
-      }
-      if (dw != null)
-      {
-        dw.Close();
-      }
     }
   }
 }

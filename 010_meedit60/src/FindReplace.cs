@@ -185,14 +185,7 @@ namespace meedit60
       }
       catch (Exception ex)
       {
-        if (tr != null)
-        {
-          tr.Close();
-        }
-        if (tw != null)
-        {
-          tw.Close();
-        }
+        helpers.Close(tr, tw);
         if (parent_Object != null)
         {
           parent_Object.LastError = ex.ToString();

@@ -79,14 +79,7 @@ namespace meedit60
       }
       catch (Exception ex)
       {
-        if (tr != null)
-        {
-          tr.Close();
-        }
-        if (tw != null)
-        {
-          tw.Close();
-        }
+        helpers.Close(tr, tw);
         parent.LastError = ex.ToString();
       }
     }

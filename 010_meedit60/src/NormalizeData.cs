@@ -232,14 +232,7 @@ namespace meedit60
       }
       catch (Exception ex)
       {
-        if (tr != null)
-        {
-          tr.Close();
-        }
-        if (tw != null)
-        {
-          tw.Close();
-        }
+        helpers.Close(tr, tw);
         if (parent_Object != null)
         {
           parent_Object.LastError = "At record number: " + record_number + "\n" + ex.ToString();
@@ -669,14 +662,7 @@ namespace meedit60
       }
       catch (Exception ex)
       {
-        if (tr != null)
-        {
-          tr.Close();
-        }
-        if (tw != null)
-        {
-          tw.Close();
-        }
+        helpers.Close(tr, tw);
         if (parent_Object != null)
         {
           parent_Object.LastError = "At record number: " + record_number + "\n" + ex.ToString();

@@ -52,7 +52,7 @@ namespace meedit60
       catch (Exception ex)
       {
         pParent.LastError = ex.ToString();
-        Close(tr, tw);
+        helpers.Close(tr, tw);
       }
     }
 
@@ -106,7 +106,7 @@ namespace meedit60
       catch (Exception ex)
       {
         pParent.LastError = ex.ToString();
-        Close(tr, tw);
+        helpers.Close(tr, tw);
       }
     }
 
@@ -202,7 +202,7 @@ namespace meedit60
       catch (Exception ex)
       {
         pParent.LastError = ex.ToString();
-        Close(tr, tw);
+        helpers.Close(tr, tw);
       }
     }
 
@@ -252,7 +252,7 @@ namespace meedit60
       catch (Exception ex)
       {
         pParent.LastError = ex.ToString();
-        Close(tr, null);
+        helpers.Close(tr, null);
         return;
       }
       if (rtype == meedit60.ReportType.xml)
@@ -295,7 +295,7 @@ namespace meedit60
       catch (Exception ex)
       {
         pParent.LastError = ex.ToString();
-        Close(null, tw);
+        helpers.Close(null, tw);
       }
     }
 
@@ -312,22 +312,6 @@ namespace meedit60
       }
       sRow.Append("</tr>");
       return sRow.ToString();
-    }
-
-    /// <summary>
-    /// After a failed report: closes the source and the report, either of which may be null, so
-    /// that what was written before the failure is kept.
-    /// </summary>
-    private static void Close(StreamReader tr, StreamWriter tw)
-    {
-      if (tr != null)
-      {
-        tr.Close();
-      }
-      if (tw != null)
-      {
-        tw.Close();
-      }
     }
 
     private static string Key(List<string> record, string sField, int lRecordCount)

@@ -252,6 +252,21 @@ namespace meedit60
     }
 
     /// <summary>
+    /// Closes the reader and the writer that a failed run left open; either may be null.
+    /// </summary>
+    internal static void Close(TextReader tr, TextWriter tw)
+    {
+      if (tr != null)
+      {
+        tr.Close();
+      }
+      if (tw != null)
+      {
+        tw.Close();
+      }
+    }
+
+    /// <summary>
     /// The records in the lines of one helpers.ReadRecord block: a leader that follows other lines
     /// with no blank line between them starts the next record.
     /// </summary>
