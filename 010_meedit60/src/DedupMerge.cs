@@ -66,13 +66,13 @@ namespace meedit60
             count++;
             if (dw != null)
             {
-              Write(dw, rec);
+              helpers.WriteRecord(dw, rec);
             }
             continue;
           }
           seen_ids.AddRange(ids);
           seen_titles.AddRange(titles);
-          Write(tw, rec);
+          helpers.WriteRecord(tw, rec);
         }
         tr.Close();
         tw.Close();
@@ -160,7 +160,7 @@ namespace meedit60
             lCount++;
             helpers.LogString(record_number.ToString(), "", keys[0], "Record Merged:");
           }
-          Write(tw, master);
+          helpers.WriteRecord(tw, master);
         }
         tr.Close();
         tw.Close();
@@ -428,11 +428,6 @@ namespace meedit60
     {
       string[] words = value.Trim().Split(' ');
       return words[0].Replace("-", "").ToLowerInvariant();
-    }
-
-    private static void Write(TextWriter tw, List<string> rec)
-    {
-      tw.WriteLine(string.Join(Environment.NewLine, rec) + Environment.NewLine);
     }
   }
 }

@@ -32,16 +32,8 @@ namespace meedit60
       lCount = 0;
       try
       {
-        if (isFile)
-        {
-          tr = new StreamReader(sSource, FileEncoding, false);
-          tw = new StreamWriter(sDest, false, FileEncoding);
-        }
-        else
-        {
-          tr = new StringReader(sSource);
-          tw = new StringWriter(output);
-        }
+        tr = helpers.OpenReader(sSource, isFile, FileEncoding);
+        tw = helpers.OpenWriter(sDest, isFile, FileEncoding, output);
         if (string.IsNullOrEmpty(sFind))
         {
           throw new ArgumentException("Nothing to find.");
@@ -80,11 +72,7 @@ namespace meedit60
             lCount += c;
           }
 
-          foreach (string sLine in record)
-          {
-            tw.WriteLine(sLine);
-          }
-          tw.WriteLine();
+          helpers.WriteRecord(tw, record);
         }
         tr.Close();
         tw.Close();
@@ -122,16 +110,8 @@ namespace meedit60
       lCount = 0;
       try
       {
-        if (isFile)
-        {
-          tr = new StreamReader(sSource, FileEncoding, false);
-          tw = new StreamWriter(sDest, false, FileEncoding);
-        }
-        else
-        {
-          tr = new StringReader(sSource);
-          tw = new StringWriter(output);
-        }
+        tr = helpers.OpenReader(sSource, isFile, FileEncoding);
+        tw = helpers.OpenWriter(sDest, isFile, FileEncoding, output);
         if (sargs.Length < 3 || sargs[2].Length != 2)
         {
           throw new ArgumentException("Change_Indicators takes {tag, old indicators, new indicators}.");
@@ -183,11 +163,7 @@ namespace meedit60
             lCount++;
           }
 
-          foreach (string sLine in record)
-          {
-            tw.WriteLine(sLine);
-          }
-          tw.WriteLine();
+          helpers.WriteRecord(tw, record);
         }
         tr.Close();
         tw.Close();
@@ -229,16 +205,8 @@ namespace meedit60
       lCount = 0;
       try
       {
-        if (isFile)
-        {
-          tr = new StreamReader(sSource, FileEncoding, false);
-          tw = new StreamWriter(sDest, false, FileEncoding);
-        }
-        else
-        {
-          tr = new StringReader(sSource);
-          tw = new StringWriter(output);
-        }
+        tr = helpers.OpenReader(sSource, isFile, FileEncoding);
+        tw = helpers.OpenWriter(sDest, isFile, FileEncoding, output);
         if (sargs.Length < 2 || sargs[1].TrimStart('=').Length != 3)
         {
           throw new ArgumentException("Copy_Fields takes {tag, new tag}.");
@@ -277,11 +245,7 @@ namespace meedit60
             lCount++;
           }
 
-          foreach (string sLine in record)
-          {
-            tw.WriteLine(sLine);
-          }
-          tw.WriteLine();
+          helpers.WriteRecord(tw, record);
         }
         tr.Close();
         tw.Close();

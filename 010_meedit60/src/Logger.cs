@@ -70,7 +70,7 @@ namespace meedit60
             lRecordCount++;
             if (named.Contains(lRecordCount))
             {
-              tw.WriteLine(string.Join(Environment.NewLine, part) + Environment.NewLine);
+              helpers.WriteRecord(tw, part);
             }
           }
         }

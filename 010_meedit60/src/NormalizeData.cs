@@ -143,19 +143,11 @@ namespace meedit60
       TextWriter tw = null;
       try
       {
-        if (isFile)
+        tr = helpers.OpenReader(sSource, isFile, FileEncoding);
+        tw = helpers.OpenWriter(sDest, isFile, FileEncoding, sText);
+        if (!isFile && parent_Object != null)
         {
-          tr = new StreamReader(sSource, FileEncoding, false);
-          tw = new StreamWriter(sDest, false, FileEncoding);
-        }
-        else
-        {
-          tr = new StringReader(sSource);
-          tw = new StringWriter(sText);
-          if (parent_Object != null)
-          {
-            record_number = parent_Object.by_record_task_index;
-          }
+          record_number = parent_Object.by_record_task_index;
         }
         while (tr.Peek() > -1)
         {
@@ -215,11 +207,7 @@ namespace meedit60
               }
             }
           }
-          foreach (string s in record)
-          {
-            tw.WriteLine(s);
-          }
-          tw.WriteLine();
+          helpers.WriteRecord(tw, record);
         }
         tr.Close();
         tw.Close();
@@ -601,19 +589,11 @@ namespace meedit60
       TextWriter tw = null;
       try
       {
-        if (isFile)
+        tr = helpers.OpenReader(sSource, isFile, FileEncoding);
+        tw = helpers.OpenWriter(sDest, isFile, FileEncoding, sText);
+        if (!isFile && parent_Object != null)
         {
-          tr = new StreamReader(sSource, FileEncoding, false);
-          tw = new StreamWriter(sDest, false, FileEncoding);
-        }
-        else
-        {
-          tr = new StringReader(sSource);
-          tw = new StringWriter(sText);
-          if (parent_Object != null)
-          {
-            record_number = parent_Object.by_record_task_index;
-          }
+          record_number = parent_Object.by_record_task_index;
         }
         while (tr.Peek() > -1)
         {
@@ -645,11 +625,7 @@ namespace meedit60
             record[i] = sNew;
             lCount++;
           }
-          foreach (string s in record)
-          {
-            tw.WriteLine(s);
-          }
-          tw.WriteLine();
+          helpers.WriteRecord(tw, record);
         }
         tr.Close();
         tw.Close();

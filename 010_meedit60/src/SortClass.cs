@@ -93,16 +93,8 @@ namespace meedit60
       TextWriter tw = null;
       try
       {
-        if (bfile)
-        {
-          tr = new StreamReader(sSource, FileEncoding, false);
-          tw = new StreamWriter(sDest, false, FileEncoding);
-        }
-        else
-        {
-          tr = new StringReader(sSource);
-          tw = new StringWriter(output);
-        }
+        tr = helpers.OpenReader(sSource, bfile, FileEncoding);
+        tw = helpers.OpenWriter(sDest, bfile, FileEncoding, output);
         while (tr.Peek() > -1)
         {
           List<string> record = helpers.ReadRecord(tr);
@@ -206,11 +198,7 @@ namespace meedit60
             }
           }
 
-          foreach (string sLine in record)
-          {
-            tw.WriteLine(sLine);
-          }
-          tw.WriteLine();
+          helpers.WriteRecord(tw, record);
         }
         tr.Close();
         tw.Close();
@@ -292,11 +280,7 @@ namespace meedit60
         }
         foreach (List<string> record in records)
         {
-          foreach (string sLine in record)
-          {
-            tw.WriteLine(sLine);
-          }
-          tw.WriteLine();
+          helpers.WriteRecord(tw, record);
         }
         tr.Close();
         tw.Close();

@@ -33,16 +33,8 @@ namespace meedit60
       lCount = 0;
       try
       {
-        if (isFile)
-        {
-          tr = new StreamReader(sSource, FileEncoding, false);
-          tw = new StreamWriter(sDest, false, FileEncoding);
-        }
-        else
-        {
-          tr = new StringReader(sSource);
-          tw = new StringWriter(output);
-        }
+        tr = helpers.OpenReader(sSource, isFile, FileEncoding);
+        tw = helpers.OpenWriter(sDest, isFile, FileEncoding, output);
         if (SourceArgs.Length < 1 || DestArgs.Length < 1 || DestArgs[0].TrimStart('=').Length != 3)
         {
           throw new ArgumentException("Swap_Fields takes {tag, subfields} and {tag, subfield, indicators}.");
@@ -148,11 +140,7 @@ namespace meedit60
           }
           lCount += made.Count;
 
-          foreach (string sLine in record)
-          {
-            tw.WriteLine(sLine);
-          }
-          tw.WriteLine();
+          helpers.WriteRecord(tw, record);
         }
         tr.Close();
         tw.Close();

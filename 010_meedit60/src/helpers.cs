@@ -296,6 +296,42 @@ namespace meedit60
     }
 
     /// <summary>
+    /// The reader of a worker's source: the file sSource, or the text itself where isFile is false.
+    /// </summary>
+    internal static TextReader OpenReader(string sSource, bool isFile, Encoding encoding)
+    {
+      if (isFile)
+      {
+        return new StreamReader(sSource, encoding, false);
+      }
+      return new StringReader(sSource);
+    }
+
+    /// <summary>
+    /// The writer of a worker's result: the file sDest, or output where isFile is false.
+    /// </summary>
+    internal static TextWriter OpenWriter(string sDest, bool isFile, Encoding encoding, StringBuilder output)
+    {
+      if (isFile)
+      {
+        return new StreamWriter(sDest, false, encoding);
+      }
+      return new StringWriter(output);
+    }
+
+    /// <summary>
+    /// Writes a record's lines and the blank line that ends it.
+    /// </summary>
+    internal static void WriteRecord(TextWriter tw, List<string> record)
+    {
+      foreach (string sLine in record)
+      {
+        tw.WriteLine(sLine);
+      }
+      tw.WriteLine();
+    }
+
+    /// <summary>
     /// For the workers that read files only: the text of a string-mode call, put in a temp file.
     /// </summary>
     internal static string TextToFile(string text, Encoding encoding)
