@@ -147,34 +147,45 @@ namespace meedit60
     internal static string specialRegExtensions(string text, string pattern, string replacement, out int count)
     {
       count = 0;
-      MatchCollection calls = new Regex(@"(ucase|lcase|titlecase)\(").Matches(replacement);
+      // The calls of the replacement as written, each up to the ")" that closes it; a call that
+      // is never closed, or stands inside another, stays text.
+      List<Match> calls = new List<Match>();
+      List<int> ends = new List<int>();
+      int from = 0;
+      foreach (Match f in new Regex(@"(ucase|lcase|titlecase)\(").Matches(replacement))
+      {
+        int end = f.Index + f.Length;
+        for (int depth = 1; end < replacement.Length; end++)
+        {
+          if (replacement[end] == '(')
+          {
+            depth++;
+          }
+          else if (replacement[end] == ')' && --depth == 0)
+          {
+            break;
+          }
+        }
+        if (f.Index < from || end == replacement.Length)
+        {
+          continue;
+        }
+        calls.Add(f);
+        ends.Add(end);
+        from = end + 1;
+      }
       StringBuilder result = new StringBuilder();
       int last = 0;
       foreach (Match m in Regex.Matches(text, pattern))
       {
         count++;
         result.Append(text, last, m.Index - last);
-        int from = 0;
-        foreach (Match f in calls)
+        from = 0;
+        for (int i = 0; i < calls.Count; i++)
         {
-          int end = f.Index + f.Length;
-          for (int depth = 1; end < replacement.Length; end++)
-          {
-            if (replacement[end] == '(')
-            {
-              depth++;
-            }
-            else if (replacement[end] == ')' && --depth == 0)
-            {
-              break;
-            }
-          }
-          if (f.Index < from || end == replacement.Length)
-          {
-            continue;
-          }
+          Match f = calls[i];
           result.Append(m.Result(replacement.Substring(from, f.Index - from)));
-          string inner = m.Result(replacement.Substring(f.Index + f.Length, end - f.Index - f.Length));
+          string inner = m.Result(replacement.Substring(f.Index + f.Length, ends[i] - f.Index - f.Length));
           switch (f.Groups[1].Value)
           {
             case "ucase":
@@ -187,7 +198,7 @@ namespace meedit60
               result.Append(CultureInfo.CurrentCulture.TextInfo.ToTitleCase(inner.ToLower()));
               break;
           }
-          from = end + 1;
+          from = ends[i] + 1;
         }
         result.Append(m.Result(replacement.Substring(from)));
         last = m.Index + m.Length;
