@@ -178,9 +178,9 @@ namespace bootloader
 				sr = new StreamReader(AppPath() + "macros" + gslash + "_macros.txt", Encoding.UTF8);
 				filecontents = sr.ReadToEnd();
 				sr.Close();
-				// This pattern includes "macros\", so each macro path is rebased onto the install
-				// folder itself, e.g. "...\Debug\macros\a.txt" becomes "<AppPath>a.txt".
-				filecontents = filecontents.Replace("C:\\net_marcedit\\C#\\MProgram\\MarcEdit\\bin\\Debug\\macros\\", AppPath());
+				// This pattern includes "macros\", so each macro path is rebased onto the macros
+				// folder of the install, e.g. "...\Debug\macros\a.txt" becomes "<AppPath>macros\a.txt".
+				filecontents = filecontents.Replace("C:\\net_marcedit\\C#\\MProgram\\MarcEdit\\bin\\Debug\\macros\\", AppPath() + "macros" + gslash);
 				sw = new StreamWriter(AppPath() + "macros" + gslash + "_macros.txt", false, Encoding.UTF8);
 				sw.Write(filecontents);
 				sw.Close();

@@ -14,7 +14,7 @@ namespace RunAsX86.Tests
             ProgramFolder.WriteDataFiles(folder);
             var (code, output) = MonoProcess.Run(Path.Combine(folder, "RunAsX86.exe"), "bootloader.exe");
             Assert.True(code == 0, output);
-            Assert.Equal(folder + "/m1.txt\n", ProgramFolder.Read(folder, "macros", "_macros.txt"));
+            Assert.Equal(folder + "/macros/m1.txt\n", ProgramFolder.Read(folder, "macros", "_macros.txt"));
         }
 
         [Fact]

@@ -23,7 +23,7 @@ namespace bootloader.Tests
             Assert.True(code == 0, output);
             string app = folder + "/";
             Assert.Equal("<config><xslt>" + app + @"XSLT\a.xsl</xslt><path>" + app + @"docs\</path></config>", ProgramFolder.Read(folder, "configs", "config.xml"));
-            Assert.Equal(app + "m1.txt\n", ProgramFolder.Read(folder, "macros", "_macros.txt"));
+            Assert.Equal(app + "macros/m1.txt\n", ProgramFolder.Read(folder, "macros", "_macros.txt"));
             string[] lines = ProgramFolder.Read(folder, "configs", "function_list.dat").TrimEnd('\n').Split('\n');
             Assert.Equal("MARC=>MODS\t" + app + @"XSLT\own.xsl" + "\t0\t2", lines[0]);
             Assert.Equal(12, lines.Length);
