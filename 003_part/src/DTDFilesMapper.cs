@@ -31,9 +31,12 @@ public class DTDFilesMapper : java.lang.Object
 	{
 		dtdFilesMap = new java.util.HashMap();
 		// The scan starts from one fixed install folder. If that folder is absent, listFiles
-		// returns null and the scan throws.
+		// returns null and the map stays empty.
 		java.io.File[] listFiles = new java.io.File("C:/Program Files/Adobe/Adobe FrameMaker 2018/structure/xml/DITA_1.3/app").listFiles();
-		putFilesinMap(listFiles);
+		if (listFiles != null)
+		{
+			putFilesinMap(listFiles);
+		}
 	}
 
 	public static string getDTDFilePath(string fileName)
