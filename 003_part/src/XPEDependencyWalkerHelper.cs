@@ -109,7 +109,11 @@ public class XPEDependencyWalkerHelper : java.lang.Object
 		{
 			File parent = new File(inputFile.getParent());
 			File file;
-			if (isAbsoluteFilePath(attributeVal))
+			if (FileUriScheme(attributeVal))
+			{
+				file = new File(new URI(java.lang.String.instancehelper_trim(attributeVal)));
+			}
+			else if (isAbsoluteFilePath(attributeVal))
 			{
 				file = new File(attributeVal);
 			}

@@ -29,6 +29,9 @@ namespace java.io
 
         public File(File parent, string child) : this(parent.path + "/" + child) { }
 
+        /// <summary>A file: URI, its escapes decoded, as Java's File(URI).</summary>
+        public File(java.net.URI uri) : this(new System.Uri(uri.ToString()).LocalPath) { }
+
         public bool exists() => System.IO.File.Exists(path) || Directory.Exists(path);
         public bool isDirectory() => Directory.Exists(path);
         public bool isAbsolute() => path.StartsWith("/");
@@ -131,8 +134,9 @@ namespace java.net
     public class URI : java.lang.Object
     {
         readonly string uri;
-        internal URI(string uri) { this.uri = uri; }
+        public URI(string uri) { this.uri = uri; }
         public URL toURL() => new URL(uri);
+        public override string ToString() => uri;
     }
 
     public class URL : java.lang.Object

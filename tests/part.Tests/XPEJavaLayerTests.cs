@@ -80,6 +80,8 @@ namespace part.Tests
             Assert.Equal(1, title.getSecond());
             Assert.Equal("Element one text", layer.GetHrefElementText(topic, "t2.dita#t2/e1").getFirst());
             Assert.Equal("Inner title", layer.GetHrefElementText(topic, "t2.dita#t2/e2").getFirst());
+            // A file URI names the file itself.
+            Assert.Equal("Element one text", layer.GetHrefElementText(topic, new Uri(Path.Combine(Data, "topics", "t2.dita")).AbsoluteUri + "#t2/e1").getFirst());
             Pair missing = layer.GetHrefElementText(topic, "t2.dita#nothing");
             Assert.Equal("", missing.getFirst());
             Assert.Equal(0, missing.getSecond());
