@@ -131,6 +131,7 @@ namespace MonS3DLL
                 return new byte[0];
             }
 
+            using (Str)
             using (var MSt = new MemoryStream())
             {
                 Str.CopyTo(MSt);
@@ -150,6 +151,7 @@ namespace MonS3DLL
 
             // FileMode.Create overwrites an existing file. An error while copying throws rather
             // than returning false and can leave a partial file.
+            using (Str)
             using (var Out = new FileStream(DestFile, FileMode.Create, FileAccess.Write))
             {
                 Str.CopyTo(Out);
@@ -198,6 +200,7 @@ namespace MonS3DLL
                 return new byte[0];
             }
 
+            using (Str)
             using (var MSt = new MemoryStream())
             {
                 Str.CopyTo(MSt);
@@ -230,6 +233,7 @@ namespace MonS3DLL
                 return new byte[0];
             }
 
+            using (Str)
             using (var MSt = new MemoryStream())
             {
                 Str.CopyTo(MSt);
