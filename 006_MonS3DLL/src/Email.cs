@@ -131,7 +131,7 @@ namespace MonS3DLL
                     options = SecureSocketOptions.SslOnConnect;
                 else
                     if (cfg.UseTLS)
-                        options = SecureSocketOptions.StartTlsWhenAvailable;
+                        options = SecureSocketOptions.StartTls;
                 else
                     options = SecureSocketOptions.None;
 
