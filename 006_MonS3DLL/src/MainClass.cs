@@ -809,12 +809,10 @@ namespace MonS3DLL
             Parser.AddStr(Result.ZamestnavatelVS);
             Parser.AddDate(Result.IntervalNotifikaceDatumOd);
             Parser.AddDate(Result.IntervalNotifikaceDatumDo);
-            Parser.AddArray((uint)Result.ResultList.Count);
+            Parser.AddArray((uint)Result.ResultList.Count(x => x.MyTypeID() != 0));
             foreach (DzdpnResultBase ResItemAbstract in Result.ResultList)
             {
-                // Items with type ID 0 are skipped, but the count written above still includes
-                // them, so the host receives fewer records than the count says whenever such items
-                // are present.
+                // Items with type ID 0 are skipped, and the count written above leaves them out.
                 if (ResItemAbstract.MyTypeID() == 0) continue;
 
                 Parser.AddByte((byte)ResItemAbstract.MyTypeID());
