@@ -16,7 +16,7 @@ namespace MonS3DLL
                 if (File.Exists(fnam))
                 {
                     PdfAttachment pdft = new PdfAttachment();
-                    pdft.FileName = fnam;
+                    pdft.FileName = Path.GetFileName(fnam);
                     pdft.Data = File.ReadAllBytes(fnam);
                     l.Add(pdft);
                 }
