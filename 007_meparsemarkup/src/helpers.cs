@@ -43,7 +43,7 @@ namespace meparsemarkup
         public static bool IsMARC(string sSource)
         {
             var c = new char[1024];
-            var fs = new FileStream(sSource, FileMode.Open);
+            var fs = new FileStream(sSource, FileMode.Open, FileAccess.Read);
             var sr = new StreamReader(fs, Encoding.GetEncoding(1252));
             sr.Read(c, 0, 1024);
             sr.Close();
