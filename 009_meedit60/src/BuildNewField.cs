@@ -30,12 +30,12 @@ namespace meedit60
 			long lLineCount = 0;
 			try
 			{
-				while (srFile.Peek() > -1)
+				while (srFile.Peek() > -1 || sField.Length > 0)
 				{
-					sLine = srFile.ReadLine();
-					// A blank line ends a record. The last line of the file also closes the
-					// record, but it is not added to sField first, so that line is not written.
-					if (sLine.Length == 0 || srFile.Peek() == -1)
+					sLine = srFile.ReadLine() ?? "";
+					// A blank line ends a record. The end of the file also closes the
+					// record, after its last line has been added to sField.
+					if (sLine.Length == 0)
 					{
 						if (sField.Length > 0)
 						{
@@ -141,7 +141,7 @@ namespace meedit60
 									string[] sPart = sLine.Split("$".ToCharArray());
 									for (int i = 1; i < sPart.Length; i++)
 									{
-										if (sPart[i].Substring(0, 1) == testProxy.Substring(4, 1))
+										if (sPart[i].Length > 0 && sPart[i].Substring(0, 1) == testProxy.Substring(4, 1))
 										{
 											if (ProcessPosition(sPart[i], sProxy, ref testProxy))
 											{
@@ -177,10 +177,18 @@ namespace meedit60
 												}
 												else
 												{
-													// Escaped subfield values skip PreProcessString, so
-													// functions chained after "." are not applied in
-													// this case.
-													sValue = sValue.Replace("{" + sProxy + "}", Uri.EscapeDataString(p));
+													// Escaped subfield values are run through
+													// PreProcessString when functions are chained
+													// after ".", as in the control-field path.
+													if (testProxy.IndexOf(".") == -1)
+													{
+														sValue = sValue.Replace("{" + sProxy + "}", Uri.EscapeDataString(p));
+													}
+													else
+													{
+														bool bError = false;
+														sValue = sValue.Replace("{" + sProxy + "}", Uri.EscapeDataString(PreProcessString(testProxy, p, out bError)));
+													}
 												}
 												break;
 											}
@@ -266,7 +274,7 @@ namespace meedit60
 				{
 					if (tproxyparam.IndexOf(@""").",tproxyparam.IndexOf(".find")) > -1)
 					{
-						sTemp = tproxyparam.Substring(tproxyparam.IndexOf(".find"), tproxyparam.IndexOf(@""").") - tproxyparam.IndexOf(".find") + 2);
+						sTemp = tproxyparam.Substring(tproxyparam.IndexOf(".find"), tproxyparam.IndexOf(@""").", tproxyparam.IndexOf(".find")) - tproxyparam.IndexOf(".find") + 2);
 					}
 					else
 					{
@@ -354,9 +362,9 @@ namespace meedit60
 					}
 					else if (p.IndexOf("substring") == 0)
 					{
-						if (p.IndexOf(@""").") > -1)
+						if (p.IndexOf(").") > -1)
 						{
-							sTemp = p.Substring(p.IndexOf("substring"), p.IndexOf(@""").") + 3);
+							sTemp = p.Substring(p.IndexOf("substring"), p.IndexOf(").") + 2);
 						}
 						else
 						{
