@@ -37,7 +37,7 @@ namespace FormatHandler
         public static bool IsMARC(string sSource)
         {
             char[] buff = new char[1024];
-            FileStream rsMARC = new FileStream(sSource, FileMode.Open);
+            FileStream rsMARC = new FileStream(sSource, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
 #pragma warning disable 612, 618
             StreamReader strIMARC = new StreamReader(rsMARC, System.Text.Encoding.GetEncoding(1252));
