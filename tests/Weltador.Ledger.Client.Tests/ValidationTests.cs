@@ -26,10 +26,10 @@ namespace Weltador.Ledger.Client.Tests
         public void Dispose() => AppDomain.Unload(domain);
 
         /// <summary>The errors CheckValidation gives for the text as a file, as "type: error".</summary>
-        string[] Check(string xml, string fileType = "YEVMIYE_DEFTERI", string customSchFile = "")
+        string[] Check(string xml, string fileType = "YEVMIYE_DEFTERI", string customSchFile = "", string name = null)
         {
             // A new file each time: the check leaves the file it validated open.
-            string file = Path.Combine(folder, Guid.NewGuid().ToString("N") + ".xml");
+            string file = Path.Combine(folder, name ?? Guid.NewGuid().ToString("N") + ".xml");
             if (xml != null) File.WriteAllText(file, xml);
             domain.SetData("request", new[] { file, fileType, customSchFile });
             domain.DoCallBack(Run);
@@ -76,6 +76,10 @@ namespace Weltador.Ledger.Client.Tests
         {
             Assert.Empty(Check(null, "YEVMIYE_DEFTERI"));
             Assert.StartsWith("Control Error: ", Assert.Single(Check(Journal.Substring(0, 200))));
+            // A broken file named neither .xml nor .XML is kept, its backup beside it.
+            Assert.StartsWith("Control Error: ", Assert.Single(Check(Journal.Substring(0, 200), name: "journal.Xml")));
+            Assert.True(File.Exists(Path.Combine(folder, "journal.Xml")));
+            Assert.True(File.Exists(Path.Combine(folder, "journal_BACKUP.xml")));
             Assert.StartsWith("Schematron Error: ", Assert.Single(Check(Journal, "YEVMIYE_DEFTERI", Path.Combine(folder, "missing.sch"))));
         }
     }
