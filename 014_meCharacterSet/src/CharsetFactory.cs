@@ -487,15 +487,17 @@ namespace meCharacterSet
         {
             string character;
             string hex = "";
-            int last = checked(i + (int)G.CharSize - 1);
+            long value = 0;
+            int last = checked(System.Math.Min(i + (int)G.CharSize, b.Length) - 1);
             for (int pos = i; pos <= last; pos = checked(pos + 1))
             {
                 character = this.priSubStr(ref b, pos, 1);
                 hex = hex + this.priHexify(ref character) + " ";
+                value = checked(value * 256 + b[pos]);
             }
             // Removes the trailing space that the loop appends after the last value.
             hex = VB.Strings.Left(hex, checked(VB.Strings.Len(hex) - 1));
-            return hex + " (" + Conversions.ToString(Conversions.ToInteger(hex)) + ")";
+            return hex + " (" + Conversions.ToString(value) + ")";
         }
 
         private string priHexify(ref string C)
@@ -559,6 +561,11 @@ namespace meCharacterSet
                 do
                 {
                     byte charSize = this.objG[(int)CHARSET].CharSize;
+                    if (checked(pos + (int)charSize) > end)
+                    {
+                        CHARSET++;
+                        continue;
+                    }
                     string chunk = this.priSubStr(ref b, pos, charSize);
                     // An escape byte is only consumed when priEscape returns a position that has
                     // moved. A bad or truncated escape leaves pos unchanged, so the byte falls

@@ -35,10 +35,12 @@ namespace meCharacterSet.Tests
         }
 
         [Fact]
-        public void AnUnmappedEastAsianCode_GivesTheInputBackUnchanged()
+        public void AnUnmappedOrCutEastAsianCode_IsSkipped_AndTheRestConverted()
         {
-            string input = Bytes(0x1B) + "$1!!!";
-            Assert.Equal(input, new MARCDictionary().MARC8UTF8(input));
+            var dictionary = new MARCDictionary();
+            Assert.Equal("x", dictionary.MARC8UTF8(Bytes(0x1B) + "$1!!!" + Bytes(0x1B) + "(Bx"));
+            // A code cut short by the end of the text.
+            Assert.Equal("一", dictionary.MARC8UTF8(Bytes(0x1B) + "$1!0!!"));
         }
     }
 }
