@@ -105,10 +105,10 @@ namespace ultramarinview
 
             foreach (var filename in m_AttachmentList)
             {
-                // getFilenameWithoutExtension returns null-safe strings, but a null entry in the
-                // list would throw here. Null entries are possible because
+                // getFilenameWithoutExtension returns null-safe strings, and null entries in the
+                // list are skipped. Null entries are possible because
                 // getXmlAttachmentFileName can return null and its result is added to the list.
-                if (getFilenameWithoutExtension(p_FileName).Contains(getFilenameWithoutExtension(filename)))
+                if (filename != null && getFilenameWithoutExtension(p_FileName).Contains(getFilenameWithoutExtension(filename)))
                 {
                     if (getFilenameOnlyExtension(p_FileName) == getFilenameOnlyExtension(filename))
                     {
@@ -197,9 +197,9 @@ namespace ultramarinview
                         }
                         LocalLogger.log("PDF xml attachment stream has " + xmlAttachment.Length + " bytes.");
 
-                        // Decoded as UTF-8, which takes the string to the XML reader. A byte order
-                        // mark, if present, stays in the string as a character.
-                        String contentOfPdfXmlAttachment = new UTF8Encoding(true).GetString(xmlAttachment.ToArray());
+                        // Decoded as UTF-8, which takes the string to the XML reader. A leading byte
+                        // order mark, if present, is removed from the string.
+                        String contentOfPdfXmlAttachment = new UTF8Encoding(true).GetString(xmlAttachment.ToArray()).TrimStart('\uFEFF');
                         LocalLogger.log("PDF xml attachment string has " + contentOfPdfXmlAttachment.Length + " unicode chars.");
 
                         var reader = XmlReader.Create(new StringReader(contentOfPdfXmlAttachment));

@@ -73,6 +73,8 @@ namespace ultramarinview.Tests
             page = Show("z.pdf", Invoices.Pdf(("factur-x.xml", Invoices.Cii(CenId))));
             Assert.Contains("CEN-Rechnung: Rechnung C-100", page);
             Assert.Contains("DE75512108001245126199", page);
+            // An embedded invoice that starts with a byte order mark.
+            Assert.Contains("CEN-Rechnung: Rechnung C-100", Show("b.pdf", Invoices.Pdf(("factur-x.xml", "\uFEFF" + Invoices.Cii(CenId)))));
         }
 
         [Fact]
