@@ -1245,14 +1245,15 @@ namespace ultramarinview
                 LocalLogger.log("ListDragTarget_DragDrop: ++++++++++++++++ ###" + e.Data + "###");
 
                 string droppedText = e.Data.GetData(typeof(string)) as string;
-                if (droppedText != null && new System.Uri(droppedText).IsFile)
+                System.Uri droppedUri;
+                if (droppedText != null && System.Uri.TryCreate(droppedText, UriKind.Absolute, out droppedUri) && droppedUri.IsFile)
                 {
 
                     //The Drag data is a file name
                     LocalLogger.log("ListDragTarget_DragDrop: open file  ###" + e.Data + "###");
 
 
-                    displayFile(new System.Uri(droppedText).LocalPath);
+                    displayFile(droppedUri.LocalPath);
 
 
 
