@@ -103,9 +103,13 @@ namespace YAMJ_To_Mede8er.Classes
                 if (nsp == null)
                 {
                     // RegistryKey.SetValue infers the value kind from the runtime type, so strings
-                    // and bools go out as strings and ints as DWORDs; a null property value throws
-                    // here.
-                    rk.SetValue(pi.Name, pi.GetValue(this, null));
+                    // and bools go out as strings and ints as DWORDs; a null property value is not
+                    // written.
+                    object v = pi.GetValue(this, null);
+                    if (v != null)
+                    {
+                        rk.SetValue(pi.Name, v);
+                    }
                 }
             }
             rk.Close();
