@@ -15,7 +15,7 @@ namespace YAMJ_To_Mede8er.Classes.YAMJ
         "using System;\n" +
         "using System.Collections.Generic;\n" +
         "using System.ComponentModel;" +
-        "using YAMJ_To_Mede8er.YAMJ;\n" +
+        "using YAMJ_To_Mede8er.Classes.YAMJ;\n" +
         "public class GeneratedPropertyGridAdapter\n" +
         "{\n" +
         "    IList<YamjProperty> _propertyList;\n" +
@@ -73,10 +73,9 @@ namespace YAMJ_To_Mede8er.Classes.YAMJ
         "   }\n";
 
         /// <summary>
-        /// Static, so the first compiled class serves every later instance, even when their
-        /// property lists differ.
+        /// Per instance, so each property list gets a compiled class matching its own keys.
         /// </summary>
-        static System.Reflection.Assembly _compiledAssembly;
+        System.Reflection.Assembly _compiledAssembly;
 
         IList<YamjProperty> _propertyList;
 
@@ -96,15 +95,15 @@ namespace YAMJ_To_Mede8er.Classes.YAMJ
             {
                 string property = propertyTemplate;
 
-                // String arrays use StringArrayConverter; other types name their own type as the
-                // converter.
+                // String arrays use StringArrayConverter; other types use the default converter
+                // for their type.
                 if (yp.Type == typeof(string[]))
                 {
                     property = property.Replace("[PropertyTypeConverter]", "[TypeConverter(typeof(StringArrayConverter))]");
                 }
                 else
                 {
-                    property = property.Replace("[PropertyTypeConverter]", "[TypeConverter(typeof([PropertyType]))]");
+                    property = property.Replace("[PropertyTypeConverter]", "");
                 }
                 // Keys are cut down to letters, digits and underscores, so 'mjb.skin' becomes
                 // 'mjbskin'; two keys cutting to the same name fail to compile.
