@@ -123,14 +123,14 @@ namespace YAMJ_To_Mede8er.Classes.YAMJ
             XmlNode nodeCheck = null;
             //Get title
             nodeCheck = xmlNode.SelectSingleNode("title");
-            if (nodeCheck != null)
+            if (nodeCheck != null && nodeCheck.FirstChild != null)
             {
                 data.Title = nodeCheck.FirstChild.Value;
             }
 
             //Get poster
             nodeCheck = xmlNode.SelectSingleNode("posterFile");
-            if (nodeCheck != null)
+            if (nodeCheck != null && nodeCheck.FirstChild != null)
             {
                 // Paths are stored URL-encoded, so "%20" becomes a space; UrlDecode also turns '+'
                 // into a space.
@@ -139,14 +139,14 @@ namespace YAMJ_To_Mede8er.Classes.YAMJ
 
             //Get thumbnail
             nodeCheck = xmlNode.SelectSingleNode("thumbnail");
-            if (nodeCheck != null)
+            if (nodeCheck != null && nodeCheck.FirstChild != null)
             {
                 data.Thumbnail = HttpUtility.UrlDecode(nodeCheck.FirstChild.Value);
             }
 
             //Get back cover
             nodeCheck = xmlNode.SelectSingleNode("detailPosterFile");
-            if (nodeCheck != null)
+            if (nodeCheck != null && nodeCheck.FirstChild != null)
             {
                 data.DetailPosterFile = HttpUtility.UrlDecode(nodeCheck.FirstChild.Value);
             }
