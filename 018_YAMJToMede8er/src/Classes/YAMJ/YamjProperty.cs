@@ -50,6 +50,11 @@ namespace YAMJ_To_Mede8er.Classes.YAMJ
         public bool HasChanged
         {
             get {
+                if (Value is Array && DefaultValue is Array)
+                {
+                    return !((Array)Value).Cast<object>().Select(o => Convert.ToString(o))
+                        .SequenceEqual(((Array)DefaultValue).Cast<object>().Select(o => Convert.ToString(o)));
+                }
                 if (Type == typeof(System.Boolean))
                 {
                     // Booleans compare case-insensitively, so "True" against "true" is not a
