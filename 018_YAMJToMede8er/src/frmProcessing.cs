@@ -173,10 +173,10 @@ namespace YAMJ_To_Mede8er
         {
             // Runs after the loop ends for any reason, including cancellation. From then on, the
             // button closes the form with OK.
-            lblProcessing.Text = "Complete!";
+            lblProcessing.Text = e.Error != null ? "Error!" : "Complete!";
             btnClose.Text = "Done";
             btnClose.Focus();
-            Logger.WriteLine("Complete!");
+            Logger.WriteLine(e.Error != null ? "Error: " + e.Error.ToString() : "Complete!");
         }
 
         /// <summary>

@@ -131,6 +131,27 @@ namespace YAMJ_To_Mede8er.Tests
         }
 
         [Fact]
+        public void Processing_ReportsTheErrorThatEndsIt()
+        {
+            string jukebox = MakeJukebox("Alpha");
+            File.Delete(Path.Combine(jukebox, "Alpha_poster.png"));
+            var options = new Options { JukeboxFolder = jukebox, SkinFolder = Skin };
+            GC.SuppressFinalize(options);
+            options.CoverImage = options.YamjDetailList.Single(d => d.Key == "posterFile");
+            using (var form = new frmProcessing(options, Utility.GetXmlFiles(jukebox)))
+            {
+                form.Show();
+                var close = form.Controls.Find("btnClose", true).Single();
+                for (DateTime end = DateTime.Now.AddSeconds(60); close.Text != "Done" && DateTime.Now < end;)
+                    Application.DoEvents();
+                string label = form.Controls.Find("lblProcessing", true).Single().Text, log = form.Controls.Find("loggingBox1", true).Single().Text;
+                form.Close();
+                Assert.Equal("Error!", label);
+                Assert.Contains("Error: System.IO.FileNotFoundException", log);
+            }
+        }
+
+        [Fact]
         public void Options_ClampTheWatermarkAndOverscan_AndKeepThemInTheRegistry()
         {
             // The test writes the user's saved options: what it finds there is put back at the end.
