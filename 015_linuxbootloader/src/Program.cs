@@ -59,7 +59,7 @@ namespace linux_bootloader
 					sLine = sr.ReadToEnd();
 					sr.Close();
 
-					sLine = sLine.Replace(@"C:\net_marcedit\C#\MProgram\MarcEdit\bin\Debug\macros\", UserDataPath());
+					sLine = sLine.Replace(@"C:\net_marcedit\C#\MProgram\MarcEdit\bin\Debug\macros\", UserDataPath() + "macros" + gslash);
 					sLine = sLine.Replace(@"\", gslash);
 					var sw1 = new System.IO.StreamWriter(UserDataPath() + "macros" + gslash + "_macros.txt", false, UTF8Encoding.UTF8);
 					sw1.Write(sLine);
@@ -207,7 +207,7 @@ namespace linux_bootloader
                     sr.Close();
 
 
-					sLine = sLine.Replace(@"C:\net_marcedit\C#\MProgram\MarcEdit\bin\Debug\macros\", UserDataPath());
+					sLine = sLine.Replace(@"C:\net_marcedit\C#\MProgram\MarcEdit\bin\Debug\macros\", UserDataPath() + "macros" + gslash);
 					var sw1 = new System.IO.StreamWriter(UserDataPath() + "macros" + gslash + "_macros.txt", false, UTF8Encoding.UTF8);
                     sw1.Write(sLine);
                     sw1.Close();

@@ -27,7 +27,7 @@ namespace linux_bootloader.Tests
             Assert.True(Directory.Exists(Path.Combine(user, "tutorials", "sub")));
             Assert.True(Directory.Exists(Path.Combine(user, "temp")));
             Assert.Equal("kept", File.ReadAllText(Path.Combine(user, "language", "own.txt")));
-            Assert.Equal(user + "/m1.txt\n", ProgramFolder.Read(user, "macros", "_macros.txt"));
+            Assert.Equal(user + "/macros/m1.txt\n", ProgramFolder.Read(user, "macros", "_macros.txt"));
             string functions = ProgramFolder.Read(user, "configs", "function_list.dat");
             Assert.StartsWith("MARC=>MODS\t" + program + @"/XSLT\own.xsl", functions);
             Assert.Equal(12, functions.TrimEnd('\n').Split('\n').Length);
