@@ -137,12 +137,11 @@ namespace meedit60
                     else
                     {
                       // Split on "$" puts the text before the first subfield at index 0, which is
-                      // skipped. sArray[j].Substring(0,1) throws on an empty piece, for example
-                      // "$$".
+                      // skipped, as is an empty piece, for example from "$$".
                       string[] sArray = sLine.Split("$".ToCharArray());
                       for (int j = 1; j < sArray.Length; j++)
                       {
-                        if (sArray[j].Substring(0, 1) == proxyparam.Substring(4, 1))
+                        if (sArray[j].Length > 0 && sArray[j].Substring(0, 1) == proxyparam.Substring(4, 1))
                         {
                           if (ProcessPosition(sArray[j], item, out proxyparam))
                           {
@@ -179,9 +178,15 @@ namespace meedit60
                             }
                             else
                             {
-                              // In escaped mode subfield data is escaped without any transforms
-                              // being applied.
-                              pattern = pattern.Replace("{" + item + "}", Uri.EscapeDataString(data_part));
+                              // In escaped mode the transforms are applied first, as for a whole
+                              // field, and the result is escaped.
+                              if (proxyparam.IndexOf(".") == -1)
+                                  pattern = pattern.Replace("{" + item + "}", Uri.EscapeDataString(data_part));
+                              else
+                              {
+                                  bool bError;
+                                  pattern = pattern.Replace("{" + item + "}", Uri.EscapeDataString(PreProcessString(proxyparam, data_part, out bError)));
+                              }
                             }
                             // Only the first matching subfield occurrence in a line is used.
                             break;
@@ -331,7 +336,7 @@ namespace meedit60
           {
               if (tproxyparam.IndexOf("\").") > -1)
                   if (tproxyparam.IndexOf("\").", tproxyparam.IndexOf(".find")) > -1)
-                      posspec = tproxyparam.Substring(tproxyparam.IndexOf(".find"), tproxyparam.IndexOf("\").") - tproxyparam.IndexOf(".find") + 2);
+                      posspec = tproxyparam.Substring(tproxyparam.IndexOf(".find"), tproxyparam.IndexOf("\").", tproxyparam.IndexOf(".find")) - tproxyparam.IndexOf(".find") + 2);
                   else
                       posspec = tproxyparam.Substring(tproxyparam.IndexOf(".find"), tproxyparam.IndexOf("\")", tproxyparam.IndexOf(".find")) - tproxyparam.IndexOf(".find") + 2);
               else
@@ -413,9 +418,10 @@ namespace meedit60
                   }
                   else if (p.IndexOf("substring") == 0)
                   {
-                      if (p.IndexOf("\").") > -1)
+                      // Its numbers take no quotes, so the call ends at the first ").".
+                      if (p.IndexOf(").") > -1)
                       {
-                          posspec = p.Substring(p.IndexOf("substring"), p.IndexOf("\").") + 3);
+                          posspec = p.Substring(p.IndexOf("substring"), p.IndexOf(").") + 2);
                       }
                       else
                           posspec = p.Substring(p.IndexOf("substring"));

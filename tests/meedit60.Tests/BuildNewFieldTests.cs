@@ -32,6 +32,21 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void BuildNewField_PassesAnEmptySubfield_AndTransformsAChosenSubfieldBeforeEscapingIt()
+        {
+            // "$$" leaves an empty subfield before $c; the transform after substring(...) applies.
+            string source = Mrk.Write(Mrk.Two.Replace("/$cAnn", "/$$cAnn"));
+            Hashtable options = Options(false, true, false);
+            options["pattern"] = "=856  40$u{245$a.substring(0,12).trim(\" \")}?c={245$c}";
+            options["proxyParams"] = new ArrayList { "245$a.substring(0,12).trim(\" \")", "245$c" };
+            options["isEscaped"] = true;
+            string result = Mrk.Read(Mrk.Editor().BuildNewField(source, options, out int count));
+            Assert.Equal(2, count);
+            Assert.Contains("=856  40$uFirst%20title?c=Ann%20Author.\n", result);
+            Assert.Contains("=856  40$uSecond%20title?c=\n", result);
+        }
+
+        [Fact]
         public void BuildNewField_IfNotPresent_SkipsRecordsThatHaveTheField_AndReplaceIfFoundReplacesIt()
         {
             string source = Mrk.Write(Mrk.Two.Replace("=500  \\\\$aA note.", "=856  40$uold"));
