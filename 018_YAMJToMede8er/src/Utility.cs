@@ -157,15 +157,15 @@ namespace YAMJ_To_Mede8er
             XmlNode node = null;
 
             node = xmlDoc.SelectSingleNode("/details/movie/title");
-            if (node != null)
+            if (node != null && node.FirstChild != null)
             {
-                // FirstChild is assumed present; an empty element such as <title/> throws a
-                // NullReferenceException here and in the reads below.
+                // An empty element such as <title/> leaves its value unset, here and in the reads
+                // below.
                 details.Title = node.FirstChild.Value;
             }
 
             node = xmlDoc.SelectSingleNode("/details/movie/details");
-            if (node != null)
+            if (node != null && node.FirstChild != null)
             {
                 // The stored values are percent-encoded, so they are decoded before use as file
                 // names.
@@ -173,19 +173,19 @@ namespace YAMJ_To_Mede8er
             }
 
             node = xmlDoc.SelectSingleNode("/details/movie/posterFile");
-            if (node != null)
+            if (node != null && node.FirstChild != null)
             {
                 details.PosterFile = HttpUtility.UrlDecode(node.FirstChild.Value);
             }
 
             node = xmlDoc.SelectSingleNode("/details/movie/thumbnail");
-            if (node != null)
+            if (node != null && node.FirstChild != null)
             {
                 details.Thumbnail = HttpUtility.UrlDecode(node.FirstChild.Value);
             }
             
             node = xmlDoc.SelectSingleNode("/details/movie/detailPosterFile");
-            if (node != null)
+            if (node != null && node.FirstChild != null)
             {
                 details.DetailPosterFile = HttpUtility.UrlDecode(node.FirstChild.Value);
             }

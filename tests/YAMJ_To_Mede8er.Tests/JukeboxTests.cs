@@ -44,6 +44,9 @@ namespace YAMJ_To_Mede8er.Tests
             Assert.Equal("Alpha.avi", files[0].MovieFileName);
             Assert.Equal(Path.Combine(Path.GetDirectoryName(jukebox), "Movies", "Alpha"), files[0].MovieFolder);
             Assert.Equal(Path.Combine(jukebox, "Alpha.xml"), files[0].XmlFilePath);
+            // Empty elements leave their values unset rather than stopping the read of the folder.
+            File.WriteAllText(Path.Combine(jukebox, "Gamma.xml"), "<details><movie><title/><posterFile/><thumbnail/></movie></details>");
+            Assert.Equal(3, Utility.GetXmlFiles(jukebox).Count());
         }
 
         static IEnumerable<GridItem> Items(GridItem item) => new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(Items));
