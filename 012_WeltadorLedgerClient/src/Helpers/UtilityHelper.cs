@@ -325,12 +325,12 @@ namespace Weltador.Ledger.Client.Helpers
             try
             {
                 Byte[] bytes = File.ReadAllBytes(filepath);
-                var writer = new MemoryStream(bytes);
+                var stream = new MemoryStream(bytes);
                 XmlDocument doc = new XmlDocument();
                 // Whitespace is kept as read, so loading and saving the document does not reformat
                 // its content.
                 doc.PreserveWhitespace = true;
-                var reader = XmlReader.Create(writer);
+                var reader = XmlReader.Create(stream);
                 doc.Load(reader);
                 return doc;
             }

@@ -180,18 +180,18 @@ namespace Weltador.Ledger.Client.Validations
             if (SchematronErrors == null) SchematronErrors = new List<string>();
             try
             {
-                var fileExt = "";
+                var schFile = "";
                 switch (fileType)
                 {
-                    case "YEVMIYE_DEFTERI": fileExt = "edefter_yevmiye.sch"; break;
+                    case "YEVMIYE_DEFTERI": schFile = "edefter_yevmiye.sch"; break;
                     case "YEVMIYE_BERATI":
-                    case "KEBIR_BERATI": fileExt = "edefter_berat.sch"; break;
-                    case "KEBIR_DEFTERI": fileExt = "edefter_kebir.sch"; break;
-                    case "DEFTER_RAPORU": fileExt = "edefter_rapor.sch"; break;
-                    default: fileExt = "edefter_yevmiye.sch"; break;
+                    case "KEBIR_BERATI": schFile = "edefter_berat.sch"; break;
+                    case "KEBIR_DEFTERI": schFile = "edefter_kebir.sch"; break;
+                    case "DEFTER_RAPORU": schFile = "edefter_rapor.sch"; break;
+                    default: schFile = "edefter_yevmiye.sch"; break;
                 }
 
-                SchematronErrors = SchematronCheck(xmlFile, fileExt, customSchFile);
+                SchematronErrors = SchematronCheck(xmlFile, schFile, customSchFile);
 
                 return SchematronErrors.Any() == false;
             }
