@@ -38,7 +38,7 @@ namespace Weltador.Ledger.Client.Helpers
             using (var webclient = new WebClient())
             {
                 dynamic jsonResult = JObject.Parse(webclient.DownloadString(_openIdInfo.ConfigurationUrl));
-                var openIDConfiguration = new OpenIDConfiguration
+                _openIDConfiguration = new OpenIDConfiguration
                 {
                     AuthorizationEndpoint = jsonResult.authorization_endpoint,
                     TokenEndpoint = jsonResult.token_endpoint,
@@ -46,8 +46,6 @@ namespace Weltador.Ledger.Client.Helpers
                     UserinfoEndpoint = jsonResult.userinfo_endpoint,
                     CheckSessionIframe = jsonResult.check_session_iframe
                 };
-
-                _openIDConfiguration = openIDConfiguration;
             }
         }
 
@@ -56,14 +54,12 @@ namespace Weltador.Ledger.Client.Helpers
             var scope = "openid microprofile-jwt";
             var responseType = "code";
 
-            var url = _openIDConfiguration.AuthorizationEndpoint + "?" +
+            return _openIDConfiguration.AuthorizationEndpoint + "?" +
                 "scope=" + scope +
                 "&client_id=" + _openIdInfo.ClientId +
                 "&state=" + state +
                 "&response_type=" + responseType +
                 "&redirect_uri=" + _openIdInfo.ReturnUrl;
-
-            return url;
         }
 
         public Tuple<string, string> GetTokenByCode(string code, string clientId, string clientSecret,string returnUrl, string tokenEndpoint)
