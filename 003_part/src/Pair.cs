@@ -37,7 +37,7 @@ public class Pair : java.lang.Object
     public Pair()
         : base()
     {
-        this.first = (string)null;
+        this.first = null;
         this.second = -1;
     }
 

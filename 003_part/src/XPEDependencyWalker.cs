@@ -20,7 +20,7 @@ public class XPEDependencyWalker : java.lang.Object
 	{
 		for (int i = 0; i < newNodes.getLength(); i++)
 		{
-			Node originalNode = (Node)newNodes.item(i);
+			Node originalNode = newNodes.item(i);
 			Element newNodeElement = (Element)originalNode;
 			string nodeHref = newNodeElement.getAttribute(attributeType);
 			int eleDitaType = XPEDitaElemTypeGetter.GetDitaElementType(attributeType, newNodeElement);
@@ -41,8 +41,8 @@ public class XPEDependencyWalker : java.lang.Object
 				// has its value passed through GetNodeNameAfterSlicing before it is resolved.
 				switch (eleDitaType)
 				{
-					case 2:
-					case 5:
+					case XPEDitaElemTypeGetter.IMAGE_TYPE:
+					case XPEDitaElemTypeGetter.MEDIA_SRC_TYPE:
 					break;
 					default:
 						nodeHref = XPEDependencyWalkerHelper.GetNodeNameAfterSlicing(newNodeElement.getAttribute(attributeType));
@@ -306,8 +306,7 @@ public class XPEDependencyWalker : java.lang.Object
 		try
 		{
 			XPEDependencyWalker handle = XPEDependencyWalker.getInstance();
-			java.util.List depList = handle.getDependencyList(xmlFilepath, logFilepath, depModeFlag);
-			return depList;
+			return handle.getDependencyList(xmlFilepath, logFilepath, depModeFlag);
 		}
 		catch (Exception ee)
 		{

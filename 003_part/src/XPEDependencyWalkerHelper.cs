@@ -37,13 +37,13 @@ public class XPEDependencyWalkerHelper : java.lang.Object
 	public static bool FileTypeIsXml(File inputFile)
 	{
 		BufferedInputStream in2 = new BufferedInputStream(new FileInputStream(inputFile));
-		string stream = URLConnection.guessContentTypeFromStream(in2);
+		string contentType = URLConnection.guessContentTypeFromStream(in2);
 		((InputStream)in2).close();
-		if (stream == null)
+		if (contentType == null)
 		{
 			return false;
 		}
-		return java.lang.String.instancehelper_equals(stream, "application/xml");
+		return java.lang.String.instancehelper_equals(contentType, "application/xml");
 	}
 
 	/// <summary>
@@ -83,19 +83,19 @@ public class XPEDependencyWalkerHelper : java.lang.Object
 	public static bool ExcludeDependency(int depModeflag, int elemtype)
 	{
 		int i = 0;
-		if ((depModeflag & 1) != 0 && elemtype == 2)
+		if ((depModeflag & EXCLUDE_GRAPHICS_DEPENDENCIES) != 0 && elemtype == XPEDitaElemTypeGetter.IMAGE_TYPE)
 		{
 			i = 1;
 		}
-		if ((depModeflag & 8) != 0 && elemtype == 4)
+		if ((depModeflag & EXCLUDE_XREF_DEPENDENCIES) != 0 && elemtype == XPEDitaElemTypeGetter.LINK_TYPE)
 		{
 			i = 1;
 		}
-		if ((depModeflag & 32) != 0 && elemtype == 1)
+		if ((depModeflag & EXCLUDE_CONREF_DEPENDENCIES) != 0 && elemtype == XPEDitaElemTypeGetter.CONREF_ATTR_TYPE)
 		{
 			i = 1;
 		}
-		if ((depModeflag & 16) != 0)
+		if ((depModeflag & EXCLUDE_NONE) != 0)
 		{
 			i = 0;
 		}
@@ -175,8 +175,7 @@ public class XPEDependencyWalkerHelper : java.lang.Object
 			Element element = (Element)node;
 			int ditaElementType = XPEDitaElemTypeGetter.GetDitaElementType(attribute, element);
 			int fileType = XPEDitaElemTypeGetter.GetFileType(attrValue, element);
-			XPEDependencyNode result = new XPEDependencyNode(canonicalPath, ditaElementType, fileType);
-			return result;
+			return new XPEDependencyNode(canonicalPath, ditaElementType, fileType);
 		}
 		catch (IOException ex)
 		{
@@ -205,8 +204,7 @@ public class XPEDependencyWalkerHelper : java.lang.Object
 	[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 57, 108 })]
 	public static string FilePathDecode(string filePath)
 	{
-		string text = XPEJavaLayer.GetInstance().FMDecodeString(filePath);
-		return text;
+		return XPEJavaLayer.GetInstance().FMDecodeString(filePath);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 98, 108 })]

@@ -273,11 +273,11 @@ public class XPEDitaElemTypeGetter
 		int index = -1;
 		int increment = 0;
 			java.lang.StringBuilder foundStr = new java.lang.StringBuilder();
-			int foundStrLength = java.lang.String.instancehelper_length(searchStr);
+			int searchStrLength = java.lang.String.instancehelper_length(searchStr);
 			int lookStrLength = java.lang.String.instancehelper_length(findStr);
 			// If findStr is longer than searchStr the loop does not run and -1 comes back. With
 			// increment at 0, the boundary test always looks at the first character of the match.
-			for (int i = from; i < foundStrLength - lookStrLength + 1; i++)
+			for (int i = from; i < searchStrLength - lookStrLength + 1; i++)
 			{
 				foundStr.setLength(0);
 				foundStr.append(java.lang.String.instancehelper_substring(searchStr, i, i + lookStrLength));

@@ -103,7 +103,7 @@ public class XPEElementInfoGetter : java.lang.Object
 		NodeList nList = doc.getElementsByTagName("*");
 		for (int i = 0; i < nList.getLength(); i++)
 		{
-			Node nNode = (Node)nList.item(i);
+			Node nNode = nList.item(i);
 
 			if (nNode.getNodeType() != ELEMENT_NODE)
 			{
@@ -134,9 +134,7 @@ public class XPEElementInfoGetter : java.lang.Object
 		try
 		{
 			XPEElementInfoGetter handle = XPEElementInfoGetter.getInstance();
-			java.util.Map tocXmlElemInfomap = handle.getElementInfoList(xmlFilepath, logFilepath);
-
-			return tocXmlElemInfomap;
+			return handle.getElementInfoList(xmlFilepath, logFilepath);
 		}
 		catch (Exception ee)
 		{

@@ -18,8 +18,7 @@ public class XPathQueryUtil : java.lang.Object
         try
         {
             XPath xpath = XPathFactory.newInstance().newXPath();
-            NodeList nodes = (NodeList)xpath.compile(XPathString).evaluate(doc, XPathConstants.NODESET);
-            result = nodes;
+            result = (NodeList)xpath.compile(XPathString).evaluate(doc, XPathConstants.NODESET);
         }
         catch (System.Exception ex)
         {
