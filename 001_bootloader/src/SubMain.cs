@@ -277,19 +277,19 @@ namespace bootloader
         		/// </summary>
         		static string AppPath()
         		{
-           		string tSQL = Application.StartupPath;
-            		tSQL = tSQL.Replace(gslash + "Temp", "");
-            		if (!tSQL.EndsWith(gslash)) { tSQL += gslash; }
-            		return tSQL;
+           		string apppath = Application.StartupPath;
+            		apppath = apppath.Replace(gslash + "Temp", "");
+            		if (!apppath.EndsWith(gslash)) { apppath += gslash; }
+            		return apppath;
         		}
 	    		/// <summary>
 	    		/// System folder with a trailing separator, so file names can be appended directly.
 	    		/// </summary>
 	    		static string SysDir()
         		{
-           		string tSQL = System.Environment.SystemDirectory;
-            		if (!tSQL.EndsWith(gslash)) { tSQL += gslash; }
-            		return tSQL;
+           		string sysdir = System.Environment.SystemDirectory;
+            		if (!sysdir.EndsWith(gslash)) { sysdir += gslash; }
+            		return sysdir;
         		}
     }
 }
