@@ -103,7 +103,7 @@ namespace cluster_api
                 // All inserts run inside one transaction committed after the whole file is read,
                 // so each row is not committed separately.
                 SQLiteTransaction sqlite_transaction = con.BeginTransaction();
-                SQLiteCommand drop_command = con.CreateCommand();
+                SQLiteCommand create_command = con.CreateCommand();
 
                 command.CommandText = "INSERT INTO MARC_FIELDS ( cid, fid, field, ind1, ind2, subfield, field_data ) VALUES (@cid, @fid, @field,@ind1, @ind2, @subfield, @field_data )";
                 command.Parameters.AddWithValue("@cid", 0);
@@ -126,11 +126,11 @@ namespace cluster_api
 
                 // The tables are created after the transaction starts, so they are committed
                 // together with the loaded rows.
-                drop_command.CommandText = "CREATE TABLE MARC_DB ( id INTEGER PRIMARY KEY, title TEXT, marc TEXT)";
-                drop_command.ExecuteNonQuery();
+                create_command.CommandText = "CREATE TABLE MARC_DB ( id INTEGER PRIMARY KEY, title TEXT, marc TEXT)";
+                create_command.ExecuteNonQuery();
 
-                drop_command.CommandText = "CREATE TABLE MARC_FIELDS ( cid INTEGER, fid INTEGER, field TEXT, ind1 TEXT, ind2 TEXT, subfield TEXT, field_data TEXT)";
-                drop_command.ExecuteNonQuery();
+                create_command.CommandText = "CREATE TABLE MARC_FIELDS ( cid INTEGER, fid INTEGER, field TEXT, ind1 TEXT, ind2 TEXT, subfield TEXT, field_data TEXT)";
+                create_command.ExecuteNonQuery();
 
 
 
