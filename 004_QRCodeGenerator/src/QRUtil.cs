@@ -69,14 +69,13 @@ namespace QRCodeGenerator {
         }
         public static sbyte[][] getQrCode(string txt, int sz) {
 
-            var writer2 = new com.google.zxing.qrcode.QRCodeWriter();
+            var writer = new com.google.zxing.qrcode.QRCodeWriter();
             Hashtable map = new Hashtable();
             map.Add(com.google.zxing.EncodeHintType.ERROR_CORRECTION, com.google.zxing.qrcode.decoder.ErrorCorrectionLevel.M);
             map.Add(com.google.zxing.EncodeHintType.CHARACTER_SET, "UTF-8");
             map.Add("Version", "7");
-            var rawbits = writer2.encode(txt, BarcodeFormat.QR_CODE, sz, sz, map);
-            var allbits = rawbits.Array;
-            return allbits;
+            var rawbits = writer.encode(txt, BarcodeFormat.QR_CODE, sz, sz, map);
+            return rawbits.Array;
         }
         
     }
