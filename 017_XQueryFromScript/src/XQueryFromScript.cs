@@ -154,11 +154,11 @@ namespace XQueryFromScript
                 string fileName = sourceIterator.Current.SelectSingleNode("s:Файл", xnm).Value;
                 // The step is processed unless Протоколируемая is exactly "false". A missing
                 // attribute counts as enabled.
-                bool ignoreFlg = sourceIterator.Current.GetAttribute("Протоколируемая", string.Empty) != "false";
+                bool isEnabled = sourceIterator.Current.GetAttribute("Протоколируемая", string.Empty) != "false";
 
                 // Disabled steps skip loading and writing, but the string built for them above is
                 // discarded.
-                if (ignoreFlg != true)
+                if (isEnabled != true)
                 {
                     continue;
                 }
