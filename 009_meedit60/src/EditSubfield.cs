@@ -211,12 +211,12 @@ namespace meedit60
                             {
                                 if (sText.Trim().Length == 0)
                                 {
-                                    if (lInsertPos != 101) { sTexts[i] = sTexts[i].Substring(0, 1) + sNewText; lCount = lCount + 1; }
+                                    if (lInsertPos != meedit60.ADD_IF_NOT_PRESENT) { sTexts[i] = sTexts[i].Substring(0, 1) + sNewText; lCount = lCount + 1; }
                                     subfieldFound = true;
                                 }
                                 else
                                 {
-                                    if (lInsertPos != 101)
+                                    if (lInsertPos != meedit60.ADD_IF_NOT_PRESENT)
                                     {
                                         string compareType = "";
 
@@ -378,8 +378,8 @@ namespace meedit60
                         // A position of 101 adds the subfield only if the field has no subfield
                         // with that code. A position of 102 adds it even if one exists. Either way
                         // it goes after the last subfield.
-                        if (subfieldFound == false && lInsertPos == 101) { sTexts[sTexts.GetUpperBound(0)] = sTexts[sTexts.GetUpperBound(0)] + "$" + sSubfield + sNewText; lCount = lCount + 1; }
-                        else if (lInsertPos == 102) { sTexts[sTexts.GetUpperBound(0)] = sTexts[sTexts.GetUpperBound(0)] + "$" + sSubfield + sNewText; lCount = lCount + 1; }
+                        if (subfieldFound == false && lInsertPos == meedit60.ADD_IF_NOT_PRESENT) { sTexts[sTexts.GetUpperBound(0)] = sTexts[sTexts.GetUpperBound(0)] + "$" + sSubfield + sNewText; lCount = lCount + 1; }
+                        else if (lInsertPos == meedit60.NEW_SUBFIELD_ONLY) { sTexts[sTexts.GetUpperBound(0)] = sTexts[sTexts.GetUpperBound(0)] + "$" + sSubfield + sNewText; lCount = lCount + 1; }
                         // The flag is reset for each field, so that finding the subfield in one
                         // field does not stop it being added to the next.
                         subfieldFound = false;
@@ -637,7 +637,7 @@ namespace meedit60
                                     sSubfieldText = sSubfieldText.Substring(0, sSubfieldText.Length - 1);
                                 }
                             }
-                            if (lInsertPos == 101)
+                            if (lInsertPos == meedit60.ADD_IF_NOT_PRESENT)
                             {
                                 if (sNewText.IndexOf("$") > -1)
                                 {

@@ -463,7 +463,7 @@ namespace meedit60
             
             // Mode 2 is treated as regex: escape sequences in the replacement (and constraint, via
             // int_case_2) are turned into real characters by fixRegEx.
-            if (int_case == 2) { rterm = fixRegEx(rterm); }
+            if (int_case == (int)TextCompare.regex) { rterm = fixRegEx(rterm); }
             string scon_term = "";
             if (sCon_reader != null)
             {
@@ -474,7 +474,7 @@ namespace meedit60
               if (string.IsNullOrEmpty(scon_term) == false)
               {
                 scon_term = scon_term.Trim('\ufeff', '\u200B');
-                if (int_case_2 == 2) { scon_term = fixRegEx(scon_term); }
+                if (int_case_2 == (int)TextCompare.regex) { scon_term = fixRegEx(scon_term); }
               }
               else
               {
@@ -513,7 +513,7 @@ namespace meedit60
             a[0] = a[0].Trim('\ufeff', '\u200B');
             a[1] = a[1].Trim('\ufeff', '\u200B');
 
-            if (int_case == 2) { a[1] = fixRegEx(a[1]); }
+            if (int_case == (int)TextCompare.regex) { a[1] = fixRegEx(a[1]); }
             string scon = "";
             if (a.Length >= 3)
             {
@@ -521,7 +521,7 @@ namespace meedit60
               if (string.IsNullOrEmpty(scon) == false)
               {
                 scon = scon.Trim('\ufeff', '\u200B');
-                if (int_case_2 == 2) { scon = fixRegEx(scon); }
+                if (int_case_2 == (int)TextCompare.regex) { scon = fixRegEx(scon); }
               }
               else
               {
