@@ -591,7 +591,7 @@ namespace meedit60
 			bool bDeDupFlag = false;    // set if a particular field is already found
 			bool bDeleteAll = false;
 			int lFieldCount = 0;
-			MatchCollection oPrepare;
+			MatchCollection oMatches;
 			long lRecordCount = 0;
 
 			// handle "delete all fields" options
@@ -833,16 +833,16 @@ namespace meedit60
 										// An invalid pattern throws here, since nothing catches
 										// it.
 										Regex oRegex = new Regex(sFind, RegexOptions.Singleline);
-										oPrepare = oRegex.Matches(
+										oMatches = oRegex.Matches(
 											sFileLine
 											);
-										if (oPrepare.Count > 0)
+										if (oMatches.Count > 0)
 										{
 											// kill or dedup!
 											if (bDeDup && bDeDupFlag)
 											{
 												pList.Sort();
-												if (pList.BinarySearch(oPrepare[0].Value) > -1)
+												if (pList.BinarySearch(oMatches[0].Value) > -1)
 												{
 													// dup found
 													helpers.LogString(lRecordCount.ToString(), "", sFileLine, "Deleted Field:");
@@ -850,7 +850,7 @@ namespace meedit60
 												}
 												else
 												{
-													pList.Add(oPrepare[0].Value);
+													pList.Add(oMatches[0].Value);
 													m_sw.WriteLine(sFileLine);
 												}
 											}
@@ -860,7 +860,7 @@ namespace meedit60
 												// checked against the list, so the key is stored
 												// from the first occurrence.
 												pList.Sort();
-												if (pList.BinarySearch(oPrepare[0].Value) > -1)
+												if (pList.BinarySearch(oMatches[0].Value) > -1)
 												{
 													// dup found
 													helpers.LogString(lRecordCount.ToString(), "", sFileLine, "Deleted Field:");
@@ -868,7 +868,7 @@ namespace meedit60
 												}
 												else
 												{
-													pList.Add(oPrepare[0].Value);
+													pList.Add(oMatches[0].Value);
 													m_sw.WriteLine(sFileLine);
 													bDeDupFlag = true;
 												}

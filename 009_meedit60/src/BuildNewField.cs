@@ -267,7 +267,7 @@ namespace meedit60
 		private bool ProcessPosition(string line, string tproxyparam, ref string t)
 		{
 			string sTemp = "";
-			string esc = tproxyparam;
+			string origproxyparam = tproxyparam;
 			if (tproxyparam.IndexOf(".find") > -1)
 			{
 				if (tproxyparam.IndexOf(@""").") > -1)
@@ -300,11 +300,11 @@ namespace meedit60
 				}
 				else
 				{
-					t = esc;
+					t = origproxyparam;
 					return false;
 				}
 			}
-			t = esc;
+			t = origproxyparam;
 			return true;
 		}
 

@@ -479,7 +479,7 @@ namespace meedit60
             bool isRemapped = false;
             bool isMapped = false;
             string sSubfieldText = "";
-            string currentSFText = sTag;
+            string sField = sTag;
             ArrayList sTempArray = new ArrayList();
             int controlSFPos = -1;
             long recCount = 0;
@@ -487,7 +487,7 @@ namespace meedit60
             if (sTag.ToLower().IndexOf("*") > -1)
             {
                 fieldLength = sTag.ToLower().IndexOf("*");
-                currentSFText = sTag.Substring(0, fieldLength);
+                sField = sTag.Substring(0, fieldLength);
             }
 
             lCount = 0;
@@ -592,7 +592,7 @@ namespace meedit60
                 }
 
                 if (sFieldText.Trim().Length == 0) { sw.WriteLine(""); continue; }
-                if (sFieldText.Substring(0, fieldLength) == currentSFText)
+                if (sFieldText.Substring(0, fieldLength) == sField)
                 {
                     lCurrentCount = lCount;
                     // Targets are tried from last to first. The first one present gets the

@@ -398,10 +398,9 @@ namespace meedit60
         int icount_2 = 0;
         string sFind_ = sreplace_list[i].Item1;
         string sReplace_  = sreplace_list[i].Item2;
-        string sundo_file = sreplace_list[i].Item3;
-        // The third list item is passed in the constraint slot (sCon), not as an undo file; an
-        // empty string means no constraint for that term.
-        var tr = Replace_Special(ref sreturn, ref sFind_, ref sReplace_, int_case, ref sundo_file, int_case_2, out icount_2, true);
+        string sCon_ = sreplace_list[i].Item3;
+        // The third list item is the term's constraint; an empty string means none.
+        var tr = Replace_Special(ref sreturn, ref sFind_, ref sReplace_, int_case, ref sCon_, int_case_2, out icount_2, true);
         icount += icount_2;
         // An intermediate file from an earlier term is deleted once a later term has replaced it.
         // When a term changes nothing, the replace call returns the same path it was given, the
