@@ -634,24 +634,24 @@ namespace meCharacterSet
         public string MARC8ToStringWEntities(ref char[] b)
         {
             byte[] bytes = System.Text.Encoding.GetEncoding(1252).GetBytes(b);
-            string text1 = this.MARC8ToString(ref bytes);
-            string text2 = null;
+            string decoded = this.MARC8ToString(ref bytes);
+            string result = null;
             // VB string positions start at 1.
-            for (int num = VB.Strings.Len(text1), num1 = 1; num1 <= num; num1 = checked(num1 + 1))
+            for (int length = VB.Strings.Len(decoded), pos = 1; pos <= length; pos = checked(pos + 1))
             {
-                string C = VB.Strings.Mid(text1, num1, 1);
+                string C = VB.Strings.Mid(decoded, pos, 1);
                 // Characters up to 126 are copied as they are. Every other character, including
                 // 127, becomes a hex entity; for example U+00E9 becomes "&#XE9;".
                 if (VB.Strings.AscW(C) < 127)
                 {
-                    text2 += C;
+                    result += C;
                 }
                 else
                 {
-                    text2 = text2 + "&#X" + VB.Conversion.Hex(VB.Strings.AscW(C)) + ";";
+                    result = result + "&#X" + VB.Conversion.Hex(VB.Strings.AscW(C)) + ";";
                 }
             }
-            return text2;
+            return result;
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace meCharacterSet
 			int LineEnd = Strings.InStr(NextLineStart, fileText, "\r\n", CompareMethod.Binary);
 
 			long NumEntries = 0;
-			string Unicode = null;
+			string MARCKey = null;
 
 			// Only lines ending in CRLF are read; text after the last CRLF is not parsed.
 			while (LineEnd != 0) {
@@ -44,20 +44,20 @@ namespace meCharacterSet
 				if (Strings.Mid(fileText, NextLineStart, 1) != "#") {
 					// Each line starts with six hex digits: three MARC bytes of two digits each.
 					string MARCCode = Strings.Mid(fileText, NextLineStart, 6);
-					string StatusField = Strings.Mid(fileText, NextLineStart + 7, 4);
+					string UnicodeField = Strings.Mid(fileText, NextLineStart + 7, 4);
 					// When columns 12–13 are not ",," the Unicode field sits one column later, at
 					// offset 12 instead of 7.
 					string CombiningField = Strings.Mid(fileText, NextLineStart + 11, 2);
 					if (CombiningField != ",,") {
-						StatusField = Strings.Mid(fileText, (NextLineStart + 12), 4);
+						UnicodeField = Strings.Mid(fileText, (NextLineStart + 12), 4);
 					}
 
 					// The key is three characters built from the hex pairs: "213021" gives
 					// Chr(0x21)+Chr(0x30)+Chr(0x21), matching CharSize 3.
-					Unicode = Strings.Chr(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger("&H" + Strings.Left(MARCCode, 2))).ToString() + Strings.Chr(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger("&H" + Strings.Mid(MARCCode, 3, 2))).ToString() + Strings.Chr(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger("&H" + Strings.Right(MARCCode, 2))).ToString();
+					MARCKey = Strings.Chr(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger("&H" + Strings.Left(MARCCode, 2))).ToString() + Strings.Chr(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger("&H" + Strings.Mid(MARCCode, 3, 2))).ToString() + Strings.Chr(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger("&H" + Strings.Right(MARCCode, 2))).ToString();
 					// Hashtable.Add throws on a duplicate key, so each MARC code may appear in the
 					// file only once.
-					dictMarc2Unicode.Add(Unicode, Strings.ChrW(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger("&H" + StatusField)));
+					dictMarc2Unicode.Add(MARCKey, Strings.ChrW(Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger("&H" + UnicodeField)));
 					NumEntries = NumEntries + 1;
 				}
 
