@@ -261,7 +261,7 @@ namespace meCharacterSet
                     break;
                 default:
                     object self = this;
-                    int errNumber = 105;
+                    int errNumber = CharSetUtil.ERR_UNKNOWN_CHARSET;
                     CharSetUtil.RaiseError(ref self, ref errNumber, new object[] { cs });
                     break;
             }
@@ -528,7 +528,7 @@ namespace meCharacterSet
             if (this.diagDiagnostics == CharsetFactory.DIAGS.diagFatal)
             {
                 object self = this;
-                int errNumber = 102;
+                int errNumber = CharSetUtil.ERR_DIAGNOSTIC;
                 CharSetUtil.RaiseError(ref self, ref errNumber, new object[] { w });
             }
         }
@@ -543,7 +543,7 @@ namespace meCharacterSet
             if (VB.Information.LBound(b, 1) != 0)
             {
                 object self = this;
-                int errNumber = 101;
+                int errNumber = CharSetUtil.ERR_OPTION_BASE_0;
                 CharSetUtil.RaiseError(ref self, ref errNumber, new object[0]);
             }
             string result = "";
@@ -570,7 +570,7 @@ namespace meCharacterSet
                     // An escape byte is only consumed when priEscape returns a position that has
                     // moved. A bad or truncated escape leaves pos unchanged, so the byte falls
                     // through to the normal lookup.
-                    if (VB.Strings.Asc(VB.Strings.Left(chunk, 1)) == 27)
+                    if (VB.Strings.Asc(VB.Strings.Left(chunk, 1)) == ESCAPE)
                     {
                         int next = this.priEscape(ref b, ref pos, ref end);
                         if (next != pos)

@@ -34,7 +34,7 @@ namespace meCharacterSet
 		{
 			if (Strings.Len(c) != CharSize) {
 				object argSource = this;
-				int argErrNumber = 103;
+				int argErrNumber = CharSetUtil.ERR_STRING_TOO_LONG;
 				object[] argRep = new object[] { (object) CharSize };
 				CharSetUtil.RaiseError(ref argSource, ref argErrNumber, argRep);
 			}
@@ -51,7 +51,7 @@ namespace meCharacterSet
 			// means empty.
 			if (Strings.Len(c) != CharSize) {
 				object argSource = this;
-				int argErrNumber = 103;
+				int argErrNumber = CharSetUtil.ERR_STRING_TOO_LONG;
 				object[] argRep = new object[] { (object) CharSize };
 				CharSetUtil.RaiseError(ref argSource, ref argErrNumber, argRep);
 			}
