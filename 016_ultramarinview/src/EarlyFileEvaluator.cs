@@ -418,7 +418,7 @@ namespace ultramarinview
                             FileManager.Attachment_is_a_CyberRisk(embeddedFile.Name)
                             )
                             {
-                                throw (new CyberRiskException(620,"Fehler 620: Die CEN-Rechnung wird nicht angezeigt, da folgender Anhang aufgrund der Dateiendung ein Sicherheitsrisiko darstellen kann: " + embeddedFile.Name));
+                                throw (new CyberRiskException(FileManager.iCEN_RECHNUNG_CONTAINS_ATTACHMENT_WITH_CYBER_RISK,"Fehler 620: Die CEN-Rechnung wird nicht angezeigt, da folgender Anhang aufgrund der Dateiendung ein Sicherheitsrisiko darstellen kann: " + embeddedFile.Name));
                             }
                         // The invoice XML itself is excluded because it is the document being
                         // extended, not an attachment of it.
@@ -1206,7 +1206,7 @@ namespace ultramarinview
                         // stylesheet runs.
                         if (FileManager.Attachment_is_a_CyberRisk(xr.GetAttribute("filename")))
                         {
-                            throw (new CyberRiskException(610, "Fehler 610: Die XRechnung wird nicht angezeigt, da folgender Anhang aufgrund der Dateiendung ein Sicherheitsrisiko darstellen kann: " + xr.GetAttribute("filename")));
+                            throw (new CyberRiskException(FileManager.iXRECHNUNG_CONTAINS_ATTACHMENT_WITH_CYBER_RISK, "Fehler 610: Die XRechnung wird nicht angezeigt, da folgender Anhang aufgrund der Dateiendung ein Sicherheitsrisiko darstellen kann: " + xr.GetAttribute("filename")));
                         }
                     }
 

@@ -376,7 +376,7 @@ namespace ultramarinview
                         if (keyScreenPositioning.GetValue(REGISTRY_ATTRIBUTE_ScreenPositioning_RememberLastUltramarinviewerLocationAndSize) == null)
                         {
                             keyScreenPositioning.SetValue(REGISTRY_ATTRIBUTE_ScreenPositioning_RememberLastUltramarinviewerLocationAndSize,
-                                                          1,
+                                                          TRUE_as_a_DWORD_Integer_Representation,
                                                           Microsoft.Win32.RegistryValueKind.DWord);
                         }
                         else
