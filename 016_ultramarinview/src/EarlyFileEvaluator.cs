@@ -1066,10 +1066,9 @@ namespace ultramarinview
 
             Xslt30Transformer transformator = processor.NewXsltCompiler().Compile(transformatorXsl).Load30();
 
-            var sourceObject = inputStream;
             Serializer resultObject = processor.NewSerializer(xslResultWriter);
 
-            transformator.ApplyTemplates(sourceObject, resultObject);
+            transformator.ApplyTemplates(inputStream, resultObject);
 
             return xslResultWriter;
         }

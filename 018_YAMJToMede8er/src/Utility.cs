@@ -25,9 +25,8 @@ namespace YAMJ_To_Mede8er
             // An empty folderPath throws here, since Substring gets a start of -1. Only a
             // backslash counts as a trailing separator, so "C:\jukebox" and "C:\jukebox\" both
             // give "C:\jukebox\poster.jpg".
-            string path = string.Format("{0}{1}{2}", folderPath,
+            return string.Format("{0}{1}{2}", folderPath,
                 folderPath.Substring(folderPath.Length - 1) != "\\" ? "\\" : "", fileName);
-            return path;
         }
 
         /// <summary>

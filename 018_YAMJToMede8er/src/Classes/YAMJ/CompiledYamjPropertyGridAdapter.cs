@@ -200,8 +200,7 @@ namespace YAMJ_To_Mede8er.Classes.YAMJ
                 if (cr.Errors.Count > 0)
                 {
                     System.Console.WriteLine("Error invoking scripts.");
-                    System.CodeDom.Compiler.CompilerErrorCollection col = cr.Errors;
-                    foreach (System.CodeDom.Compiler.CompilerError error in col)
+                    foreach (System.CodeDom.Compiler.CompilerError error in cr.Errors)
                     {
                         System.Console.WriteLine(error.ErrorText);
                     }
