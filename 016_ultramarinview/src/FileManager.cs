@@ -593,7 +593,7 @@ namespace ultramarinview
                 sAttachmentInformation = "Undefiniert (Code 4039"+ FirstEval.getNrOfOriginalXmlAttachmentElementsWithFullContent()+"-"+FirstEval.getCountOfZugferdNonXmlFilesFound() + ")";
             }
 
-            string cssColorSchema = "<!DOCTYPE html> <html><head><style> p.dashed { font-size:120%;" +
+            string htmldata = "<!DOCTYPE html> <html><head><style> p.dashed { font-size:120%;" +
                                                                             "    text-align: left; " +
                                                                             "border-left: 40px;" +
                                                                             "}" +
@@ -669,7 +669,7 @@ namespace ultramarinview
                                                         "</button>";
 
 
-            cssColorSchema =(cssColorSchema + 
+            htmldata =(htmldata + 
                 "<table>" +
                 "  <thead>" +
                 "    <tr>" +
@@ -696,9 +696,9 @@ namespace ultramarinview
                 "  </tbody>" +
                 "</table>");
 
-            cssColorSchema = (cssColorSchema + "<p></p>" /*pseudo newline*/);
+            htmldata = (htmldata + "<p></p>" /*pseudo newline*/);
 
-            cssColorSchema = (cssColorSchema + 
+            htmldata = (htmldata + 
                 "<table>" +
                 "  <thead>" +
                 "    <tr>" +
@@ -787,8 +787,8 @@ namespace ultramarinview
                 "  </tbody>" +
                 "</table>");
 
-            cssColorSchema = (cssColorSchema + "</body></html>");
-            m_GuiForm.getWebBrowser().NavigateToString(cssColorSchema);
+            htmldata = (htmldata + "</body></html>");
+            m_GuiForm.getWebBrowser().NavigateToString(htmldata);
         }
 
         /// <summary>
