@@ -428,17 +428,17 @@ namespace MonS3DLL
             string User = Parser.GetStr();
             string Password = Parser.GetStr();
             int Timeout = (int)Parser.GetCardinal();
-            string Stav;
-            string StavID;
-            string DsmID;
+            string JmenoSchranky;
+            string IDSchranky;
+            string StatusCode;
 
-            string ResultDescription;
-            DatoveSchrankyResult Result = DatoveSchrankyClass.Test(User, Password, Timeout, out Stav, out StavID, out DsmID, out ResultDescription);
+            string StatusText;
+            DatoveSchrankyResult Result = DatoveSchrankyClass.Test(User, Password, Timeout, out JmenoSchranky, out IDSchranky, out StatusCode, out StatusText);
             Parser.AddByte((byte)Result);
-            Parser.AddStr(DsmID);
-            Parser.AddStr(ResultDescription);
-            Parser.AddStr(Stav);
-            Parser.AddStr(StavID);
+            Parser.AddStr(StatusCode);
+            Parser.AddStr(StatusText);
+            Parser.AddStr(JmenoSchranky);
+            Parser.AddStr(IDSchranky);
         }
 
         public static void FuncDatoveSchrankyFindDataBox(ParserClass Parser)
@@ -446,72 +446,72 @@ namespace MonS3DLL
             string User = Parser.GetStr();
             string Password = Parser.GetStr();
             int Timeout = (int)Parser.GetCardinal();
-            string FindType = Parser.GetStr();
+            string IDSchranky = Parser.GetStr();
 
-            int QueryParamSearchType;
-            MonS3DLL.DatoveSchrankySearchService.tDbType[] QueryParamDbTypes;
-            string QueryParamDataBoxID;
-            string QueryParamPersonName_pnFirstName;
-            string QueryParamPersonName_pnLastName;
-            string QueryParamPersonName_pnLastNameAtBirth;
-            string QueryParamAddress_adCity;
-            string QueryParamAddress_adStreet;
-            string QueryParamAddress_adNumberInStreet;
-            string QueryParamAddress_adZipCode;
-            DateTime QueryParamBiDate;
+            int MaxCount;
+            MonS3DLL.DatoveSchrankySearchService.tDbType[] TypSchranky;
+            string IC;
+            string FirmaName;
+            string Obec;
+            string Ulice;
+            string CisloPopisne;
+            string CisloOrientacni;
+            string Jmeno;
+            string Prijmeni;
+            DateTime DatumNarozeni;
 
-            // An empty FindType means a full structured query is read from the buffer; with any
-            // other type no query fields are sent, and defaults are used with search type 1.
-            if (FindType == "")
+            // An empty IDSchranky means a full structured query is read from the buffer; with a box
+            // ID no query fields are sent, and defaults are used with MaxCount 1.
+            if (IDSchranky == "")
             {
-                QueryParamSearchType = Parser.GetInt();
+                MaxCount = Parser.GetInt();
                 {
                     int Count = (int)Parser.GetArray();
-                    QueryParamDbTypes = new MonS3DLL.DatoveSchrankySearchService.tDbType[Count];
+                    TypSchranky = new MonS3DLL.DatoveSchrankySearchService.tDbType[Count];
                     for (int i = 0; i < Count; i++)
                     {
-                        QueryParamDbTypes[i] = (MonS3DLL.DatoveSchrankySearchService.tDbType)Parser.GetByte();
+                        TypSchranky[i] = (MonS3DLL.DatoveSchrankySearchService.tDbType)Parser.GetByte();
                     }
                 }
-                QueryParamDataBoxID = Parser.GetStr();
-                QueryParamPersonName_pnFirstName = Parser.GetStr();
-                QueryParamPersonName_pnLastName = Parser.GetStr();
-                QueryParamPersonName_pnLastNameAtBirth = Parser.GetStr();
-                QueryParamAddress_adCity = Parser.GetStr();
-                QueryParamAddress_adStreet = Parser.GetStr();
-                QueryParamAddress_adNumberInStreet = Parser.GetStr();
-                QueryParamAddress_adZipCode = Parser.GetStr();
-                QueryParamBiDate = Parser.GetDate();
+                IC = Parser.GetStr();
+                FirmaName = Parser.GetStr();
+                Obec = Parser.GetStr();
+                Ulice = Parser.GetStr();
+                CisloPopisne = Parser.GetStr();
+                CisloOrientacni = Parser.GetStr();
+                Jmeno = Parser.GetStr();
+                Prijmeni = Parser.GetStr();
+                DatumNarozeni = Parser.GetDate();
             }
             else
             {
-                QueryParamSearchType = 1;
-                QueryParamDbTypes = new MonS3DLL.DatoveSchrankySearchService.tDbType[0];
-                QueryParamDataBoxID = "";
-                QueryParamPersonName_pnFirstName = "";
-                QueryParamPersonName_pnLastName = "";
-                QueryParamPersonName_pnLastNameAtBirth = "";
-                QueryParamAddress_adCity = "";
-                QueryParamAddress_adStreet = "";
-                QueryParamAddress_adNumberInStreet = "";
-                QueryParamAddress_adZipCode = "";
+                MaxCount = 1;
+                TypSchranky = new MonS3DLL.DatoveSchrankySearchService.tDbType[0];
+                IC = "";
+                FirmaName = "";
+                Obec = "";
+                Ulice = "";
+                CisloPopisne = "";
+                CisloOrientacni = "";
+                Jmeno = "";
+                Prijmeni = "";
                 // A default DateTime (year 1) stands for "no birth date" in the search.
-                QueryParamBiDate = new DateTime();
+                DatumNarozeni = new DateTime();
             }
 
             DataBoxSearchResList DataBoxList = new DataBoxSearchResList();
 
-            string ResultDescription;
-            string ResultCode;
-            DatoveSchrankyResult Result = DatoveSchrankyClass.FindDataBox(User, Password, Timeout, FindType, QueryParamSearchType,
-                QueryParamDbTypes, QueryParamDataBoxID, QueryParamPersonName_pnFirstName, QueryParamPersonName_pnLastName,
-                QueryParamPersonName_pnLastNameAtBirth, QueryParamAddress_adCity, QueryParamAddress_adStreet, QueryParamAddress_adNumberInStreet,
-                QueryParamAddress_adZipCode, QueryParamBiDate,
-                DataBoxList, out ResultDescription, out ResultCode);
+            string StatusCode;
+            string StatusText;
+            DatoveSchrankyResult Result = DatoveSchrankyClass.FindDataBox(User, Password, Timeout, IDSchranky, MaxCount,
+                TypSchranky, IC, FirmaName, Obec,
+                Ulice, CisloPopisne, CisloOrientacni, Jmeno,
+                Prijmeni, DatumNarozeni,
+                DataBoxList, out StatusCode, out StatusText);
 
             Parser.AddByte((byte)Result);
-            Parser.AddStr(ResultDescription);
-            Parser.AddStr(ResultCode);
+            Parser.AddStr(StatusCode);
+            Parser.AddStr(StatusText);
             // Records follow only on OK; on any other result the host reads just the byte and the
             // two texts.
             if (Result != DatoveSchrankyResult.OK) return;
@@ -541,14 +541,14 @@ namespace MonS3DLL
             int Timeout = (int)Parser.GetCardinal();
 
             DataBoxNewMessages Messages = new DataBoxNewMessages();
-            string ResultDescription;
-            string ResultCode;
+            string StatusCode;
+            string StatusText;
 
-            DatoveSchrankyResult Result = DatoveSchrankyClass.CheckMessages(User, Password, Timeout, Messages, out ResultDescription, out ResultCode);
+            DatoveSchrankyResult Result = DatoveSchrankyClass.CheckMessages(User, Password, Timeout, Messages, out StatusCode, out StatusText);
 
             Parser.AddByte((byte)Result);
-            Parser.AddStr(ResultDescription);
-            Parser.AddStr(ResultCode);
+            Parser.AddStr(StatusCode);
+            Parser.AddStr(StatusText);
             if (Result != DatoveSchrankyResult.OK) return;
 
             Parser.AddArray((uint)Messages.Count);
@@ -570,15 +570,15 @@ namespace MonS3DLL
             int dmState;
             DateTime dmAcceptanceTime;
             DateTime dmDeliveryTime;
-            string ResultDescription;
-            string ResultCode;
+            string StatusCode;
+            string StatusText;
 
             DatoveSchrankyResult Result = DatoveSchrankyClass.GetDeliveryInfo(User, Password, Timeout, MessageID, out dmState,
-                out dmDeliveryTime, out dmAcceptanceTime, out ResultDescription, out ResultCode);
+                out dmDeliveryTime, out dmAcceptanceTime, out StatusCode, out StatusText);
 
             Parser.AddByte((byte)Result);
-            Parser.AddStr(ResultDescription);
-            Parser.AddStr(ResultCode);
+            Parser.AddStr(StatusCode);
+            Parser.AddStr(StatusText);
             if (Result != DatoveSchrankyResult.OK) return;
 
             Parser.AddByte((byte)dmState);
@@ -591,20 +591,20 @@ namespace MonS3DLL
             string User = Parser.GetStr();
             string Password = Parser.GetStr();
             int Timeout = (int)Parser.GetCardinal();
-            string MessageData = Parser.GetStr();
-            string HashAlgorithm = Parser.GetStr();
-            string XMLClassName = Parser.GetStr();
+            string Recipient = Parser.GetStr();
+            string Annotation = Parser.GetStr();
+            string FileName = Parser.GetStr();
 
             string MessageID;
-            string ResultDescription;
-            string ResultCode;
+            string StatusCode;
+            string StatusText;
 
-            DatoveSchrankyResult Result = DatoveSchrankyClass.CreateMessage(User, Password, Timeout, MessageData,
-                HashAlgorithm, XMLClassName, out MessageID, out ResultDescription, out ResultCode);
+            DatoveSchrankyResult Result = DatoveSchrankyClass.CreateMessage(User, Password, Timeout, Recipient,
+                Annotation, FileName, out MessageID, out StatusCode, out StatusText);
 
             Parser.AddByte((byte)Result);
-            Parser.AddStr(ResultDescription);
-            Parser.AddStr(ResultCode);
+            Parser.AddStr(StatusCode);
+            Parser.AddStr(StatusText);
             if (Result != DatoveSchrankyResult.OK) return;
 
             Parser.AddStr(MessageID);
