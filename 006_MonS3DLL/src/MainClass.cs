@@ -702,40 +702,40 @@ namespace MonS3DLL
 
         public static void FuncDzdpnSubmit(ParserClass Parser)
         {
-            bool NeeduseCert = Parser.GetBool();
-            string CertThumbprint = Parser.GetStr();
-            string CertPassword = Parser.GetStr();
-            bool StorageGCMode = Parser.GetBool();
-            string Login = Parser.GetStr();
-            string Password = Parser.GetStr();
-            bool KonvertovatNeplatne = Parser.GetBool();
-            string NotifikaceTyp = Parser.GetStr();
-            string CisloRozhodnuti = Parser.GetStr();
-            string IdPripadu = Parser.GetStr();
-            string FileName = Parser.GetStr();
-            string DruhDokladu = Parser.GetStr();
-            DateTime PlatnostOd = Parser.GetDate();
-            DateTime PlatnostDo = Parser.GetDate();
+            bool UserCertIsFile = Parser.GetBool();
+            string UserCertFileOrSN = Parser.GetStr();
+            string UserCertFilePass = Parser.GetStr();
+            bool CsszCertIsFile = Parser.GetBool();
+            string CsszCertFileOrSN = Parser.GetStr();
+            string CsszCertFilePass = Parser.GetStr();
+            bool ComercialCertIsFile = Parser.GetBool();
+            string ComercialCertFileOrSN = Parser.GetStr();
+            string ComercialCertFilePass = Parser.GetStr();
+            string ProductName = Parser.GetStr();
+            string ProductVersion = Parser.GetStr();
+            string VS = Parser.GetStr();
+            DateTime DateFrom = Parser.GetDate();
+            DateTime DateTo = Parser.GetDate();
 
-            string Status;
-            string StatusMessage;
-            int MessageID;
-            bool Result = DzdpnClass.Submit(NeeduseCert, CertThumbprint, CertPassword, StorageGCMode,
-                Login, Password, KonvertovatNeplatne, 
-                NotifikaceTyp, CisloRozhodnuti, IdPripadu, FileName, DruhDokladu, PlatnostOd, PlatnostDo,
-                out Status, out StatusMessage, out MessageID);
+            string Error;
+            string TransactionID;
+            int SleepMS;
+            bool Result = DzdpnClass.Submit(UserCertIsFile, UserCertFileOrSN, UserCertFilePass, CsszCertIsFile,
+                CsszCertFileOrSN, CsszCertFilePass, ComercialCertIsFile, 
+                ComercialCertFileOrSN, ComercialCertFilePass, ProductName, ProductVersion, VS, DateFrom, DateTo,
+                out Error, out TransactionID, out SleepMS);
 
             Parser.AddBool(Result);
-            // On failure only the status text follows; on success the status message and the
-            // message ID are sent instead.
+            // On failure only the error text follows; on success the transaction ID and the wait
+            // in milliseconds are sent instead.
             if (!Result)
             {
-                Parser.AddStr(Status);
+                Parser.AddStr(Error);
                 return;
             }
 
-            Parser.AddStr(StatusMessage);
-            Parser.AddCardinal((uint)MessageID);
+            Parser.AddStr(TransactionID);
+            Parser.AddCardinal((uint)SleepMS);
         }
 
         private static void WriteDzdpnResultAdresa(ParserClass Parser, DzdpnResultAdresa Adresa)
@@ -869,32 +869,32 @@ namespace MonS3DLL
 
         public static void FuncDzdpnPool(ParserClass Parser)
         {
-            bool NeeduseCert = Parser.GetBool();
-            string CertThumbprint = Parser.GetStr();
-            string CertPassword = Parser.GetStr();
-            bool StorageGCMode = Parser.GetBool();
-            string Login = Parser.GetStr();
-            string Password = Parser.GetStr();
-            bool KonvertovatNeplatne = Parser.GetBool();
-            string UhradaServisuCislo = Parser.GetStr();
-            string UhradaServisuHeslo = Parser.GetStr();
-            string OperaceID = Parser.GetStr();
+            bool UserCertIsFile = Parser.GetBool();
+            string UserCertFileOrSN = Parser.GetStr();
+            string UserCertFilePass = Parser.GetStr();
+            bool CsszCertIsFile = Parser.GetBool();
+            string CsszCertFileOrSN = Parser.GetStr();
+            string CsszCertFilePass = Parser.GetStr();
+            bool ComercialCertIsFile = Parser.GetBool();
+            string ComercialCertFileOrSN = Parser.GetStr();
+            string ComercialCertFilePass = Parser.GetStr();
+            string TransactionID = Parser.GetStr();
             string ZamestnavatelVS = Parser.GetStr();
 
             DzdpnResult Result = new DzdpnResult();
-            string Status;
+            string Error;
             int SleepMS;
-            CsszVrepPoolResult PoolResult = DzdpnClass.Pool(NeeduseCert, CertThumbprint, CertPassword, StorageGCMode,
-                Login, Password, KonvertovatNeplatne,
-                UhradaServisuCislo, UhradaServisuHeslo, OperaceID, ZamestnavatelVS,
-                Result, out Status, out SleepMS);
+            CsszVrepPoolResult PoolResult = DzdpnClass.Pool(UserCertIsFile, UserCertFileOrSN, UserCertFilePass, CsszCertIsFile,
+                CsszCertFileOrSN, CsszCertFilePass, ComercialCertIsFile,
+                ComercialCertFileOrSN, ComercialCertFilePass, TransactionID, ZamestnavatelVS,
+                Result, out Error, out SleepMS);
 
             // One byte selects the rest of the reply: Error gives status text, Wait gives seconds
             // to sleep before polling again, and anything else gives the full result.
             Parser.AddByte((byte)PoolResult);
             if (PoolResult == CsszVrepPoolResult.Error)
             {
-                Parser.AddStr(Status);
+                Parser.AddStr(Error);
             }
             else if (PoolResult == CsszVrepPoolResult.Wait)
             {
@@ -908,10 +908,10 @@ namespace MonS3DLL
 
         public static void FuncDzdpnEndTransaction(ParserClass Parser)
         {
-            string Login = Parser.GetStr();
-            string Password = Parser.GetStr();
+            string TransactionID = Parser.GetStr();
+            string VS = Parser.GetStr();
 
-            DzdpnClass.EndTransaction(Login, Password);
+            DzdpnClass.EndTransaction(TransactionID, VS);
         }
 
         public static void FuncDzdpnDataFromXML(ParserClass Parser)
