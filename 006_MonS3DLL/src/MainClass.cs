@@ -368,7 +368,7 @@ namespace MonS3DLL
             string Token = Parser.GetStr();
             string IC = Parser.GetStr();
             string CompanyName = Parser.GetStr();
-            int MaxResults = (int)Parser.GetInt();
+            int MaxResults = Parser.GetInt();
             int Timeout = (int)Parser.GetCardinal();
             CSWVarPayerSearchICList Result = new CSWVarPayerSearchICList();
             // A negative MaxResults from the host makes setting Capacity throw

@@ -239,7 +239,7 @@ namespace MonS3DLL
                 return new byte[0];
 			
 			byte [] data = new byte[size];
-			Buffer.BlockCopy(inputBuffer,(int)this.Skip(size),data,0,(int)size);
+			Buffer.BlockCopy(inputBuffer,this.Skip(size),data,0,(int)size);
 			
 			return data;
 		}
@@ -251,91 +251,91 @@ namespace MonS3DLL
 
         public void AddEmpty ()
         {
-            this._WriteWord(1);  // valtype
+            this._WriteWord((ushort)ValType.Empty);
         }
 
         public void AddBool (bool val)
         {
-            this._WriteWord(2);  // valtype
+            this._WriteWord((ushort)ValType.Bool);
             this._WriteBool(val);
         }
 
         public void AddByte(byte val)
         {
-            this._WriteWord(3);  // valtype
+            this._WriteWord((ushort)ValType.Byte);
             this._WriteByte(val);
         }
 
         public void AddWord(ushort val)
         {
-            this._WriteWord(4);  // valtype
+            this._WriteWord((ushort)ValType.Word);
             this._WriteWord(val);
         }
 
         public void AddInt(Int32 val)
         {
-            this._WriteWord(5);  // valtype
+            this._WriteWord((ushort)ValType.Int);
             this._WriteInt(val);
         }
 
         public void AddInt64(Int64 val)
         {
-            this._WriteWord(6);  // valtype
+            this._WriteWord((ushort)ValType.Int64);
             this._WriteInt64(val);
         }
 
         public void AddCardinal(UInt32 val)
         {
-            this._WriteWord(7);  // valtype
+            this._WriteWord((ushort)ValType.Cardinal);
             this._WriteCardinal(val);
         }
 
         public void AddExt(decimal val)
         {
-            this._WriteWord(8);  // valtype
+            this._WriteWord((ushort)ValType.Ext);
             this._WriteDecimal(val);
         }
 
         public void AddCurr(decimal val)
         {
-            this._WriteWord(9);  // valtype
+            this._WriteWord((ushort)ValType.Curr);
             this._WriteDecimal(val);
         }
 
         public void AddStr(String val)
         {
-            this._WriteWord(10);  // valtype
+            this._WriteWord((ushort)ValType.Str);
             this._WriteStr(val);
         }
 
         public void AddDate(DateTime val)
         {
-            this._WriteWord(11);  // valtype
+            this._WriteWord((ushort)ValType.Date);
             this._WriteDate(val);
         }
 
         public void AddTime(DateTime val)
         {
-            this._WriteWord(12);  // valtype
+            this._WriteWord((ushort)ValType.Time);
             this._WriteTime(val);
         }
 
         public void AddDateTime(DateTime val)
         {
-            this._WriteWord(13);  // valtype
+            this._WriteWord((ushort)ValType.DateTime);
             this._WriteDateTime(val);
         }
 
         public void AddData(byte[] val)
         {
-            this._WriteWord(14);  // valtype
+            this._WriteWord((ushort)ValType.Data);
             this._WriteData(val);
         }
 
 
         public void AddArray(UInt32 count)
         {
-            this._WriteWord(15);  // valtype
+            this._WriteWord((ushort)ValType.Array);
             this._WriteArray(count);
         }
 
