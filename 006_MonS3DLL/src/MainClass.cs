@@ -621,35 +621,35 @@ namespace MonS3DLL
 
         public static void FuncXSLTransformToFile(ParserClass Parser)
         {
-            bool IsStream = Parser.GetBool();
+            bool XMLIsFile = Parser.GetBool();
             string XMLData = Parser.GetStr();
-            bool XSLIsStream = Parser.GetBool();
+            bool XSLIsFile = Parser.GetBool();
             string XSLData = Parser.GetStr();
             string OutFileName = Parser.GetStr();
 
-            XSLTransformClass.Transform(IsStream, XMLData, XSLIsStream, XSLData, true, ref OutFileName);
+            XSLTransformClass.Transform(XMLIsFile, XMLData, XSLIsFile, XSLData, true, ref OutFileName);
         }
 
         public static void FuncXSLTransformToString(ParserClass Parser)
         {
-            bool IsStream = Parser.GetBool();
+            bool XMLIsFile = Parser.GetBool();
             string XMLData = Parser.GetStr();
-            bool XSLIsStream = Parser.GetBool();
+            bool XSLIsFile = Parser.GetBool();
             string XSLData = Parser.GetStr();
 
             string ResultStr = "";
-            XSLTransformClass.Transform(IsStream, XMLData, XSLIsStream, XSLData, false, ref ResultStr);
+            XSLTransformClass.Transform(XMLIsFile, XMLData, XSLIsFile, XSLData, false, ref ResultStr);
             Parser.AddStr(ResultStr);
         }
 
         public static void FuncGetSVGSize(ParserClass Parser)
         {
-            bool IsStream = Parser.GetBool();
+            bool IsFile = Parser.GetBool();
             string SVGData = Parser.GetStr();
 
             int Width = 0;
             int Height = 0;
-            SVGFunctionsClass.GetSize(IsStream, SVGData, out Width, out Height);
+            SVGFunctionsClass.GetSize(IsFile, SVGData, out Width, out Height);
 
             Parser.AddInt(Width);
             Parser.AddInt(Height);
@@ -657,7 +657,7 @@ namespace MonS3DLL
 
         public static void FuncDrawSVG(ParserClass Parser)
         {
-            bool IsStream = Parser.GetBool();
+            bool IsFile = Parser.GetBool();
             string SVGData = Parser.GetStr();
             // The device context arrives as a 32-bit int, so this path works only where handles
             // fit in 32 bits.
@@ -668,7 +668,7 @@ namespace MonS3DLL
             int DestWidth = Parser.GetInt();
             int DestHeight = Parser.GetInt();
 
-            SVGFunctionsClass.Draw(IsStream, SVGData, HDC, HasDest, DestX, DestY, DestWidth, DestHeight);
+            SVGFunctionsClass.Draw(IsFile, SVGData, HDC, HasDest, DestX, DestY, DestWidth, DestHeight);
         }
 
         public static void FuncChangeWordDoc(ParserClass Parser)
@@ -916,16 +916,16 @@ namespace MonS3DLL
 
         public static void FuncDzdpnDataFromXML(ParserClass Parser)
         {
-            bool IsStream = Parser.GetBool();
+            bool IsFile = Parser.GetBool();
             string XMLData = Parser.GetStr();
 
             XmlDocument doc = new XmlDocument();
             // With no resolver, external entities and DTDs are not fetched while loading the
             // document.
             doc.XmlResolver = null;
-            if (IsStream)
+            if (IsFile)
             {
-                // When IsStream is set the string is a path or URI to load, otherwise it is the
+                // When IsFile is set the string is a path or URI to load, otherwise it is the
                 // XML text itself.
                 doc.Load(XMLData);
             }
