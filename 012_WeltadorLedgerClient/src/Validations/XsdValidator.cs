@@ -82,11 +82,7 @@ namespace Weltador.Ledger.Client.Validations
                     }
                     catch (Exception ex)
                     {
-                        string fileBackup = xmlFile.Replace(".xml", "_BACKUP.xml").Replace(".XML", "_BACKUP.xml");
-                        if (string.Equals(fileBackup, xmlFile, StringComparison.OrdinalIgnoreCase))
-                        {
-                            fileBackup = Path.Combine(Path.GetDirectoryName(xmlFile) ?? "", Path.GetFileNameWithoutExtension(xmlFile) + "_BACKUP.xml");
-                        }
+                        string fileBackup = Path.Combine(Path.GetDirectoryName(xmlFile) ?? "", Path.GetFileNameWithoutExtension(xmlFile) + "_BACKUP.xml");
                         if (File.Exists(fileBackup))
                         {
                             File.Delete(fileBackup);
