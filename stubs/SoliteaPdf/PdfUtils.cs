@@ -16,13 +16,13 @@ namespace SoliteaPdf
 
     public static class PdfUtils
     {
-        /// <summary>Writes source with the attachments embedded, each under its file name, to destination.</summary>
+        /// <summary>Writes source with the attachments embedded, each under its FileName, to destination.</summary>
         public static void AddAttachments(string source, string destination, PdfAttachment[] attachments)
         {
             using (var document = PdfReader.Open(source, PdfDocumentOpenMode.Modify))
             {
                 foreach (PdfAttachment attachment in attachments)
-                    document.AddEmbeddedFile(Path.GetFileName(attachment.FileName), new MemoryStream(attachment.Data));
+                    document.AddEmbeddedFile(attachment.FileName, new MemoryStream(attachment.Data));
                 document.Save(destination);
             }
         }
