@@ -255,7 +255,7 @@ namespace meedit60
 			{
 				srFile.Close();
 				swFile.Close();
-				return sTemporary;
+				return "";
 			}
 		}
 
@@ -310,12 +310,13 @@ namespace meedit60
 
 		/// <summary>
 		/// PreProcessString skips the tag prefix: six characters for "245$a." and four for "245.".
-		/// It then applies each chained function from left to right. Any parse error returns "" and
-		/// sets bError.
+		/// It then applies each chained function from left to right. Any parse error discards the
+		/// functions, returns data as it was given, and sets bError.
 		/// </summary>
 		private string PreProcessString(string p, string data, out bool bError)
 		{
 			bError = false;
+			string sData = data;
 			int iLoopCount = 0;
 			try
 			{
@@ -463,7 +464,7 @@ namespace meedit60
 			catch
 			{
 				bError = true;
-				return "";
+				return sData;
 			}
 		}
 

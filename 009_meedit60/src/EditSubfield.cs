@@ -560,7 +560,7 @@ namespace meedit60
                 // Only entries before the '^' entry are meant as targets. If the '^' entry comes
                 // first, controlSFPos is 0, and the target list is a single empty string, which
                 // matches any '$'.
-                sSubfieldsToCheck = new string[(subfieldsToMap.Length - controlSFPos)];
+                sSubfieldsToCheck = new string[controlSFPos];
                 for (i = 0; i < sSubfieldsToCheck.Length; i++)
                 {
                     sSubfieldsToCheck[i] = subfieldsToMap[i];
@@ -632,7 +632,7 @@ namespace meedit60
                                 // Trailing characters are stripped one at a time while they appear
                                 // in the strip set. For example, with strip set ".," the text
                                 // "$aSmith.," becomes "$aSmith".
-                                while (sws.LastIndexOf(sSubfieldText.Substring(sSubfieldText.Length - 1, 1)) > -1)
+                                while (sSubfieldText.Length > 0 && sws.LastIndexOf(sSubfieldText.Substring(sSubfieldText.Length - 1, 1)) > -1)
                                 {
                                     sSubfieldText = sSubfieldText.Substring(0, sSubfieldText.Length - 1);
                                 }
@@ -840,11 +840,15 @@ namespace meedit60
                         else
                         {
                             // With no position and no search text there is nothing to do. The
-                            // method stops here and returns the output file written so far.
+                            // method stops here, closes its files and returns "".
                             if (sText.Length == 0)
                             {
                                 lCount = 0;
-                                return sDest;
+                                sw.Close();
+                                sr.Close();
+                                sInputStream.Close();
+                                sOutputStream.Close();
+                                return "";
                             }
                             else
                             {
@@ -1010,12 +1014,16 @@ namespace meedit60
                             sFieldText = string.Join("$", sTexts);
                             sFieldText = sFieldText.Replace("$|", "");
                         }
-                        // Only fields that still hold a '$' are written. Fields without subfields
-                        // are dropped for this tag, and so are fields left empty by the removal.
+                        // Only fields that still hold a '$' are written, so fields left empty by
+                        // the removal are dropped. A field without subfields is written as it is.
                         if (sFieldText.IndexOf("$") > -1)
                         {
                             sw.WriteLine(sFieldText);
                         }
+                    }
+                    else
+                    {
+                        sw.WriteLine(sFieldText);
                     }
                     if (lCount > lCurrentCount)
                     {
@@ -1262,6 +1270,10 @@ namespace meedit60
                         {
                             sw.WriteLine(sFieldText);
                         }
+                    }
+                    else
+                    {
+                        sw.WriteLine(sFieldText);
                     }
                     if (lCount > lCurrentCount)
                     {
@@ -1522,10 +1534,11 @@ namespace meedit60
                             j = 1;
                         }
 
-                        if (sFieldText.Length > i)
+                        if (sFieldText.Length >= i + 6 + j)
                         {
                             // The offset is relative to the data, which begins at column 6. For
-                            // example, "7:3" on "=008  abcdefghij" collects "hij".
+                            // example, "7:3" on "=008  abcdefghij" collects "hij". A field too
+                            // short for the range gives nothing.
                             sRemoveText = sFieldText.Substring(i + 6, j);
                         }
 

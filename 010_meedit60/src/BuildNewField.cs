@@ -376,6 +376,7 @@ namespace meedit60
       private string PreProcessString(string p, string data,out bool bError)
       {
           bError = false;
+          string origdata = data;
           // Bounds the number of chained transforms per value.
           int iSafetyCounter=0;
           try
@@ -434,7 +435,7 @@ namespace meedit60
                       s1[0] = s1[0].Substring(s1[0].IndexOf("g(") + "g(".Length);
                       s1[1] = s1[1].Substring(0, s1[1].Length - 1);
                       // Takes start and length arguments. If they run out of range, the throw is
-                      // caught, the result becomes "", and bError is set.
+                      // caught, the transforms are discarded, and bError is set.
                       data = data.Substring(Convert.ToInt32(s1[0]),Convert.ToInt32(s1[1]));
 
                   }
@@ -518,10 +519,9 @@ namespace meedit60
           }
           catch (Exception ex)
           {
-              // Callers ignore bError, so a failing transform puts an empty string into the
-              // pattern.
+              // A failing transform is discarded: the value goes into the pattern as it was given.
               bError = true;
-              return "";
+              return origdata;
           }
 
 

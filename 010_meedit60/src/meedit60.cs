@@ -812,7 +812,7 @@ namespace meedit60
       update.FileEncoding = this.FileEncoding;
       
       // need to check each entry - test to see if arg is utf-8
-      if (this.FileEncoding != null && this.FileEncoding == System.Text.Encoding.UTF8)
+      if (this.FileEncoding != null && this.FileEncoding.CodePage == System.Text.Encoding.UTF8.CodePage)
       {
         for (int i = 0; i < sargs.Length; i++)
         {
@@ -837,7 +837,7 @@ namespace meedit60
       update.parent_Object = this;
       update.FileEncoding = this.FileEncoding;
       //multiple entries
-      if (this.FileEncoding != null && this.FileEncoding == System.Text.Encoding.UTF8)
+      if (this.FileEncoding != null && this.FileEncoding.CodePage == System.Text.Encoding.UTF8.CodePage)
       {
         sFind = ExtensionsClass.WrapNormalization(sFind, bEnforceNormalization, this.FileEncoding, this.UseNormalization);
         for (int i = 0; i < sargs.Length; i++)
@@ -867,7 +867,7 @@ namespace meedit60
       update.parent_Object = this;
       update.FileEncoding = this.FileEncoding;
       // multiple fields...test for UTF8 source!
-      if (this.FileEncoding != null && this.FileEncoding == System.Text.Encoding.UTF8)
+      if (this.FileEncoding != null && this.FileEncoding.CodePage == System.Text.Encoding.UTF8.CodePage)
       {
         for (int i = 0; i < sargs.Length; i++)
         {
@@ -886,7 +886,7 @@ namespace meedit60
       EditSubfield update = new EditSubfield();
       update.parent_Object = this;
       update.FileEncoding = this.FileEncoding;
-      if (this.FileEncoding != null && this.FileEncoding == System.Text.Encoding.UTF8)
+      if (this.FileEncoding != null && this.FileEncoding.CodePage == System.Text.Encoding.UTF8.CodePage)
       {
         for (int i = 0; i < sargs.Length; i++)
         {
@@ -905,7 +905,7 @@ namespace meedit60
       update.FileEncoding = this.FileEncoding;
 
       // normalize keying
-      if (this.FileEncoding != null && this.FileEncoding == System.Text.Encoding.UTF8)
+      if (this.FileEncoding != null && this.FileEncoding.CodePage == System.Text.Encoding.UTF8.CodePage)
       {
         for (int i = 0; i < sargs.Length; i++)
         {
@@ -921,7 +921,7 @@ namespace meedit60
       update.parent_Object = this;
       update.FileEncoding = this.FileEncoding;
       
-      if (this.FileEncoding != null && this.FileEncoding == System.Text.Encoding.UTF8)
+      if (this.FileEncoding != null && this.FileEncoding.CodePage == System.Text.Encoding.UTF8.CodePage)
       {
         for (int i = 0; i < sargs.Length; i++)
         {
@@ -939,7 +939,7 @@ namespace meedit60
       update.parent_Object = this;
       update.FileEncoding = this.FileEncoding;
       
-      if (this.FileEncoding != null && this.FileEncoding == System.Text.Encoding.UTF8)
+      if (this.FileEncoding != null && this.FileEncoding.CodePage == System.Text.Encoding.UTF8.CodePage)
       {
         for (int i = 0; i < sargs.Length; i++)
         {
@@ -959,7 +959,7 @@ namespace meedit60
       update.parent_Object = this;
       update.FileEncoding = this.FileEncoding;
       
-      if (this.FileEncoding != null && this.FileEncoding == System.Text.Encoding.UTF8)
+      if (this.FileEncoding != null && this.FileEncoding.CodePage == System.Text.Encoding.UTF8.CodePage)
       {
         for (int i = 0; i < sargs.Length; i++)
         {
@@ -1217,9 +1217,9 @@ namespace meedit60
             srecord = rda_.AACR2TwoRDA(srecord, Options, lrecords);
             
             tw.WriteLine(srecord);
-            // UpdateStatus is raised with no null check, so a caller must subscribe before calling
-            // AACR2TwoRDA or this throws NullReferenceException.
-            UpdateStatus(this, new EventArgs());
+            if (UpdateStatus != null) {
+              UpdateStatus(this, new EventArgs());
+            }
             srecord = "";
           }
         }
@@ -1235,7 +1235,9 @@ namespace meedit60
         srecord = rda_.AACR2TwoRDA(srecord, Options, lrecords);
          
         tw.WriteLine(srecord);
-        UpdateStatus(this, new EventArgs());
+        if (UpdateStatus != null) {
+          UpdateStatus(this, new EventArgs());
+        }
         srecord = "";
       }
         
@@ -1502,9 +1504,10 @@ public bool TryValidateISBN(string isbn)
     protected virtual void SendEvent(EventArgs e)
     {
       // The sender is a new meedit60 carrying only the message. Its constructor repoints
-      // helpers._parent_object at that new object, and UpdateStatus must have a subscriber or this
-      // throws.
-      UpdateStatus(new meedit60(internal_update_message), e);
+      // helpers._parent_object at that new object.
+      if (UpdateStatus != null) {
+        UpdateStatus(new meedit60(internal_update_message), e);
+      }
     }
     #endregion
   }

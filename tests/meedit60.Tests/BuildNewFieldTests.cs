@@ -32,7 +32,7 @@ namespace meedit60.Tests
         }
 
         [Fact]
-        public void BuildNewField_PassesAnEmptySubfield_AndTransformsAChosenSubfieldBeforeEscapingIt()
+        public void BuildNewField_PassesAnEmptySubfield_TransformsAChosenSubfieldBeforeEscapingIt_AndKeepsItWhenATransformFails()
         {
             // "$$" leaves an empty subfield before $c; the transform after substring(...) applies.
             string source = Mrk.Write(Mrk.Two.Replace("/$cAnn", "/$$cAnn"));
@@ -44,6 +44,11 @@ namespace meedit60.Tests
             Assert.Equal(2, count);
             Assert.Contains("=856  40$uFirst%20title?c=Ann%20Author.\n", result);
             Assert.Contains("=856  40$uSecond%20title?c=\n", result);
+
+            options["pattern"] = "=856  40$u{245$a.substring(0,20)}";
+            options["proxyParams"] = new ArrayList { "245$a.substring(0,20)" };
+            options["isEscaped"] = false;
+            Assert.Contains("=856  40$uFirst title /\n", Mrk.Read(Mrk.Editor().BuildNewField(source, options, out count)));
         }
 
         [Fact]

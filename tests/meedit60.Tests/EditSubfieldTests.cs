@@ -11,7 +11,7 @@ namespace meedit60.Tests
         }
 
         [Fact]
-        public void Edit_Subfield_Replaces_Appends_AndAddsSubfields()
+        public void Edit_Subfield_Replaces_Appends_AndAddsSubfields_NormalizingTheArguments()
         {
             int count = 0;
             Assert.Contains("=245  10$aFirst name /$cAnn Author.", Edit((e, s) =>
@@ -30,6 +30,12 @@ namespace meedit60.Tests
                 string[] args = { "=245", "a", "(title)", "ucase($1)" }; int[] options = { 0, (int)meedit60.TextCompare.regex };
                 return e.Edit_Subfield(ref s, ref args, ref options, out count);
             }));
+            Assert.Contains("=245  10$aFirst cafe\u0301 /", Edit((e, s) =>
+            {
+                e.EnforceNormalization = true;
+                string[] args = { "=245", "a", "title", "caf\u00e9" }; int[] options = { 0, (int)meedit60.TextCompare.binary };
+                return e.Edit_Subfield(ref s, ref args, ref options, out count);
+            }), StringComparison.Ordinal);
         }
 
         [Fact]
@@ -49,7 +55,7 @@ namespace meedit60.Tests
         }
 
         [Fact]
-        public void Edit_Subfield_Ex_InsertsBeforeTheControlSubfield()
+        public void Edit_Subfield_Ex_InsertsBeforeTheControlSubfield_OfAnyTargetListed()
         {
             int count = 0;
             Assert.Contains("=245  10$aFirst title$hprint /$cAnn Author.", Edit((e, s) =>
@@ -58,10 +64,20 @@ namespace meedit60.Tests
                 return e.Edit_Subfield_Ex(ref s, ref args, ref options, out count);
             }));
             Assert.Equal(2, count);
+            Assert.Contains("=245  10$bsub$hprint /$cAnn Author.", Edit((e, s) =>
+            {
+                string[] args = { "=245", "[a,b,^c]", "/ ", "$hprint" }; int[] options = { 0, 0 };
+                return e.Edit_Subfield_Ex(ref s, ref args, ref options, out count);
+            }, Mrk.Two.Replace("$aFirst title /", "$bsub /")));
+            Assert.Contains("=245  10$hprint$aFirst title /", Edit((e, s) =>
+            {
+                string[] args = { "=245", "[a,^a]", "/ ", "$hprint" }; int[] options = { 0, 0 };
+                return e.Edit_Subfield_Ex(ref s, ref args, ref options, out count);
+            }));
         }
 
         [Fact]
-        public void Edit_ControlField_ReplacesThePositions()
+        public void Edit_ControlField_ReplacesThePositions_AndWithNothingToDoGivesNoFile()
         {
             int count = 0;
             Assert.Contains("=008  860101s1999    nyu", Edit((e, s) =>
@@ -70,6 +86,9 @@ namespace meedit60.Tests
                 return e.Edit_ControlField(ref s, ref args, out count);
             }, Mrk.Two.Replace("=001  1", "=008  860101s1986    nyu           000 0 eng d")));
             Assert.Equal(1, count);
+            string source = Mrk.Write(Mrk.Two);
+            string[] none = { "=001", "", "", "" };
+            Assert.Equal("", Mrk.Editor().Edit_ControlField(ref source, ref none, out count));
         }
 
         [Fact]
@@ -84,7 +103,7 @@ namespace meedit60.Tests
         }
 
         [Fact]
-        public void Remove_Subfield_AndItsText()
+        public void Remove_Subfield_AndItsText_KeepingTheMatchedFieldsWithoutSubfields()
         {
             int count = 0;
             Assert.Contains("=245  10$aFirst title /\n", Edit((e, s) =>
@@ -99,6 +118,16 @@ namespace meedit60.Tests
                 return e.Remove_Subfield_Text(ref s, ref args, ref options, out count);
             }));
             Assert.Equal(2, count);
+            Assert.Contains("=LDR  00000nam  2200000 a 4500\n=001  1\n", Edit((e, s) =>
+            {
+                string[] args = { "=0xx", "a", "", "" }; int[] options = { 0, 0 };
+                return e.Remove_Subfield(ref s, ref args, ref options, out count);
+            }));
+            Assert.Contains("=LDR  00000nam  2200000 a 4500\n=001  1\n", Edit((e, s) =>
+            {
+                string[] args = { "=0xx", "a", "x", "" }; int[] options = { 0, 0 };
+                return e.Remove_Subfield_Text(ref s, ref args, ref options, out count);
+            }));
         }
 
         [Fact]
@@ -113,7 +142,7 @@ namespace meedit60.Tests
         }
 
         [Fact]
-        public void Advanced_Edit_MovesSubfieldDataToAnotherField()
+        public void Advanced_Edit_MovesSubfieldDataToAnotherField_AndNothingFromAControlFieldTooShort()
         {
             int count = 0;
             string result = Edit((e, s) =>
@@ -123,6 +152,11 @@ namespace meedit60.Tests
             });
             Assert.Equal(1, count);
             Assert.Contains("=650  \\0$aCats.$xAnn Author.", result);
+            Assert.Contains("=008  abc\n=245  10$aFirst title /$cAnn Author.\n=650  \\0$aCats.\n", Edit((e, s) =>
+            {
+                string[] args = { "=008", "7:3", "", "650|x" }; int[] options = { 0, 0 };
+                return e.Advanced_Edit(ref s, ref args, ref options, out count);
+            }, Mrk.Two.Replace("=001  1", "=008  abc")));
         }
 
         [Fact]

@@ -82,13 +82,15 @@ namespace meedit60.Tests
         }
 
         [Fact]
-        public void Replace_Special_Batch_ChainsTheTermsOfATabFile()
+        public void Replace_Special_Batch_ChainsTheTermsOfATabFile_WithOrWithoutASubscriber()
         {
             string source = Mrk.Write(Mrk.Two), terms = Mrk.Write("First\tOne\nOne title\tThe one\nSecond\tTwo\tnote\n"), replace = "", constraint = "";
             string result = Mrk.Editor().Replace_Special_Batch(ref source, ref terms, ref replace, 0, ref constraint, 0, out int count);
             Assert.Equal(3, count);
             Assert.Contains("=245  10$aThe one /", Mrk.Read(result));
             Assert.Contains("=245  10$aTwo title.", Mrk.Read(result));
+            source = Mrk.Write(Mrk.Two);
+            Assert.Equal(Mrk.Read(result), Mrk.Read(new meedit60().Replace_Special_Batch(ref source, ref terms, ref replace, 0, ref constraint, 0, out count)));
         }
 
         [Fact]

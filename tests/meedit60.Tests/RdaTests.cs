@@ -31,9 +31,10 @@ namespace meedit60.Tests
         }
 
         [Fact]
-        public void AACR2TwoRDA_AddsContentMediaAndCarrierTypesToEveryRecord()
+        public void AACR2TwoRDA_AddsContentMediaAndCarrierTypesToEveryRecord_WithOrWithoutASubscriber()
         {
             string result = Mrk.Read(Mrk.Editor().AACR2TwoRDA(Mrk.Write(Mrk.Two), With("f336", "f337_338"), "", out int count));
+            Assert.Equal(result, Mrk.Read(new meedit60().AACR2TwoRDA(Mrk.Write(Mrk.Two), With("f336", "f337_338"), "", out count)));
             Assert.Equal(2, count);
             string types = "=336  \\\\$atext$btxt$2rdacontent\n=337  \\\\$aunmediated$bn$2rdamedia\n=338  \\\\$avolume$bnc$2rdacarrier\n";
             Assert.Contains("=245  10$aFirst title /$cAnn Author.\n" + types + "=650", result);
